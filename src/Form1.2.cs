@@ -32,7 +32,7 @@ namespace Lanrato
     {
       // The splash image is scaled to 520 by 350 and handed to the splash window before the form
       // is built. The window is disposed after a fixed 1.5 second pause.
-      System.Drawing.Bitmap i = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(Application.StartupPath + @"\Splash.png"), 520, 350);
+      System.Drawing.Bitmap i = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(File.OpenRead(Application.StartupPath + @"\Splash.png")), 520, 350);
       AlphaWindow.Splash frmSplash = new AlphaWindow.Splash(i);
       frmSplash.FormBorderStyle = FormBorderStyle.None;
       i.Dispose();

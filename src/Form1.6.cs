@@ -7,7 +7,6 @@ using System.IO;
 using System.Drawing.Printing;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Interop.Owc11;
-using info.lundin.Math;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections.Generic;
 

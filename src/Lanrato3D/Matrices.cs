@@ -145,7 +145,7 @@ namespace Lanrato3D
 				LanratoPoint gt=(LanratoPoint)LegItems[i];
 				// The spacing uses integer arithmetic. With FntSize 11, item 0 is drawn at
 				// y=40+33/2=56 and item 1 at y=73.
-				this.Labels.DrawText(null,"■ "+gt.S,new Point (10,40+(i+1)*(int)FntSize*3/2),Color.FromArgb(gt.W));
+				this.Labels.DrawText(null,"■ "+gt.S,new Point (10,40+(i+1)*(int)FntSize*3/2),Color.FromArgb((int)gt.W));
 			}
 			device.VertexFormat =VertexFormats.Position | VertexFormats.Diffuse;
 			device.DrawPrimitives(PrimitiveType.LineList, 0, ax.Count-1);
@@ -190,7 +190,7 @@ namespace Lanrato3D
 				verts[k].X=(float)temp.X-x;
 				verts[k].Y=(float)temp.Y-y;
 				verts[k].Z=(float)temp.Z;
-				verts[k].Color=temp.W;
+				verts[k].Color=(int)temp.W;
 			}
 			if(values)
 			{
@@ -210,61 +210,61 @@ namespace Lanrato3D
 								if(ic!=gp.GetLength(0)-1 && ir!=gp.GetLength(1)-1)
 								{
 									verts[k].Position=new Vector3((float)gp[ic-1,ir,i3].X,(float)gp[ic-1,ir,i3].Y,(float)gp[ic-1,ir,i3].Z);
-									verts[k].Color=gp[ic-1,ir,i3].W;
+									verts[k].Color=(int)gp[ic-1,ir,i3].W;
 
 									verts[k+1].Position=new Vector3((float)gp[ic-1,ir-1,i3].X,(float)gp[ic-1,ir-1,i3].Y,(float)gp[ic-1,ir-1,i3].Z);
-									verts[k+1].Color=gp[ic-1,ir-1,i3].W;
+									verts[k+1].Color=(int)gp[ic-1,ir-1,i3].W;
 
 									verts[k+2].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-									verts[k+2].Color=gp[ic,ir,i3].W;
+									verts[k+2].Color=(int)gp[ic,ir,i3].W;
 
 									verts[k+3].Position=new Vector3((float)gp[ic,ir-1,i3].X,(float)gp[ic,ir-1,i3].Y,(float)gp[ic,ir-1,i3].Z);
-									verts[k+3].Color=gp[ic,ir-1,i3].W;
+									verts[k+3].Color=(int)gp[ic,ir-1,i3].W;
 								}
 								else
 								{
 									verts[k].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-									verts[k].Color=gp[ic,ir,i3].W;
+									verts[k].Color=(int)gp[ic,ir,i3].W;
 									verts[k+1].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-									verts[k+1].Color=gp[ic,ir,i3].W;
+									verts[k+1].Color=(int)gp[ic,ir,i3].W;
 									verts[k+2].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-									verts[k+2].Color=gp[ic,ir,i3].W;
+									verts[k+2].Color=(int)gp[ic,ir,i3].W;
 									verts[k+3].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-									verts[k+3].Color=gp[ic,ir,i3].W;
+									verts[k+3].Color=(int)gp[ic,ir,i3].W;
 								}
 							}
 							else if(ic==0 && ir==0)
 							{
 								verts[k].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-								verts[k].Color=gp[ic,ir,i3].W;
+								verts[k].Color=(int)gp[ic,ir,i3].W;
 								verts[k+1].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-								verts[k+1].Color=gp[ic,ir,i3].W;
+								verts[k+1].Color=(int)gp[ic,ir,i3].W;
 								verts[k+2].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-								verts[k+2].Color=gp[ic,ir,i3].W;
+								verts[k+2].Color=(int)gp[ic,ir,i3].W;
 								verts[k+3].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-								verts[k+3].Color=gp[ic,ir,i3].W;
+								verts[k+3].Color=(int)gp[ic,ir,i3].W;
 							}
 							else if(ir!=0)
 							{
 								verts[k].Position=new Vector3((float)gp[ic,ir-1,i3].X,(float)gp[ic,ir-1,i3].Y,(float)gp[ic,ir-1,i3].Z);
-								verts[k].Color=gp[ic,ir-1,i3].W;
+								verts[k].Color=(int)gp[ic,ir-1,i3].W;
 								verts[k+1].Position=new Vector3((float)gp[ic,ir-1,i3].X,(float)gp[ic,ir-1,i3].Y,(float)gp[ic,ir-1,i3].Z);
-								verts[k+1].Color=gp[ic,ir-1,i3].W;
+								verts[k+1].Color=(int)gp[ic,ir-1,i3].W;
 								verts[k+2].Position=new Vector3((float)gp[ic,ir-1,i3].X,(float)gp[ic,ir-1,i3].Y,(float)gp[ic,ir-1,i3].Z);
-								verts[k+2].Color=gp[ic,ir-1,i3].W;
+								verts[k+2].Color=(int)gp[ic,ir-1,i3].W;
 								verts[k+3].Position=new Vector3((float)gp[ic,ir-1,i3].X,(float)gp[ic,ir-1,i3].Y,(float)gp[ic,ir-1,i3].Z);
-								verts[k+3].Color=gp[ic,ir-1,i3].W;
+								verts[k+3].Color=(int)gp[ic,ir-1,i3].W;
 							}
 							else
 							{
 								verts[k].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-								verts[k].Color=gp[ic,ir,i3].W;
+								verts[k].Color=(int)gp[ic,ir,i3].W;
 								verts[k+1].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-								verts[k+1].Color=gp[ic,ir,i3].W;
+								verts[k+1].Color=(int)gp[ic,ir,i3].W;
 								verts[k+2].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-								verts[k+2].Color=gp[ic,ir,i3].W;
+								verts[k+2].Color=(int)gp[ic,ir,i3].W;
 								verts[k+3].Position=new Vector3((float)gp[ic,ir,i3].X,(float)gp[ic,ir,i3].Y,(float)gp[ic,ir,i3].Z);
-								verts[k+3].Color=gp[ic,ir,i3].W;
+								verts[k+3].Color=(int)gp[ic,ir,i3].W;
 							}
 						}
 			}
@@ -307,16 +307,16 @@ namespace Lanrato3D
 										gp[ic,ir,i3].X=gp[ic,ir,i3].X+(gp[ic+1,ir,i3].X-gp[ic,ir,i3].X)/2;
 							}
 							verts[k].Position=new Vector3((float)gp[ic,ir,i3].X-x,(float)gp[ic,ir,i3].Y+y,(float)gp[ic,ir,i3].Z);
-							verts[k].Color=gp[ic,ir,i3].W;
+							verts[k].Color=(int)gp[ic,ir,i3].W;
 
 							verts[k+1].Position=new Vector3((float)gp[ic,ir,i3].X-x,(float)gp[ic,ir,i3].Y-y,(float)gp[ic,ir,i3].Z);
-							verts[k+1].Color=gp[ic,ir,i3].W;
+							verts[k+1].Color=(int)gp[ic,ir,i3].W;
 
 							verts[k+2].Position=new Vector3((float)gp[ic,ir,i3].X+x,(float)gp[ic,ir,i3].Y+y,(float)gp[ic,ir,i3].Z);
-							verts[k+2].Color=gp[ic,ir,i3].W;
+							verts[k+2].Color=(int)gp[ic,ir,i3].W;
 
 							verts[k+3].Position=new Vector3((float)gp[ic,ir,i3].X+x,(float)gp[ic,ir,i3].Y-y,(float)gp[ic,ir,i3].Z);
-							verts[k+3].Color=gp[ic,ir,i3].W;
+							verts[k+3].Color=(int)gp[ic,ir,i3].W;
 						}
 			}
 			vertexBuffer.SetData(verts, 0, LockFlags.None);

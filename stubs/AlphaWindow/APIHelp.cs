@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace AlphaWindow
 {
-    internal class APIHelp
+    public class APIHelp
     {
         public const byte AC_SRC_OVER = 0;
         public const byte AC_SRC_ALPHA = 1;

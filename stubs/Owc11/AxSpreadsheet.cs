@@ -220,6 +220,8 @@ namespace AxMicrosoft.Office.Interop.Owc11
                 grid.Columns[n].SortMode = DataGridViewColumnSortMode.NotSortable;
             }
             grid.RowCount = Math.Max(100, used.Row + used.Rows.Count + 50);
+            for (int i = 0; i < grid.RowCount; i++)
+                if (grid.Rows[i].HeaderCell.Value == null) grid.Rows[i].HeaderCell.Value = (i + 1).ToString();
             for (int i = 0; i < tabs.TabPages.Count || i < book.List.Count; i++)
             {
                 if (i >= book.List.Count) tabs.TabPages.RemoveAt(i--);
