@@ -470,7 +470,7 @@ namespace Lanrato
 
     private void dataSheets_StartEdit(object sender, AxMicrosoft.Office.Interop.Owc11.ISpreadsheetEventSink_StartEditEvent e)
     {
-
+      dataSheetsXML = dataSheets.XMLData;
     }
 
     private void Form1_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)

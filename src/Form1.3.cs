@@ -72,7 +72,7 @@ namespace Lanrato
 						dataSheets.ActiveWorkbook.Sheets.Add(System.Type.Missing, System.Type.Missing,1,System.Type.Missing);
 						String nn = wd.Name;
 						nn += "(";
-						nn += of.FileName.Substring(of.FileName.LastIndexOf("\\")+1,of.FileName.LastIndexOf(".")-of.FileName.LastIndexOf("\\")-1);
+						nn += of.FileName.Substring(of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1,of.FileName.LastIndexOf(".")-of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar)-1);
 						nn += ")";
 						if (nn.Length > 24)nn=nn.Substring(0,9)+"~";
 						int n = 0;
@@ -146,7 +146,7 @@ namespace Lanrato
 			if (of.ShowDialog() == DialogResult.OK)
 			{
 				Path = of.FileName.ToString();
-				this.Text = of.FileName.Substring(of.FileName.LastIndexOf("\\") + 1);
+				this.Text = of.FileName.Substring(of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 				this.Text = this.Text.Substring(0, this.Text.LastIndexOf("."));
 				mnSave_Click(null, null);
 				listPath();
@@ -249,7 +249,7 @@ namespace Lanrato
 						BinaryFormatter bf = new BinaryFormatter();
 						ObjectsArr = (ArrayList)bf.Deserialize(inFile);
 						inFile.Close();
-						this.Text = of.FileName.Substring(of.FileName.LastIndexOf("\\") + 1);
+						this.Text = of.FileName.Substring(of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 						this.Text = this.Text.Substring(0, this.Text.LastIndexOf("."));
 						Path = of.FileName;
 						listPath();

@@ -441,7 +441,7 @@ namespace Lanrato
               System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             ObjectsArr = (System.Collections.ArrayList)bformatter.Deserialize(stream);
             stream.Close();
-            Text = mnSend.Text.Substring(mnSend.Text.LastIndexOf("\\") + 1);
+            Text = mnSend.Text.Substring(mnSend.Text.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             Text = Text.Substring(0, Text.LastIndexOf("."));
             Path = mnSend.Text;
             listPath();

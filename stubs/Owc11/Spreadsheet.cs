@@ -67,13 +67,13 @@ namespace Microsoft.Office.Interop.Owc11
         /// </summary>
         internal string ToXml()
         {
-            StringBuilder sb = new StringBuilder();
+            StringBuilder sb = new StringBuilder("<?xml version=\"1.0\"?>" + Environment.NewLine);
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
-            settings.OmitXmlDeclaration = false;
+            settings.OmitXmlDeclaration = true;
             using (XmlWriter w = XmlWriter.Create(new StringWriter(sb), settings))
             {
-                w.WriteStartElement("Workbook", SpreadsheetNs);
+                w.WriteStartElement("", "Workbook", SpreadsheetNs);
                 w.WriteAttributeString("xmlns", "ss", null, SpreadsheetNs);
                 w.WriteStartElement("ExcelWorkbook", ExcelNs);
                 w.WriteElementString("ActiveSheet", ExcelNs, active.ToString(CultureInfo.InvariantCulture));
@@ -234,9 +234,9 @@ namespace Microsoft.Office.Interop.Owc11
 
         internal void WriteXml(XmlWriter w)
         {
-            w.WriteStartElement("Worksheet", Workbook.SpreadsheetNs);
-            w.WriteAttributeString("Name", Workbook.SpreadsheetNs, name);
-            w.WriteStartElement("Table", Workbook.SpreadsheetNs);
+            w.WriteStartElement("", "Worksheet", Workbook.SpreadsheetNs);
+            w.WriteAttributeString("ss", "Name", Workbook.SpreadsheetNs, name);
+            w.WriteStartElement("", "Table", Workbook.SpreadsheetNs);
             List<long> keys = new List<long>(values.Keys);
             keys.Sort();
             int row = 0;
@@ -246,15 +246,15 @@ namespace Microsoft.Office.Interop.Owc11
                 if (r != row)
                 {
                     if (row != 0) w.WriteEndElement();
-                    w.WriteStartElement("Row", Workbook.SpreadsheetNs);
-                    w.WriteAttributeString("Index", Workbook.SpreadsheetNs, r.ToString(CultureInfo.InvariantCulture));
+                    w.WriteStartElement("", "Row", Workbook.SpreadsheetNs);
+                    w.WriteAttributeString("ss", "Index", Workbook.SpreadsheetNs, r.ToString(CultureInfo.InvariantCulture));
                     row = r;
                 }
                 object v = values[key];
-                w.WriteStartElement("Cell", Workbook.SpreadsheetNs);
-                w.WriteAttributeString("Index", Workbook.SpreadsheetNs, c.ToString(CultureInfo.InvariantCulture));
-                w.WriteStartElement("Data", Workbook.SpreadsheetNs);
-                w.WriteAttributeString("Type", Workbook.SpreadsheetNs, v is double ? "Number" : "String");
+                w.WriteStartElement("", "Cell", Workbook.SpreadsheetNs);
+                w.WriteAttributeString("ss", "Index", Workbook.SpreadsheetNs, c.ToString(CultureInfo.InvariantCulture));
+                w.WriteStartElement("", "Data", Workbook.SpreadsheetNs);
+                w.WriteAttributeString("ss", "Type", Workbook.SpreadsheetNs, v is double ? "Number" : "String");
                 w.WriteString(v is double ? ((double)v).ToString("R", CultureInfo.InvariantCulture) : v.ToString());
                 w.WriteEndElement();
                 w.WriteEndElement();

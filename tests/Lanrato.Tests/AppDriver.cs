@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Lanrato;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Lanrato.Tests
 {
     /// <summary>
@@ -83,6 +85,70 @@ namespace Lanrato.Tests
             foreach (Control c in form.Controls)
                 text += "\n" + TextOf(c);
             return text;
+        }
+
+        /// <summary>
+        /// Opens the menus as a person does before a click (which sets what is enabled), then clicks the item.
+        /// </summary>
+        public static void Menu(Form1 form, string item)
+        {
+            Call(form, "mnEdit_DropDownOpening", null, EventArgs.Empty);
+            Get<ToolStripItem>(form, item).PerformClick();
+            Application.DoEvents();
+        }
+
+        public static Control Find(Control parent, Func<Control, bool> match)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (match(c)) return c;
+                Control inner = Find(c, match);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        public static void Click(Form form, string button)
+        {
+            ((Button)Find(form, c => c is Button && c.Text == button)).PerformClick();
+        }
+
+        /// <summary>
+        /// Fills a file dialog with a path and a file type, and confirms it.
+        /// </summary>
+        public static void ChooseFile(Form dialog, string path, int type = 0)
+        {
+            ComboBox types = (ComboBox)Find(dialog, c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDownList);
+            if (types != null && types.Items.Count > type) types.SelectedIndex = type;
+            Find(dialog, c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            ((Button)Find(dialog, c => c is Button && (c.Text == "Open" || c.Text == "Save"))).PerformClick();
+        }
+
+        /// <summary>
+        /// The message of a message box.
+        /// </summary>
+        public static string Message(Form box)
+        {
+            FieldInfo f = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return f == null ? box.Text : (string)f.GetValue(box);
+        }
+
+        public static DataGridView Grid(Form1 form)
+        {
+            return Get<DataGridView>(Get<object>(form, "dataSheets"), "grid");
+        }
+
+        /// <summary>
+        /// Types a value into a cell of the data sheet (0-based row and column).
+        /// </summary>
+        public static void Type(Form1 form, int row, int col, string value)
+        {
+            DataGridView grid = Grid(form);
+            grid.CurrentCell = grid[col, row];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = value;
+            grid.EndEdit();
+            Application.DoEvents();
         }
     }
 }
