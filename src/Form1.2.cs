@@ -163,7 +163,7 @@ namespace Lanrato
     private void chv_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
     {
       ChatViewer chv = (ChatViewer)sender;
-      statusLabel.Text = chv.Tag.ToString();
+      statusLabel.Text = Convert.ToString(chv.Tag);
       if (pnlPick.Visible)
       {
         if (mnPixelData.Checked || mnXYZVals.Checked || mnXYExVal.Checked || mnXYInVal.Checked)
@@ -275,7 +275,7 @@ namespace Lanrato
                   txtPick.Text += chv.Tag.ToString().Replace("{X=", "").Replace(" Y=", "").Replace("}", "") + Environment.NewLine;
                 }
           }
-        statusLabel.Text = chv.Tag.ToString();
+        statusLabel.Text = Convert.ToString(chv.Tag);
         // Distance is measured in two clicks. The first click stores the start point in lblStpDist
         // and clears the tool check. The second click is recognised by the "Distance from "
         // prefix.

@@ -133,7 +133,7 @@ namespace Lanrato
         public Color MinColor { get; set; } = Color.Blue;
         public Color MidColor { get; set; } = Color.Yellow;
         public Color MaxColor { get; set; } = Color.Red;
-        public Color MapColor { get; set; } = Color.Green;
+        public Color MapColor { get; set; } = Color.White;
         public Color MapColorGradient { get; set; } = Color.White;
         public float MapGroundAngle { get; set; } = 30;
         public Color[] ColorPalette { get; set; }

@@ -14,15 +14,28 @@ namespace Lanrato.Tests
     internal static class AppDriver
     {
         /// <summary>
+        /// What the window's event handlers threw since it started.
+        /// </summary>
+        public static System.Collections.Generic.List<Exception> Errors;
+
+        /// <summary>
         /// Form1 reads Splash.png and new.xml beside the running program; under the test host that
         /// is the host's folder, so they are put there from the program's build.
         /// </summary>
-        public static Form1 Start()
+        public static Form1 Start(string view = "11100000100")
         {
+            using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SoftWare\Cynevan\Lanrato2\View"))
+                k.SetValue("view", view);
             string build = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string file in new[] { "Splash.png", "new.xml" })
                 if (!File.Exists(Path.Combine(Application.StartupPath, file)))
                     File.Copy(Path.Combine(build, file), Path.Combine(Application.StartupPath, file));
+            if (Errors == null)
+            {
+                Errors = new System.Collections.Generic.List<Exception>();
+                Application.ThreadException += (s, e) => Errors.Add(e.Exception);
+            }
+            Errors.Clear();
             Form1 form = new Form1();
             form.Show();
             Application.DoEvents();
@@ -53,14 +66,16 @@ namespace Lanrato.Tests
         {
             Timer timer = new Timer();
             timer.Interval = 100;
+            System.Collections.Generic.List<Form> seen = new System.Collections.Generic.List<Form>();
             timer.Tick += (s, e) =>
             {
                 foreach (Form open in Application.OpenForms)
-                    if (open != main && open.Visible && open.Modal)
+                    if (open != main && open.Visible && open.Modal && !seen.Contains(open))
                     {
-                        timer.Stop();
-                        answer(open);
-                        timer.Start();
+                        // The answer runs after the tick, so that a further dialog it opens is met
+                        // by a later tick.
+                        seen.Add(open);
+                        main.BeginInvoke((Action)(() => answer(open)));
                         return;
                     }
             };

@@ -22,10 +22,9 @@ namespace Lanrato.Tests
         public void StartRestoresTheViewAndRecentPathsAndClosingKeepsThem()
         {
             // Property bar and datasheet toolbar on, standard toolbar off, 32 pixel icons, data tab.
-            write("View", "view", "10010000010");
             write("Path", "path1", "/data/first.gda");
             write("Path", "path2", "path");
-            Form1 form = AppDriver.Start();
+            Form1 form = AppDriver.Start("10010000010");
             Assert.True(AppDriver.Get<ToolStripMenuItem>(form, "mnDataTool").Checked);
             Assert.False(AppDriver.Get<ToolStrip>(form, "toolStandard").Visible);
             Assert.True(AppDriver.Get<ToolStripMenuItem>(form, "mntool32").Checked);

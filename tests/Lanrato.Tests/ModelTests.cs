@@ -1,0 +1,163 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AxMicrosoft.Office.Interop.Owc11;
+using Lanrato;
+using Xunit;
+using static Lanrato.Tests.AppDriver;
+
+namespace Lanrato.Tests
+{
+    /// <summary>
+    /// The modelling jobs, driven through the main window's menus and the settings dialog.
+    /// </summary>
+    public class ModelTests : IDisposable
+    {
+        private readonly Form1 form;
+        private readonly AxSpreadsheet sheet;
+        private readonly List<string> messages = new List<string>();
+
+        public ModelTests()
+        {
+            form = Start();
+            sheet = Get<AxSpreadsheet>(form, "dataSheets");
+            // A 5 by 5 grid of samples, W = X + 2Y.
+            for (int i = 0; i < 25; i++)
+            {
+                double x = i % 5 * 10, y = i / 5 * 10;
+                double[] row = { x, y, 0, x + 2 * y };
+                for (int c = 0; c < 4; c++)
+                    sheet.ActiveSheet.Cells[i + 1, c + 1].Value2 = row[c];
+            }
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        private ArrayList models
+        {
+            get { return Get<ArrayList>(form, "ObjectsArr"); }
+        }
+
+        private LanratoObject last
+        {
+            get { return (LanratoObject)models[models.Count - 1]; }
+        }
+
+        /// <summary>
+        /// Runs a menu item; the settings dialog it opens is set by fill and confirmed with Ok,
+        /// and any message box is answered with OK and its text kept.
+        /// </summary>
+        private void model(string item, Action<Model_Setting> fill)
+        {
+            Answering(form, f =>
+            {
+                Model_Setting ms = f as Model_Setting;
+                if (ms != null)
+                {
+                    control<ComboBox>(ms, "cmbWCol").SelectedIndex = 3;
+                    fill(ms);
+                    Click(ms, "Ok");
+                }
+                else
+                {
+                    messages.Add(Message(f));
+                    Click(f, f.Controls.OfType<Button>().Any(b => b.Text == "OK") ? "OK" : "Yes");
+                }
+            }, () => Menu(form, item));
+            Assert.Empty(Errors);
+        }
+
+        private static T control<T>(Form f, string name)
+        {
+            return Get<T>(f, name);
+        }
+
+        [Fact]
+        public void PostMapLandsTheSamplesAndDrawsThem()
+        {
+            model("mnPost", ms => { });
+            Assert.Single(models);
+            Assert.Equal(25, last.Process.ProcessOutput.OutDots.Length);
+            Assert.Equal(40 + 2 * 40, last.Process.ProcessOutput.OutDots[24].W);
+            Assert.Equal("0-Map_0", Get<ListView>(form, "lstObjects").Items[0].Text);
+            Assert.Single(Get<Panel>(form, "pnlCharts").Controls.OfType<ChatViewer>());
+        }
+
+        /// <summary>
+        /// The kriging page as a person fills it: the linear variogram gamma(h) = h, four sectors
+        /// of four samples within 100, and a grid of nodes every 50 / size over 0..50.
+        /// </summary>
+        private static void kriging(Model_Setting ms, int size)
+        {
+            TabControl tabs = control<TabControl>(ms, "Tabs");
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(t => t.Text == "Kriging");
+            Application.DoEvents();
+            foreach (string name in new[] { "txtKrgC0", "txtKrgA", "txtKrgXFrom", "txtKrgYFrom", "txtKrgBaseThrsh" })
+                control<TextBox>(ms, name).Text = "0";
+            control<TextBox>(ms, "txtKrgC").Text = "1";
+            control<TextBox>(ms, "txtKrgXTo").Text = "50";
+            control<TextBox>(ms, "txtKrgYTo").Text = "50";
+            control<TextBox>(ms, "txtKrgSearchRad").Text = "100";
+            control<TextBox>(ms, "txtKrgSectors").Text = "4";
+            control<TextBox>(ms, "txtKrgData").Text = "4";
+            foreach (string e in new[] { "A", "C0", "C" })
+                foreach (string part in new[] { "A", "B", "C", "Dir", "Dip" })
+                    control<TextBox>(ms, "txt" + e + "Hemo" + part).Text = part.Length == 1 ? "100" : "0";
+            control<ComboBox>(ms, "cmbKrgVarType").SelectedIndex = 0;
+            control<NumericUpDown>(ms, "nudKrgGrdX").Value = size;
+            control<NumericUpDown>(ms, "nudKrgGrdY").Value = size;
+            control<NumericUpDown>(ms, "nudKrgGrdZ").Value = 1;
+        }
+
+        [Fact]
+        public void HistogramCountsTheSheetValues()
+        {
+            model("mnHisto", ms =>
+            {
+                control<TextBox>(ms, "txtHisGroups").Text = "4";
+                control<ComboBox>(ms, "cmbHistoType").SelectedIndex = 1;
+            });
+            Assert.Equal(HystogramType.CumulativeFrequency, last.Process.HystoSettings.HystoType);
+            // W runs 0..120 over 25 samples; the last group holds the maximum.
+            Assert.Equal(new double[] { 4, 11, 19, 25 }, last.Process.ProcessOutput.OutDots.Select(d => d.Y));
+        }
+
+        [Fact]
+        public void VariogramOfTheSheetAndItsModel()
+        {
+            model("mnVario", ms => control<TextBox>(ms, "txtLagNum").Text = "4");
+            // North-south pairs 10 apart differ by 20 in W: gamma = 20^2 / 2.
+            Assert.Equal(200, last.Process.ProcessOutput.OutDots[0].Y, 6);
+            Assert.Equal(20, last.Process.ProcessOutput.OutDots[0].W);
+            Assert.Equal(25, last.Process.ProcessOutput.OutCurve.Length);
+            Assert.Equal("0-Variogram_0", Get<ListView>(form, "lstObjects").Items[0].Text);
+        }
+
+        [Fact]
+        public void KrigingEstimatesTheGrid()
+        {
+            model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            LanratoPoint[,,] g = last.Process.ProcessOutput.SectionGrids;
+            Assert.Equal(new[] { 5, 5, 1 }, new[] { g.GetLength(0), g.GetLength(1), g.GetLength(2) });
+            Assert.Equal(20 + 2 * 30, g[2, 3, 0].W, 6);
+            Assert.Equal("0-Estimation_0", Get<ListView>(form, "lstObjects").Items[0].Text);
+        }
+
+        [Fact]
+        public void SimulationKeepsTheSamplesAndFillsTheGrid()
+        {
+            model("mnSimul", ms => kriging(ms, 10));
+            LanratoPoint[,,] g = last.Process.ProcessOutput.SectionGrids;
+            Assert.True(last.Process.KrigingSettings.Simulation);
+            Assert.Equal(20 + 2 * 30, g[4, 6, 0].W, 6);
+            Assert.DoesNotContain(g.Cast<LanratoPoint>(), p => double.IsNaN(p.W));
+        }
+    }
+}
