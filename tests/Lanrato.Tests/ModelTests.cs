@@ -54,12 +54,14 @@ namespace Lanrato.Tests
         /// Runs a menu item; the settings dialog it opens is set by fill and confirmed with Ok,
         /// and any message box is answered with OK and its text kept.
         /// </summary>
-        private void model(string item, Action<Model_Setting> fill)
+        private void model(string item, Action<Model_Setting> fill, Action<Form> other = null)
         {
             Answering(form, f =>
             {
                 Model_Setting ms = f as Model_Setting;
-                if (ms != null)
+                if (other != null && ms == null && f.GetType().Name != "MessageBoxForm")
+                    other(f);
+                else if (ms != null)
                 {
                     control<ComboBox>(ms, "cmbWCol").SelectedIndex = 3;
                     fill(ms);
@@ -158,6 +160,107 @@ namespace Lanrato.Tests
             Assert.True(last.Process.KrigingSettings.Simulation);
             Assert.Equal(20 + 2 * 30, g[4, 6, 0].W, 6);
             Assert.DoesNotContain(g.Cast<LanratoPoint>(), p => double.IsNaN(p.W));
+        }
+
+        private void select(int index)
+        {
+            ListView list = Get<ListView>(form, "lstObjects");
+            list.SelectedItems.Clear();
+            list.Items[index].Selected = true;
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void SpecifiedPointIsEstimatedAndCopied()
+        {
+            model("MNSpecifiedPoint", ms => kriging(ms, 5), f =>
+            {
+                NumericUpDown[] xyz = Get<NumericUpDown[]>(f, "nudXYZ");
+                xyz[0].Value = 20;
+                xyz[1].Value = 30;
+                Click(f, "OK");
+            });
+            Assert.Equal("Estimated value at X= 20, Y= 30, Z= 0 = 80\nDo you like to copy the value to clipboard?", messages.Last());
+            Assert.Equal("80", Clipboard.GetText());
+        }
+
+        [Fact]
+        public void CrossValidationOfAKrigingModelAndItsRefusalForAMap()
+        {
+            model("mnPost", ms => { });
+            model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            select(0);
+            model("mnCrossValid", ms => { });
+            Assert.Equal("Cross validation not available for this type of model.", messages.Last());
+            Assert.Equal(2, models.Count);
+            select(1);
+            model("mnCrossValid", ms => { });
+            Assert.Equal(3, models.Count);
+            Assert.Equal(25, last.Process.ProcessOutput.OutDots.Length);
+            // The centre sample (20, 20), W = 60, estimated from its neighbours on the plane.
+            Assert.Equal(60, last.Process.ProcessOutput.OutDots[12].Y);
+            Assert.InRange(last.Process.ProcessOutput.OutDots[12].X, 59, 61);
+        }
+
+        [Fact]
+        public void DirectSectionCutsTheKrigedGrid()
+        {
+            model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            select(0);
+            model("mnDirectSection", ms => { }, f =>
+            {
+                ((SectionDialog)f).Plane = 0;
+                ((SectionDialog)f).Position = 20;
+                Click(f, "OK");
+            });
+            Assert.Equal(2, models.Count);
+            LanratoPoint[,,] g = last.Process.ProcessOutput.SectionGrids;
+            Assert.True(last.Process.KrigingSettings.Section);
+            // On the plane X = 20 the section runs along Y: W = 20 + 2Y.
+            Assert.Equal(20 + 2 * 30, g[3, 0, 0].W, 6);
+        }
+
+        [Fact]
+        public void CombinationOfTwoModelsAndAnEquationThatFails()
+        {
+            model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            model("modelsCombinationToolStripMenuItem", ms => { }, f =>
+            {
+                Get<TextBox>(f, "txtEquation").Text = "[M0]+";
+                Click(f, "OK");
+            });
+            Assert.Equal(2, models.Count);
+            Assert.Equal("Ready", Get<ToolStripStatusLabel>(form, "statusLabel").Text);
+            model("modelsCombinationToolStripMenuItem", ms => { }, f =>
+            {
+                Get<TextBox>(f, "txtEquation").Text = "([M0]+[M1])/2-[M1]";
+                Get<NumericUpDown>(f, "nudGridX").Value = 6;
+                Get<NumericUpDown>(f, "nudGridY").Value = 6;
+                Click(f, "OK");
+            });
+            Assert.Equal(3, models.Count);
+            LanratoMultiModel mm = last.Process.MultiModelSettings;
+            Assert.Equal("([M0]+[M1])/2-[M1]", mm.Equation);
+            Assert.Equal("0-Estimation_0\n1-Estimation_1\n", mm.SourceData);
+            LanratoPoint[,,] g = last.Process.ProcessOutput.SectionGrids;
+            // Nodes every 8 over the kriged area 0..40: (24, 32) gives (W - W) / 2 + ... = 0.
+            Assert.Equal(24, g[3, 4, 0].X, 6);
+            Assert.Equal(0, g[3, 4, 0].W, 6);
+        }
+
+        [Fact]
+        public void DuplicateAndRemoveOfAModel()
+        {
+            model("mnPost", ms => { });
+            select(0);
+            model("mnDuplic", ms => { });
+            Assert.Equal(2, models.Count);
+            Assert.Equal("1-Map_0", Get<ListView>(form, "lstObjects").Items[1].Text);
+            select(0);
+            model("mnRemove", ms => { });
+            Assert.Single(models);
+            Assert.Equal("1-Map_0", Get<ListView>(form, "lstObjects").Items[0].Text);
         }
     }
 }
