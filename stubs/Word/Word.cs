@@ -81,7 +81,7 @@ namespace Microsoft.Office.Interop.Word
             else if (Clipboard.ContainsImage())
             {
                 System.Drawing.Image image = Clipboard.GetImage();
-                Document.Write("[picture " + image.Width + "x" + image.Height + "]" + Environment.NewLine);
+                Document.Write(image != null ? "[picture " + image.Width + "x" + image.Height + "]" + Environment.NewLine : "[picture]" + Environment.NewLine);
             }
         }
 

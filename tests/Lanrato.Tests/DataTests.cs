@@ -262,5 +262,28 @@ namespace Lanrato.Tests
             Assert.Equal(new[] { "b", "d", "c", "a" }, new[] { "mnPath1", "mnPath2", "mnPath3", "mnPath4" }
                 .Select(n => Get<ToolStripMenuItem>(form, n).Text));
         }
+
+        [Fact]
+        public void PrintSendsTheSheetToThePrinterOverSeveralPages()
+        {
+            for (int r = 1; r <= 120; r++)
+                sheet.ActiveSheet.Cells[r, 1].Value2 = r;
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+            int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
+            Answering(form, f =>
+            {
+                Get<CheckBox>(f, "chkPreview").Checked = false;
+                Click(f, "OK");
+            }, () => Menu(form, "mnPrint"));
+            string[] files = new string[0];
+            for (int i = 0; i < 100 && files.Length <= before; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                files = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf") : files;
+            }
+            string pdf = files.OrderBy(File.GetLastWriteTime).Last();
+            int pages = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count;
+            Assert.True(pages > 1, pages + " pages");
+        }
     }
 }

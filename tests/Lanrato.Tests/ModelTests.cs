@@ -262,5 +262,29 @@ namespace Lanrato.Tests
             Assert.Single(models);
             Assert.Equal("1-Map_0", Get<ListView>(form, "lstObjects").Items[0].Text);
         }
+
+        [Fact]
+        public void ThreeDViewKeepsItsSettingsAndOpensTheWindow()
+        {
+            model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            select(0);
+            bool opened = false;
+            model("mn3DView", ms => { }, f =>
+            {
+                if (f is TDDialog)
+                {
+                    Get<TextBox>(f, "txtZScale").Text = "3";
+                    Click(f, "Ok");
+                }
+                else
+                {
+                    opened = f is Lanrato3D.Matrices;
+                    f.Close();
+                }
+            });
+            Assert.True(opened);
+            using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\Cynevan\Lanrato2\TDialog"))
+                Assert.Equal("3", k.GetValue("zscale"));
+        }
     }
 }

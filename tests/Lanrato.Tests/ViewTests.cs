@@ -1,0 +1,121 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AxMicrosoft.Office.Interop.Owc11;
+using Lanrato;
+using Xunit;
+using static Lanrato.Tests.AppDriver;
+
+namespace Lanrato.Tests
+{
+    /// <summary>
+    /// Showing, inspecting and sending out a model, through the main window.
+    /// </summary>
+    public class ViewTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "lanrato-" + Guid.NewGuid().ToString("N"));
+        private readonly Form1 form;
+        private string message;
+
+        public ViewTests()
+        {
+            Directory.CreateDirectory(dir);
+            form = Start();
+            AxSpreadsheet sheet = Get<AxSpreadsheet>(form, "dataSheets");
+            for (int i = 0; i < 25; i++)
+            {
+                double[] row = { i % 5 * 10, i / 5 * 10, i % 5 * 10 + i / 5 * 20 };
+                for (int c = 0; c < 3; c++)
+                    sheet.ActiveSheet.Cells[i + 1, c + 1].Value2 = row[c];
+            }
+            run("mnPost", f => Click(f, "Ok"));
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        private LanratoObject map
+        {
+            get { return (LanratoObject)Get<ArrayList>(form, "ObjectsArr")[0]; }
+        }
+
+        /// <summary>
+        /// Runs a menu item; its dialogs go to answer, and a message box's text is kept and OK'd.
+        /// </summary>
+        private void run(string item, Action<Form> answer = null)
+        {
+            Answering(form, f =>
+            {
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    message = Message(f);
+                    Click(f, f.Controls.OfType<Button>().Any(b => b.Text == "OK") ? "OK" : "No");
+                }
+                else
+                    answer(f);
+            }, () => Menu(form, item));
+            Assert.Empty(Errors);
+        }
+
+        [Fact]
+        public void ChartZoomPadResetAndEqualScale()
+        {
+            LanratoViewer v = map.OutCome;
+            double width = v.AxisXMax - v.AxisXMin;
+            run("mnZoomIn");
+            Assert.True(v.AxisXMax - v.AxisXMin < width);
+            double left = v.AxisXMin;
+            run("mnPadL");
+            Assert.NotEqual(left, v.AxisXMin);
+            run("mnResetZP");
+            Assert.Equal(width, v.AxisXMax - v.AxisXMin, 6);
+            run("mnEqual");
+            Assert.Equal(v.AxisXMajUnit, v.AxisYMajUnit);
+        }
+
+        [Fact]
+        public void ExportOfTheChartAsTextAndPictures()
+        {
+            Get<TabControl>(form, "mainTab").SelectedIndex = 1;
+            string[] names = { "map.txt", "map.jpg", "map.bmp", "map.png" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                string file = Path.Combine(dir, names[i]);
+                run("mnExport", f => ChooseFile(f, file, i));
+                Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, names[i]);
+            }
+            Assert.Contains("40", File.ReadAllText(Path.Combine(dir, "map.txt")));
+        }
+
+        [Fact]
+        public void ReportIsShownAndSentToWord()
+        {
+            string word = Microsoft.Office.Interop.Word.DocumentClass.DocumentFile;
+            File.Delete(word);
+            run("reportToolStripMenuItem", f =>
+            {
+                Assert.IsType<Reporter>(f);
+                Get<ToolStripButton>(f, "toolBtnExp").PerformClick();
+                f.Close();
+            });
+            string text = File.ReadAllText(word);
+            Assert.Contains("Map_0", text);
+            Assert.Contains("[picture", text);
+        }
+
+        [Fact]
+        public void HelpAndAboutNameTheProgram()
+        {
+            run("mnAbout");
+            Assert.StartsWith("Lanrato", message);
+            message = null;
+            run("mnHelp");
+            Assert.StartsWith("Lanrato", message);
+        }
+    }
+}
