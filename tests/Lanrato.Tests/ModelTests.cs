@@ -286,5 +286,72 @@ namespace Lanrato.Tests
             using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\Cynevan\Lanrato2\TDialog"))
                 Assert.Equal("3", k.GetValue("zscale"));
         }
+
+        [Fact]
+        public void SettingsRecomputeAModelAndUndoRedoStepThroughTheChange()
+        {
+            model("mnHisto", ms => control<TextBox>(ms, "txtHisGroups").Text = "4");
+            select(0);
+            model("mnSettings", ms => control<TextBox>(ms, "txtHisGroups").Text = "2");
+            Assert.Equal(2, last.Process.ProcessOutput.OutDots.Length);
+            model("mnUndo", ms => { });
+            Assert.Equal(4, last.Process.HystoSettings.GroupsNo);
+            Assert.Equal(4, last.Process.ProcessOutput.OutDots.Length);
+            model("mnRedo", ms => { });
+            Assert.Equal(2, last.Process.ProcessOutput.OutDots.Length);
+        }
+
+        [Fact]
+        public void SettingsAreRefusedForAModelWhoseSheetIsGone()
+        {
+            model("mnPost", ms => { });
+            sheet.ActiveSheet.Name = "Renamed";
+            select(0);
+            model("mnSettings", ms => { });
+            Assert.StartsWith("Setting is not available because related data sheet could not be found.", messages.Last());
+        }
+
+        [Fact]
+        public void CutFilterKeepsTheValueRangeInsideTheBorder()
+        {
+            model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            last.OutCome.FilterUses = true;
+            last.OutCome.FilterValuesLessThan = 10;
+            last.OutCome.FilterValuesGreaterThan = 100;
+            select(0);
+            model("mnCutFilter", ms => { });
+            LanratoPoint[,,] g = last.Process.ProcessOutput.SectionGrids;
+            Assert.True(double.IsNaN(g[0, 0, 0].W));
+            Assert.Equal(50, g[1, 2, 0].W, 6);
+            Assert.True(double.IsNaN(g[4, 4, 0].W));
+
+            // A border file: a header line ending in 0 keeps the inside of the polygon.
+            string border = Path.GetTempFileName();
+            File.WriteAllText(border, "border 0\n0,0\n25,0\n25,25\n0,25\n");
+            LanratoObject kriged = (LanratoObject)models[0];
+            kriged.OutCome.FilterBorderFile = border;
+            select(0);
+            model("mnCutFilter", ms => { });
+            g = last.Process.ProcessOutput.SectionGrids;
+            Assert.Equal(50, g[1, 2, 0].W, 6);
+            Assert.True(double.IsNaN(g[3, 2, 0].W));
+            File.Delete(border);
+        }
+
+        [Fact]
+        public void RemodeledSectionKrigesThePlane()
+        {
+            model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            select(0);
+            model("mnremodelSection", ms => { }, f =>
+            {
+                ((SectionDialog)f).Plane = 2;
+                ((SectionDialog)f).Position = 0;
+                Click(f, "OK");
+            });
+            Assert.Equal(2, models.Count);
+            Assert.True(last.Process.KrigingSettings.Section);
+            Assert.NotNull(last.Process.ProcessOutput.SectionGrids);
+        }
     }
 }
