@@ -162,7 +162,8 @@ namespace Lanrato
         private void toolBtnGetpix_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
-            ToolStripMenuItem item = (ToolStripMenuItem)mainMenu.Items.Find((string)button.Tag, true)[0];
+            string name = (string)button.Tag;
+            ToolStripMenuItem item = name == "mnPixelData" ? mnPixelData : name == "mnXYZVals" ? mnXYZVals : name == "mnXYInVal" ? mnXYInVal : mnXYExVal;
             mnPixelData_Click(item, e);
             button.Checked = item.Checked;
         }

@@ -353,5 +353,57 @@ namespace Lanrato.Tests
             Assert.True(last.Process.KrigingSettings.Section);
             Assert.NotNull(last.Process.ProcessOutput.SectionGrids);
         }
+
+        /// <summary>
+        /// A click on the chart at a point in data units, as the map reports it.
+        /// </summary>
+        private void clickChart(float x, float y)
+        {
+            ChatViewer chart = Get<Panel>(form, "pnlCharts").Controls.OfType<ChatViewer>().First();
+            chart.Tag = new PointF(x, y);
+            Answering(form, f =>
+            {
+                messages.Add(Message(f));
+                Click(f, "Yes");
+            }, () => Call(form, "chv_MouseDown", chart, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+        }
+
+        [Fact]
+        public void PickDataOfTheGridIsSavedAndCleared()
+        {
+            model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            select(0);
+            model("mnXYZVals", ms => { });
+            Assert.True(Get<ToolStripMenuItem>(form, "mnXYZVals").Checked);
+            clickChart(20, 30);
+            TextBox pick = Get<TextBox>(form, "txtPick");
+            Assert.Equal("20,30,0,80" + Environment.NewLine, pick.Text);
+
+            // A toolbar button does what its menu item does, and the pick modes exclude each other.
+            Get<ToolStripButton>(form, "toolBtnGetpix").PerformClick();
+            Assert.True(Get<ToolStripMenuItem>(form, "mnPixelData").Checked);
+            Assert.False(Get<ToolStripMenuItem>(form, "mnXYZVals").Checked);
+            clickChart(20, 30);
+            Assert.Equal("2,3,80" + Environment.NewLine, pick.Text);
+
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dat");
+            Answering(form, f => ChooseFile(f, file), () => Get<ToolStripButton>(form, "toolBtnPickSav").PerformClick());
+            Assert.Equal("2,3,80" + Environment.NewLine, File.ReadAllText(file));
+            File.Delete(file);
+            Get<ToolStripButton>(form, "toolBtnPickclear").PerformClick();
+            Assert.Equal("", pick.Text);
+        }
+
+        [Fact]
+        public void DistanceBetweenTwoClicksIsShownAndCopied()
+        {
+            model("mnPost", ms => { });
+            select(0);
+            model("mngetDist", ms => { });
+            clickChart(0, 0);
+            clickChart(30, 40);
+            Assert.Contains(" = 50\n", messages.Last());
+            Assert.Equal("50", Clipboard.GetText());
+        }
     }
 }
