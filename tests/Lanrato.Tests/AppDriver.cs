@@ -165,5 +165,22 @@ namespace Lanrato.Tests
             grid.EndEdit();
             Application.DoEvents();
         }
+
+        /// <summary>
+        /// Waits for the PDF printer to write a page file newer than since; the file, or null.
+        /// </summary>
+        public static string PrintedSince(DateTime since)
+        {
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+            for (int i = 0; i < 150; i++)
+            {
+                if (Directory.Exists(pdfs))
+                    foreach (string f in Directory.GetFiles(pdfs, "*.pdf"))
+                        if (File.GetLastWriteTimeUtc(f) > since && new FileInfo(f).Length > 0)
+                            return f;
+                System.Threading.Thread.Sleep(200);
+            }
+            return null;
+        }
     }
 }

@@ -268,20 +268,13 @@ namespace Lanrato.Tests
         {
             for (int r = 1; r <= 120; r++)
                 sheet.ActiveSheet.Cells[r, 1].Value2 = r;
-            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
-            int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
             Answering(form, f =>
             {
                 Get<CheckBox>(f, "chkPreview").Checked = false;
                 Click(f, "OK");
             }, () => Menu(form, "mnPrint"));
-            string[] files = new string[0];
-            for (int i = 0; i < 100 && files.Length <= before; i++)
-            {
-                System.Threading.Thread.Sleep(200);
-                files = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf") : files;
-            }
-            string pdf = files.OrderBy(File.GetLastWriteTime).Last();
+            string pdf = PrintedSince(since);
             int pages = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count;
             Assert.True(pages > 1, pages + " pages");
         }

@@ -117,5 +117,43 @@ namespace Lanrato.Tests
             run("mnHelp");
             Assert.StartsWith("Lanrato", message);
         }
+
+        [Fact]
+        public void ChartPrintPreviewsAndPrints()
+        {
+            Get<TabControl>(form, "mainTab").SelectedIndex = 1;
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
+            bool previewed = false;
+            run("mnPrint", f =>
+            {
+                PrintPreviewDialog preview = f as PrintPreviewDialog;
+                if (preview == null)
+                    Click(f, "OK");
+                else
+                {
+                    previewed = true;
+                    // The preview's print button.
+                    preview.Document.Print();
+                    preview.Close();
+                }
+            });
+            Assert.True(previewed);
+            Assert.NotNull(PrintedSince(since));
+        }
+
+        [Fact]
+        public void ViewItemsShowAndHideTheBarsAndSetTheIconSize()
+        {
+            run("mnModellingTool");
+            Assert.True(Get<ToolStrip>(form, "toolModelling").Visible);
+            run("mnExplorBar");
+            Assert.True(Get<SplitContainer>(form, "splitContainer1").Panel1Collapsed);
+            run("mnModelTool");
+            Assert.True(Get<ToolStripMenuItem>(form, "mnModelToolbar").Checked);
+            run("mntool32");
+            Assert.True(Get<ToolStripMenuItem>(form, "mntool32").Checked);
+            Assert.False(Get<ToolStripMenuItem>(form, "mntool24").Checked);
+            Assert.Equal(32, Get<ToolStrip>(form, "toolStandard").ImageScalingSize.Width);
+        }
     }
 }
