@@ -155,5 +155,45 @@ namespace Lanrato.Tests
             Assert.False(Get<ToolStripMenuItem>(form, "mntool24").Checked);
             Assert.Equal(32, Get<ToolStrip>(form, "toolStandard").ImageScalingSize.Width);
         }
+
+        /// <summary>
+        /// Edits a setting in the property grid as a person does: the grid is entered, then the
+        /// item's value is set.
+        /// </summary>
+        private void edit(string label, object value)
+        {
+            PropertyGrid grid = Get<PropertyGrid>(form, "propertyGrid1");
+            Call(form, "propertyGrid1_Enter", grid, EventArgs.Empty);
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            GridItem item = find(root, label);
+            object[] args = { value, null };
+            item.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(item, args);
+            Application.DoEvents();
+        }
+
+        private static GridItem find(GridItem parent, string label)
+        {
+            foreach (GridItem g in parent.GridItems)
+            {
+                if (g.Label == label) return g;
+                GridItem inner = find(g, label);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void PropertyGridRenamesTheModelAndItsChangesUndo()
+        {
+            Get<TabControl>(form, "mainTab").SelectedIndex = 1;
+            edit("Title", "Wells");
+            Assert.Equal("Wells", map.OutCome.Title);
+            Assert.Equal("0-Wells", Get<ListView>(form, "lstObjects").Items[0].Text);
+            run("mnUndo");
+            Assert.Equal("Map_0", map.OutCome.Title);
+            run("mnRedo");
+            Assert.Equal("Wells", map.OutCome.Title);
+        }
     }
 }
