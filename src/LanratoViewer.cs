@@ -70,7 +70,7 @@ namespace Lanrato
         public bool BarsShadow { get; set; }
         public Color BarsColor1 { get; set; } = Color.SteelBlue;
         public Color BarsColor2 { get; set; } = Color.LightSteelBlue;
-        public int BarsSize { get; set; } = 80;
+        public int BarsSize { get; set; }
 
         public bool ClassRangeShow { get; set; }
         public Color ClassRangeColor { get; set; } = Color.LightYellow;
