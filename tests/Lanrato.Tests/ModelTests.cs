@@ -405,5 +405,30 @@ namespace Lanrato.Tests
             Assert.Contains(" = 50\n", messages.Last());
             Assert.Equal("50", Clipboard.GetText());
         }
+
+        [Fact]
+        public void KrigingOfLogNormalAndIndicatorValues()
+        {
+            model("krigingToolStripMenuItem", ms =>
+            {
+                kriging(ms, 5);
+                control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 1;
+                control<CheckBox>(ms, "chkKrgBakTrans").Checked = true;
+            });
+            Assert.Equal(1, last.Process.KrigingSettings.KrgModel);
+            Assert.Equal(80, last.Process.ProcessOutput.SectionGrids[2, 3, 0].W, 6);
+
+            model("krigingToolStripMenuItem", ms =>
+            {
+                // Leaving the type box redoes the homogeneity modelling, after a question.
+                kriging(ms, 5);
+                control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 2;
+                Call(ms, "cmbKrgType_Leave", ms, EventArgs.Empty);
+                kriging(ms, 5);
+            });
+            Assert.Equal(2, last.Process.KrigingSettings.KrgModel);
+            Assert.Equal(11, last.Process.KrigingSettings.IndicVars.Length);
+            Assert.DoesNotContain(last.Process.ProcessOutput.SectionGrids.Cast<LanratoPoint>(), p => double.IsNaN(p.W));
+        }
     }
 }
