@@ -268,23 +268,30 @@ namespace Lanrato.Tests
         {
             model("krigingToolStripMenuItem", ms => kriging(ms, 5));
             select(0);
-            bool opened = false;
-            model("mn3DView", ms => { }, f =>
+            foreach (string mode in new[] { "rdoVals", "rdoLevels" })
             {
-                if (f is TDDialog)
+                bool opened = false;
+                model("mn3DView", ms => { }, f =>
                 {
-                    Get<TextBox>(f, "txtZScale").Text = "3";
-                    Click(f, "Ok");
-                }
-                else
-                {
-                    opened = f is Lanrato3D.Matrices;
-                    f.Close();
-                }
-            });
-            Assert.True(opened);
+                    if (f is TDDialog)
+                    {
+                        Get<TextBox>(f, "txtZScale").Text = "3";
+                        Get<RadioButton>(f, mode).Checked = true;
+                        Click(f, "Ok");
+                    }
+                    else
+                    {
+                        opened = f is Lanrato3D.Matrices;
+                        f.Close();
+                    }
+                });
+                Assert.True(opened, mode);
+            }
             using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\Cynevan\Lanrato2\TDialog"))
+            {
+                Assert.Equal("1", k.GetValue("levels"));
                 Assert.Equal("3", k.GetValue("zscale"));
+            }
         }
 
         [Fact]
@@ -429,6 +436,20 @@ namespace Lanrato.Tests
             Assert.Equal(2, last.Process.KrigingSettings.KrgModel);
             Assert.Equal(11, last.Process.KrigingSettings.IndicVars.Length);
             Assert.DoesNotContain(last.Process.ProcessOutput.SectionGrids.Cast<LanratoPoint>(), p => double.IsNaN(p.W));
+        }
+
+        [Fact]
+        public void KrigingTakesItsModelFromAVariogram()
+        {
+            model("mnVario", ms => control<TextBox>(ms, "txtLagNum").Text = "4");
+            LanratoVariogram v = last.Process.VarioSettings;
+            model("krigingToolStripMenuItem", ms =>
+            {
+                kriging(ms, 5);
+                control<ComboBox>(ms, "cmbKrgVars").SelectedIndex = 0;
+            });
+            Assert.Equal(v.C, last.Process.KrigingSettings.C, 9);
+            Assert.Equal(v.C0, last.Process.KrigingSettings.C0, 9);
         }
     }
 }

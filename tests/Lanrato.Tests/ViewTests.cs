@@ -93,19 +93,31 @@ namespace Lanrato.Tests
         }
 
         [Fact]
-        public void ReportIsShownAndSentToWord()
+        public void ReportIsShownPrintedAndSentToWord()
         {
             string word = Microsoft.Office.Interop.Word.DocumentClass.DocumentFile;
             File.Delete(word);
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
             run("reportToolStripMenuItem", f =>
             {
-                Assert.IsType<Reporter>(f);
-                Get<ToolStripButton>(f, "toolBtnExp").PerformClick();
-                f.Close();
+                if (f is Reporter)
+                {
+                    Get<ToolStripButton>(f, "toolBtnPrint").PerformClick();
+                    Get<ToolStripButton>(f, "toolBtnExp").PerformClick();
+                    f.Close();
+                }
+                else if (f is PrintPreviewDialog)
+                {
+                    ((PrintPreviewDialog)f).Document.Print();
+                    f.Close();
+                }
+                else
+                    Click(f, "OK");
             });
             string text = File.ReadAllText(word);
             Assert.Contains("Map_0", text);
             Assert.Contains("[picture", text);
+            Assert.NotNull(PrintedSince(since));
         }
 
         [Fact]
