@@ -341,8 +341,12 @@ namespace Microsoft.DirectX.Direct3D
         {
         }
 
+        /// <summary>
+        /// Waits for the next frame, as a present at the default interval waits for the display's refresh.
+        /// </summary>
         public void Present()
         {
+            System.Threading.Thread.Sleep(16);
         }
     }
 

@@ -271,20 +271,29 @@ namespace Lanrato.Tests
             foreach (string mode in new[] { "rdoVals", "rdoLevels" })
             {
                 bool opened = false;
-                model("mn3DView", ms => { }, f =>
+                // The 3D window repaints without pause, so it is closed from a watching thread.
+                System.Threading.Thread watch = new System.Threading.Thread(() =>
                 {
-                    if (f is TDDialog)
+                    for (int i = 0; i < 300 && !opened; i++)
                     {
-                        Get<TextBox>(f, "txtZScale").Text = "3";
-                        Get<RadioButton>(f, mode).Checked = true;
-                        Click(f, "Ok");
-                    }
-                    else
-                    {
-                        opened = f is Lanrato3D.Matrices;
-                        f.Close();
+                        System.Threading.Thread.Sleep(100);
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                            if (f is Lanrato3D.Matrices && f.IsHandleCreated)
+                            {
+                                opened = true;
+                                f.BeginInvoke((Action)f.Close);
+                            }
                     }
                 });
+                watch.Start();
+                model("mn3DView", ms => { }, f =>
+                {
+                    if (!(f is TDDialog)) return;
+                    Get<TextBox>(f, "txtZScale").Text = "3";
+                    Get<RadioButton>(f, mode).Checked = true;
+                    Click(f, "Ok");
+                });
+                watch.Join();
                 Assert.True(opened, mode);
             }
             using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\Cynevan\Lanrato2\TDialog"))

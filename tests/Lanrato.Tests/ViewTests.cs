@@ -108,6 +108,8 @@ namespace Lanrato.Tests
                 }
                 else if (f is PrintPreviewDialog)
                 {
+                    // The preview's print button prints with the standard controller.
+                    ((PrintPreviewDialog)f).Document.PrintController = new System.Drawing.Printing.StandardPrintController();
                     ((PrintPreviewDialog)f).Document.Print();
                     f.Close();
                 }
@@ -144,7 +146,8 @@ namespace Lanrato.Tests
                 else
                 {
                     previewed = true;
-                    // The preview's print button.
+                    // The preview's print button prints with the standard controller.
+                    preview.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
                     preview.Document.Print();
                     preview.Close();
                 }
