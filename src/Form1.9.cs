@@ -201,13 +201,17 @@ namespace Lanrato
         }
 
         /// <summary>
-        /// The sheet as it is before an edit, which dataSheets_EndEdit keeps for undo.
+        /// Moving the current cell changes nothing in the sheet: dataSheets_StartEdit and
+        /// CommandBeforeExecute take the undo snapshot before a change.
         /// </summary>
         private void dataSheets_SelectionChange(object sender, EventArgs e)
         {
-            dataSheetsXML = dataSheets.XMLData;
         }
 
+        /// <summary>
+        /// The sheet as it is before a command (a paste, a cut, a clear), which CommandExecute
+        /// keeps for undo as dataSheets_EndEdit does after an edit.
+        /// </summary>
         private void dataSheets_CommandBeforeExecute_1(object sender, AxMicrosoft.Office.Interop.Owc11.ISpreadsheetEventSink_CommandBeforeExecuteEvent e)
         {
             dataSheetsXML = dataSheets.XMLData;
@@ -216,7 +220,6 @@ namespace Lanrato
         private void dataSheets_CommandExecute(object sender, AxMicrosoft.Office.Interop.Owc11.ISpreadsheetEventSink_CommandExecuteEvent e)
         {
             dataSheets_EndEdit(sender, null);
-            dataSheetsXML = dataSheets.XMLData;
         }
     }
 }

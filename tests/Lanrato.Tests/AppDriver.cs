@@ -92,17 +92,6 @@ namespace Lanrato.Tests
         }
 
         /// <summary>
-        /// The text of a message box's form, whatever control holds it.
-        /// </summary>
-        public static string TextOf(Control form)
-        {
-            string text = form.Text;
-            foreach (Control c in form.Controls)
-                text += "\n" + TextOf(c);
-            return text;
-        }
-
-        /// <summary>
         /// Opens the menus as a person does before a click (which sets what is enabled), then clicks the item.
         /// </summary>
         public static void Menu(Form1 form, string item)

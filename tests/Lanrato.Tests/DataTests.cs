@@ -77,7 +77,7 @@ namespace Lanrato.Tests
             Answering(form, f =>
             {
                 string a = answers[next++];
-                if (f is FileDialogHost || f.GetType().Name == "DialogForm")
+                if (f.GetType().Name == "DialogForm")
                     ChooseFile(f, a.Split('|')[0], a.Contains("|") ? int.Parse(a.Split('|')[1]) : 0);
                 else
                 {
@@ -87,10 +87,6 @@ namespace Lanrato.Tests
             }, () => Menu(form, item));
             answered = messages.ToArray();
             Assert.Equal(answers.Length, next);
-        }
-
-        private class FileDialogHost : Form
-        {
         }
 
         [Fact]
