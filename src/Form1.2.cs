@@ -655,7 +655,7 @@ namespace Lanrato
       {
         q.OpenKey("HKEY_CURRENT_USER", @"SoftWare\Cynevan\Lanrato2\View\", true);
         // Any failure here, such as a missing key or a value too short, rewrites the default
-        // layout "11100000100". The check states already loaded stay as they are.
+        // layout "11100000100" and applies it.
         char[] s = q.GetValue("view").ToString().ToCharArray();
         mnPropertyBar.Checked = s[0] == '1' ? true : false;
         mnExplorBar.Checked = s[1] == '1' ? true : false;
@@ -673,6 +673,9 @@ namespace Lanrato
       {
         q.CreateKey("HKEY_CURRENT_USER", @"SoftWare\Cynevan\Lanrato2\View\");
         q.SetValue("view", "11100000100");
+        mnPropertyBar.Checked = mnExplorBar.Checked = mnToolBar.Checked = mntool24.Checked = true;
+        mnDataTool.Checked = mnModelTool.Checked = mnModellingTool.Checked = mnInquitTool.Checked = mntool16.Checked = mntool32.Checked = false;
+        mainTab.SelectedIndex = 0;
       }
       q.Close(true);
 

@@ -236,12 +236,12 @@ namespace Lanrato
             if (newM.Name != "mnXYExVal")
             {
                 mnXYExVal.Checked = false;
-                toolBtnGetInt.Checked = false;
+                toolBtnGetex.Checked = false;
             }
             if (newM.Name != "mnXYInVal")
             {
                 mnXYInVal.Checked = false;
-                toolBtnGetex.Checked = false;
+                toolBtnGetInt.Checked = false;
             }
             newM.Checked = !newM.Checked;
             // Clearing the pick box drops any previous pick so it cannot mix with the new mode.

@@ -98,6 +98,14 @@ namespace Lanrato
             }
         }
 
+        /// <summary>
+        /// View > Show Models / Show Datasheet: the other tab of mainTab.
+        /// </summary>
+        private void mnTabsView_Click(object sender, EventArgs e)
+        {
+            mainTab.SelectedIndex = mainTab.SelectedIndex == 0 ? 1 : 0;
+        }
+
         private void mnPropertyBar_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;

@@ -762,6 +762,7 @@ namespace Lanrato
             this.mnTabsView.Name = "mnTabsView";
             this.mnTabsView.Size = new System.Drawing.Size(177, 22);
             this.mnTabsView.Text = "Data &Tab";
+            this.mnTabsView.Click += new System.EventHandler(this.mnTabsView_Click);
             // 
             // toolStripMenuItem15
             // 
@@ -880,6 +881,7 @@ namespace Lanrato
             this.mnModelEqual.Name = "mnModelEqual";
             this.mnModelEqual.Size = new System.Drawing.Size(177, 22);
             this.mnModelEqual.Text = "&Equal Scale Axis";
+            this.mnModelEqual.Click += new System.EventHandler(this.mnEqual_Click);
             // 
             // mnZoom
             // 
@@ -899,6 +901,7 @@ namespace Lanrato
             this.mnModelIn.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W)));
             this.mnModelIn.Size = new System.Drawing.Size(178, 22);
             this.mnModelIn.Text = "Zoom &In";
+            this.mnModelIn.Click += new System.EventHandler(this.mnZoomIn_Click);
             // 
             // mnModelOut
             // 
@@ -907,6 +910,7 @@ namespace Lanrato
             this.mnModelOut.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
             this.mnModelOut.Size = new System.Drawing.Size(178, 22);
             this.mnModelOut.Text = "Zoom &Out";
+            this.mnModelOut.Click += new System.EventHandler(this.mnZoomOut_Click);
             // 
             // toolStripMenuItem19
             // 
@@ -919,6 +923,7 @@ namespace Lanrato
             this.mnModelReset.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
             this.mnModelReset.Size = new System.Drawing.Size(178, 22);
             this.mnModelReset.Text = "&Reset Zoom";
+            this.mnModelReset.Click += new System.EventHandler(this.mnResetZP_Click);
             // 
             // mnPad
             // 
@@ -941,6 +946,7 @@ namespace Lanrato
                         | (System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton))));
             this.mnModelLeft.Size = new System.Drawing.Size(170, 22);
             this.mnModelLeft.Text = "&Left";
+            this.mnModelLeft.Click += new System.EventHandler(this.mnPadL_Click);
             // 
             // mnModelRight
             // 
@@ -950,6 +956,7 @@ namespace Lanrato
                         | (System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.RButton))));
             this.mnModelRight.Size = new System.Drawing.Size(170, 22);
             this.mnModelRight.Text = "&Right";
+            this.mnModelRight.Click += new System.EventHandler(this.mnPadR_Click);
             // 
             // mnModelUp
             // 
@@ -959,6 +966,7 @@ namespace Lanrato
                         | (System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton))));
             this.mnModelUp.Size = new System.Drawing.Size(170, 22);
             this.mnModelUp.Text = "&Up";
+            this.mnModelUp.Click += new System.EventHandler(this.mnPadU_Click);
             // 
             // mnModelDown
             // 
@@ -968,6 +976,7 @@ namespace Lanrato
                         | System.Windows.Forms.Keys.Back)));
             this.mnModelDown.Size = new System.Drawing.Size(170, 22);
             this.mnModelDown.Text = "&Down";
+            this.mnModelDown.Click += new System.EventHandler(this.mnPadD_Click);
             // 
             // toolStripMenuItem18
             // 
@@ -980,6 +989,7 @@ namespace Lanrato
             this.mnModelRes.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
             this.mnModelRes.Size = new System.Drawing.Size(170, 22);
             this.mnModelRes.Text = "&Reset Pad";
+            this.mnModelRes.Click += new System.EventHandler(this.mnResetZP_Click);
             // 
             // mnHHhelp
             // 

@@ -20,12 +20,13 @@ namespace Lanrato.Tests
 
         /// <summary>
         /// Form1 reads Splash.png and new.xml beside the running program; under the test host that
-        /// is the host's folder, so they are put there from the program's build.
+        /// is the host's folder, so they are put there from the program's build. A null view starts
+        /// with no stored layout.
         /// </summary>
         public static Form1 Start(string view = "11100000100")
         {
             using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SoftWare\Cynevan\Lanrato2\View"))
-                k.SetValue("view", view);
+                if (view == null) k.DeleteValue("view", false); else k.SetValue("view", view);
             string build = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string file in new[] { "Splash.png", "new.xml" })
                 if (!File.Exists(Path.Combine(Application.StartupPath, file)))

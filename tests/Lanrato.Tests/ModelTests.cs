@@ -408,6 +408,12 @@ namespace Lanrato.Tests
             File.Delete(file);
             Get<ToolStripButton>(form, "toolBtnPickclear").PerformClick();
             Assert.Equal("", pick.Text);
+
+            // The internal border, then the external one: only the last button stays pressed.
+            Get<ToolStripButton>(form, "toolBtnGetInt").PerformClick();
+            Get<ToolStripButton>(form, "toolBtnGetex").PerformClick();
+            Assert.False(Get<ToolStripButton>(form, "toolBtnGetInt").Checked);
+            Assert.True(Get<ToolStripButton>(form, "toolBtnGetex").Checked);
         }
 
         [Fact]

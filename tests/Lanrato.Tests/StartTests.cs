@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Lanrato;
 using Xunit;
@@ -16,6 +17,26 @@ namespace Lanrato.Tests
         {
             using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\Cynevan\Lanrato2\" + key))
                 return (string)k.GetValue(name);
+        }
+
+        /// <summary>
+        /// With no stored layout, the default one is applied: a post map then shows at once.
+        /// </summary>
+        [Fact]
+        public void FirstStartShowsTheDefaultBarsAndTheNewModel()
+        {
+            Form1 form = AppDriver.Start(null);
+            Assert.True(AppDriver.Get<ToolStripMenuItem>(form, "mnPropertyBar").Checked);
+            Assert.False(AppDriver.Get<SplitContainer>(form, "splitContainer1").Panel1Collapsed);
+            Assert.True(AppDriver.Get<ToolStrip>(form, "toolStandard").Visible);
+            Assert.True(AppDriver.Get<ToolStripMenuItem>(form, "mntool24").Checked);
+            AxMicrosoft.Office.Interop.Owc11.AxSpreadsheet sheet = AppDriver.Get<AxMicrosoft.Office.Interop.Owc11.AxSpreadsheet>(form, "dataSheets");
+            for (int i = 0; i < 9; i++)
+                for (int c = 0; c < 3; c++)
+                    sheet.ActiveSheet.Cells[i + 1, c + 1].Value2 = c == 0 ? i % 3 : c == 1 ? i / 3 : i;
+            AppDriver.Answering(form, f => AppDriver.Click(f, "Ok"), () => AppDriver.Menu(form, "mnPost"));
+            Assert.Single(AppDriver.Get<Panel>(form, "pnlCharts").Controls.OfType<ChatViewer>());
+            form.Dispose();
         }
 
         [Fact]

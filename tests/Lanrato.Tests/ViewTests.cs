@@ -62,10 +62,14 @@ namespace Lanrato.Tests
             Assert.Empty(Errors);
         }
 
+        /// <summary>
+        /// The chart's context menu and the View menu: zoom, pad, reset, equal scale, and the tab switch.
+        /// </summary>
         [Fact]
         public void ChartZoomPadResetAndEqualScale()
         {
             LanratoViewer v = map.OutCome;
+            TabControl tabs = Get<TabControl>(form, "mainTab");
             double width = v.AxisXMax - v.AxisXMin;
             run("mnZoomIn");
             Assert.True(v.AxisXMax - v.AxisXMin < width);
@@ -76,6 +80,19 @@ namespace Lanrato.Tests
             Assert.Equal(width, v.AxisXMax - v.AxisXMin, 6);
             run("mnEqual");
             Assert.Equal(v.AxisXMajUnit, v.AxisYMajUnit);
+
+            run("mnTabsView");
+            Assert.Equal(0, tabs.SelectedIndex);
+            run("mnTabsView");
+            Assert.Equal(1, tabs.SelectedIndex);
+            width = v.AxisXMax - v.AxisXMin;
+            run("mnModelIn");
+            Assert.True(v.AxisXMax - v.AxisXMin < width);
+            left = v.AxisXMin;
+            run("mnModelLeft");
+            Assert.NotEqual(left, v.AxisXMin);
+            run("mnModelReset");
+            Assert.Equal(width, v.AxisXMax - v.AxisXMin, 6);
         }
 
         [Fact]
