@@ -62,8 +62,8 @@ namespace Lanrato
         }
 
         /// <summary>
-        /// On the data tab a copy of the active sheet; on the chart tab a copy of the selected
-        /// model, built as the undo copies are, under a new ID.
+        /// On the data tab a copy of the active sheet; on the chart tab a whole copy of the selected
+        /// model, made through the BinaryFormatter that Save uses, under a new ID.
         /// </summary>
         private void mnDuplic_Click(object sender, EventArgs e)
         {
@@ -88,7 +88,11 @@ namespace Lanrato
             else if (lstObjects.SelectedItems.Count != 0)
             {
                 ListViewItem item = lstObjects.SelectedItems[0];
-                LanratoObject copy = createBackUpForUnRedo((LanratoObject)ObjectsArr[item.Index]);
+                System.IO.MemoryStream copyStream = new System.IO.MemoryStream();
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Serialize(copyStream, ObjectsArr[item.Index]);
+                copyStream.Position = 0;
+                LanratoObject copy = (LanratoObject)bf.Deserialize(copyStream);
                 copy.ID = lastID;
                 lastID++;
                 ObjectsArr.Add(copy);

@@ -158,7 +158,7 @@ namespace Lanrato {
     /// </summary>
     private double normal(double x, double m, double s, bool cum) {
       double pi = Math.PI;
-      double result = !cum ? 1.0 / (Math.Pow(2.0 * pi, 0.5) * s) * Math.Exp(-1.0 * Math.Pow(x - m, 2.0) / Math.Pow(2.0 * s, 2.0)) : 1.0 / (Math.Pow(2.0 * pi, 0.5) * s) * Math.Exp(-1.0 * Math.Pow(x - m, 2.0) / Math.Pow(2.0 * s, 2.0));
+      double result = !cum ? 1.0 / (Math.Pow(2.0 * pi, 0.5) * s) * Math.Exp(-1.0 * Math.Pow(x - m, 2.0) / (2.0 * Math.Pow(s, 2.0))) : 1.0 / (Math.Pow(2.0 * pi, 0.5) * s) * Math.Exp(-1.0 * Math.Pow(x - m, 2.0) / (2.0 * Math.Pow(s, 2.0)));
       return result - 0.0001;
     }
 

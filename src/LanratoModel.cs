@@ -143,8 +143,11 @@ namespace Lanrato
         public Ellipsoid CEllipse;
         public Point Grid;
         public int SectionsNo;
-        public int SearchSectors;
-        public int DataInSectors;
+        /// <summary>
+        /// The search that the settings dialog shows for a new model: 4 sectors of 6 data each.
+        /// </summary>
+        public int SearchSectors = 4;
+        public int DataInSectors = 6;
         /// <summary>
         /// A percentage of the data area.
         /// </summary>

@@ -129,6 +129,17 @@ namespace Lanrato.Tests
             Assert.Equal(HystogramType.CumulativeFrequency, last.Process.HystoSettings.HystoType);
             // W runs 0..120 over 25 samples; the last group holds the maximum.
             Assert.Equal(new double[] { 4, 11, 19, 25 }, last.Process.ProcessOutput.OutDots.Select(d => d.Y));
+
+            // Relative: 16, 28, 32 and 24 %, so in group numbers m = 2.64 and s^2 = 1.0304; the
+            // normal curve at group 1 is 100 / (s sqrt(2 pi)) exp(-(1 - m)^2 / 2s^2), less 0.01.
+            model("mnHisto", ms =>
+            {
+                control<TextBox>(ms, "txtHisGroups").Text = "4";
+                control<ComboBox>(ms, "cmbHistoType").SelectedIndex = 2;
+            });
+            Assert.Equal(new double[] { 16, 28, 32, 24 }, last.Process.ProcessOutput.OutDots.Select(d => d.Y));
+            double curve = 100 / Math.Sqrt(2 * Math.PI * 1.0304) * Math.Exp(-1.64 * 1.64 / (2 * 1.0304)) - 0.01;
+            Assert.Equal(curve, last.Process.ProcessOutput.OutCurve[0].Y, 6);
         }
 
         [Fact]
@@ -150,6 +161,16 @@ namespace Lanrato.Tests
             Assert.Equal(new[] { 5, 5, 1 }, new[] { g.GetLength(0), g.GetLength(1), g.GetLength(2) });
             Assert.Equal(20 + 2 * 30, g[2, 3, 0].W, 6);
             Assert.Equal("0-Estimation_0", Get<ListView>(form, "lstObjects").Items[0].Text);
+        }
+
+        [Fact]
+        public void KrigingRunsOnTheSettingsThatTheDialogOpensWith()
+        {
+            model("krigingToolStripMenuItem", ms => { });
+            Assert.Equal("Estimation_0", last.OutCome.Title);
+            // The grid starts at the sample (0, 0).
+            Assert.Equal(0, last.Process.ProcessOutput.SectionGrids[0, 0, 0].X);
+            Assert.False(double.IsNaN(last.Process.ProcessOutput.SectionGrids[0, 0, 0].W));
         }
 
         [Fact]
@@ -218,6 +239,15 @@ namespace Lanrato.Tests
             Assert.True(last.Process.KrigingSettings.Section);
             // On the plane X = 20 the section runs along Y: W = 20 + 2Y.
             Assert.Equal(20 + 2 * 30, g[3, 0, 0].W, 6);
+
+            // A duplicate of the section is the whole model under a new ID.
+            select(1);
+            model("mnDuplic", ms => { });
+            Assert.Equal(3, models.Count);
+            Assert.Equal(2, last.ID);
+            Assert.True(last.Process.KrigingSettings.Section);
+            Assert.NotSame(g, last.Process.ProcessOutput.SectionGrids);
+            Assert.Equal(20 + 2 * 30, last.Process.ProcessOutput.SectionGrids[3, 0, 0].W, 6);
         }
 
         [Fact]
@@ -225,13 +255,21 @@ namespace Lanrato.Tests
         {
             model("krigingToolStripMenuItem", ms => kriging(ms, 5));
             model("krigingToolStripMenuItem", ms => kriging(ms, 5));
+            // Each failing equation is told, and the dialog stays open until it is cancelled.
+            bool open = true;
             model("modelsCombinationToolStripMenuItem", ms => { }, f =>
             {
+                Get<TextBox>(f, "txtEquation").Text = "[M99]+1";
+                Click(f, "OK");
                 Get<TextBox>(f, "txtEquation").Text = "[M0]+";
                 Click(f, "OK");
+                open = f.Visible;
+                Click(f, "Cancel");
             });
+            Assert.True(open);
             Assert.Equal(2, models.Count);
-            Assert.Equal("Ready", Get<ToolStripStatusLabel>(form, "statusLabel").Text);
+            Assert.Equal("The equation uses no model", messages[0]);
+            Assert.StartsWith("Equation error", messages[1]);
             model("modelsCombinationToolStripMenuItem", ms => { }, f =>
             {
                 Get<TextBox>(f, "txtEquation").Text = "([M0]+[M1])/2-[M1]";
