@@ -478,6 +478,9 @@ namespace Lanrato
       // The settings are written before the save prompt, so they are stored even if closing is
       // cancelled.
       finilizeReg();
+      // The sheet's own changes count as the project's.
+      Dirty |= dataSheets.Dirty;
+      dataSheets.Dirty = false;
       if (Dirty)
       {
         DialogResult dr = MessageBox.Show("Do you want to save the changes to " + this.Text, "Lanrato project", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);

@@ -175,6 +175,8 @@ namespace Lanrato
 
         private void mnNew_Click(object sender, EventArgs e)
         {
+            Dirty |= dataSheets.Dirty;
+            dataSheets.Dirty = false;
             if (Dirty)
             {
                 DialogResult dr = MessageBox.Show("Do you want to save the changes to " + this.Text, "Lanrato project", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -204,6 +206,8 @@ namespace Lanrato
 
 		private void mnOpen_Click(object sender, EventArgs e)
 		{
+			Dirty |= dataSheets.Dirty;
+			dataSheets.Dirty = false;
 			if (Dirty)
 			{
 				DialogResult dr = MessageBox.Show("Do you want to save the changes to " + this.Text, "Lanrato project", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);

@@ -443,9 +443,11 @@ namespace Lanrato
                         #region Image Handle
                         // The toolbar is hidden and the control repainted before the screen copy
                         // so it is left out of the image; it is then restored to the state of the
-                        // tool menu item.
+                        // tool menu item. The closed dialog's window goes first.
                         KV.DisplayToolbar(false);
+                        Application.DoEvents();
                         KV.Refresh();
+                        KV.Redraw();
                         //New BitMap
                         Bitmap bit = new Bitmap(KV.Width, KV.Height);
                         //Get Graphic

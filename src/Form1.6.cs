@@ -405,6 +405,8 @@ namespace Lanrato
       ToolStripMenuItem mnSend = (ToolStripMenuItem)sender;
       if (System.IO.File.Exists(mnSend.Text))
       {
+        Dirty |= dataSheets.Dirty;
+        dataSheets.Dirty = false;
         if (Dirty)
         {
           DialogResult result = MessageBox.Show("Do you want to save the changes to " +
@@ -426,7 +428,7 @@ namespace Lanrato
           this.mnNew_Click(null, null);
           try
           {
-            string Path2 = mnSend.Text.Remove(mnSend.Text.IndexOf("."), 4) + "dat.xml";
+            string Path2 = mnSend.Text.Remove(mnSend.Text.LastIndexOf("."), 4) + "dat.xml";
             if (!File.Exists(Path2))
             {
               MessageBox.Show("Lanrato Connot open project file because related data file is not " +

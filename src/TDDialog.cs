@@ -122,8 +122,8 @@ namespace Lanrato
 
 		/// <summary>
 		/// Any failure while reading, such as a missing key or value, goes to the catch, which
-		/// recreates the key and writes default values. Controls set before the failure keep the
-		/// values already read.
+		/// recreates the key and writes default values, and selects the default font size. Controls
+		/// set before the failure keep the values already read.
 		/// </summary>
 		private void TDDialog_Load(object sender, EventArgs e)
 		{
@@ -156,6 +156,7 @@ namespace Lanrato
 				qr.SetValue("backcolor", this.btnColor.BackColor.ToArgb().ToString());
 				qr.SetValue("forecolor", this.btnForC.BackColor.ToArgb().ToString());
 				qr.SetValue("fontsize", "8");
+				this.cmbFontSiz.SelectedItem = "8";
 			}
 			qr.Close(true);
 		}

@@ -63,11 +63,7 @@ namespace AxMicrosoft.Office.Interop.Owc11
             grid.SelectionMode = DataGridViewSelectionMode.CellSelect;
             grid.RowHeadersWidth = 60;
             grid.CellValueNeeded += (s, e) => e.Value = ActiveSheet.Cells[e.RowIndex + 1, e.ColumnIndex + 1].Value2;
-            grid.CellValuePushed += (s, e) =>
-            {
-                ActiveSheet.Cells[e.RowIndex + 1, e.ColumnIndex + 1].Value2 = e.Value == null ? null : e.Value.ToString();
-                Dirty = true;
-            };
+            grid.CellValuePushed += (s, e) => ActiveSheet.Cells[e.RowIndex + 1, e.ColumnIndex + 1].Value2 = e.Value == null ? null : e.Value.ToString();
             grid.CellBeginEdit += (s, e) => { if (StartEdit != null) StartEdit(this, new ISpreadsheetEventSink_StartEditEvent()); };
             grid.CellEndEdit += (s, e) => { if (EndEdit != null) EndEdit(this, new ISpreadsheetEventSink_EndEditEvent()); };
             grid.CurrentCellChanged += (s, e) => { if (!refreshing && SelectionChange != null) SelectionChange(this, EventArgs.Empty); };
@@ -191,7 +187,6 @@ namespace AxMicrosoft.Office.Interop.Owc11
         {
             if (CommandBeforeExecute != null) CommandBeforeExecute(this, new ISpreadsheetEventSink_CommandBeforeExecuteEvent());
             command();
-            Dirty = true;
             if (CommandExecute != null) CommandExecute(this, new ISpreadsheetEventSink_CommandExecuteEvent());
         }
 

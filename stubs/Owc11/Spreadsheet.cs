@@ -63,6 +63,14 @@ namespace Microsoft.Office.Interop.Owc11
         }
 
         /// <summary>
+        /// A change to cells or sheets marks the control Dirty; loading a workbook clears it.
+        /// </summary>
+        internal void Modified()
+        {
+            if (Owner != null) Owner.Dirty = true;
+        }
+
+        /// <summary>
         /// The whole workbook in the XML Spreadsheet 2003 format.
         /// </summary>
         internal string ToXml()
@@ -152,6 +160,7 @@ namespace Microsoft.Office.Interop.Owc11
                 book.List.Add(sheet);
             }
             if (sheet != null) book.Activate(sheet);
+            book.Modified();
             return sheet;
         }
     }
@@ -174,6 +183,7 @@ namespace Microsoft.Office.Interop.Owc11
             set
             {
                 name = value;
+                Book.Modified();
                 Book.Changed();
             }
         }
@@ -229,6 +239,7 @@ namespace Microsoft.Office.Interop.Owc11
                 values.Remove(key);
             else
                 values[key] = value;
+            Book.Modified();
             if (Book.Owner != null) Book.Owner.CellChanged(this, row, col);
         }
 

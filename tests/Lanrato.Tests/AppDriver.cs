@@ -74,9 +74,14 @@ namespace Lanrato.Tests
                     if (open != main && open.Visible && open.Modal && !seen.Contains(open))
                     {
                         // The answer runs after the tick, so that a further dialog it opens is met
-                        // by a later tick.
+                        // by a later tick. What it throws, or the handlers it clicks, is kept in
+                        // Errors, since BeginInvoke hands it to no one.
                         seen.Add(open);
-                        main.BeginInvoke((Action)(() => answer(open)));
+                        main.BeginInvoke((Action)(() =>
+                        {
+                            try { answer(open); }
+                            catch (Exception ex) { Errors.Add(ex); }
+                        }));
                         return;
                     }
             };

@@ -147,10 +147,12 @@ namespace Lanrato.Tests
         {
             fill(new double[] { 1, 2, 3, 4 }, new double[] { 5, 6, 7, 8 });
             addPostMap();
-            string project = Path.Combine(dir, "site.gda");
+            // A folder whose name holds a dot.
+            string folder = Path.Combine(dir, "lan.work"), project = Path.Combine(folder, "site.gda");
+            Directory.CreateDirectory(folder);
             run("mnSaveas", project);
             Assert.True(File.Exists(project));
-            Assert.True(File.Exists(Path.Combine(dir, "sitedat.xml")));
+            Assert.True(File.Exists(Path.Combine(folder, "sitedat.xml")));
             Assert.Equal(project, Get<ToolStripMenuItem>(form, "mnPath1").Text);
             Assert.False(Get<bool>(form, "Dirty"));
 
@@ -219,7 +221,8 @@ namespace Lanrato.Tests
         [Fact]
         public void ExitAsksToSaveAChangedProject()
         {
-            addPostMap();
+            // A value typed into the sheet is a change of the project.
+            Type(form, 0, 0, "5");
             run("mnExit", "Cancel");
             Assert.StartsWith("Do you want to save the changes", answered[0]);
             Assert.True(form.Visible);

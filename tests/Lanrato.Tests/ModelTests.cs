@@ -304,6 +304,8 @@ namespace Lanrato.Tests
         [Fact]
         public void ThreeDViewKeepsItsSettingsAndOpensTheWindow()
         {
+            // The first use: no settings are kept yet.
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"SoftWare\Cynevan\Lanrato2\TDialog", false);
             model("krigingToolStripMenuItem", ms => kriging(ms, 5));
             select(0);
             foreach (string mode in new[] { "rdoVals", "rdoLevels" })
@@ -333,11 +335,12 @@ namespace Lanrato.Tests
                 });
                 watch.Join();
                 Assert.True(opened, mode);
-            }
-            using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\Cynevan\Lanrato2\TDialog"))
-            {
-                Assert.Equal("1", k.GetValue("levels"));
-                Assert.Equal("3", k.GetValue("zscale"));
+                // Ok keeps what was chosen.
+                using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\Cynevan\Lanrato2\TDialog"))
+                {
+                    Assert.Equal(mode == "rdoLevels" ? "1" : "0", k.GetValue("levels"));
+                    Assert.Equal("3", k.GetValue("zscale"));
+                }
             }
         }
 

@@ -95,18 +95,40 @@ namespace Lanrato.Tests
             Assert.Equal(width, v.AxisXMax - v.AxisXMin, 6);
         }
 
+        /// <summary>
+        /// The brightness of a pixel, 0 to 1.
+        /// </summary>
+        private static double gray(System.Drawing.Bitmap b, int x, int y)
+        {
+            System.Drawing.Color c = b.GetPixel(x, y);
+            return (c.R + c.G + c.B) / 765.0;
+        }
+
         [Fact]
-        public void ExportOfTheChartAsTextAndPictures()
+        public void ExportOfTheChartAsTextAndPicture()
         {
             Get<TabControl>(form, "mainTab").SelectedIndex = 1;
-            string[] names = { "map.txt", "map.jpg", "map.bmp", "map.png" };
-            for (int i = 0; i < names.Length; i++)
+            string txt = Path.Combine(dir, "map.txt"), png = Path.Combine(dir, "map.png");
+            run("mnExport", f => ChooseFile(f, txt, 0));
+            Assert.Contains("40", File.ReadAllText(txt));
+            run("mnExport", f => ChooseFile(f, png, 3));
+
+            // The picture is the chart as it draws itself: its X axis and title, along the
+            // bottom, differ from the chart's own picture by under 2 % of brightness.
+            ChatViewer chart = Get<Panel>(form, "pnlCharts").Controls.OfType<ChatViewer>().First();
+            System.Drawing.Bitmap own = new System.Drawing.Bitmap(chart.Width + 1, chart.Height + 1);
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(own))
+                chart.GetImage(g);
+            using (System.Drawing.Bitmap saved = new System.Drawing.Bitmap(png))
             {
-                string file = Path.Combine(dir, names[i]);
-                run("mnExport", f => ChooseFile(f, file, i));
-                Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, names[i]);
+                double diff = 0;
+                int n = 0;
+                for (int y = saved.Height - 60; y < saved.Height - 3; y++)
+                    for (int x = 3; x < saved.Width - 3; x++, n++)
+                        diff += Math.Abs(gray(saved, x, y) - gray(own, x, y));
+                Assert.InRange(diff / n, 0, 0.02);
             }
-            Assert.Contains("40", File.ReadAllText(Path.Combine(dir, "map.txt")));
+            own.Dispose();
         }
 
         [Fact]
