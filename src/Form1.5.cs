@@ -443,7 +443,8 @@ namespace Lanrato
                         #region Image Handle
                         // The toolbar is hidden and the control repainted before the screen copy
                         // so it is left out of the image; it is then restored to the state of the
-                        // tool menu item. The closed dialog's window goes first.
+                        // tool menu item. The closed dialog's window goes first, and Redraw then
+                        // paints every panel of the chart, which their own repaints may have blanked.
                         KV.DisplayToolbar(false);
                         Application.DoEvents();
                         KV.Refresh();
