@@ -1,7 +1,8 @@
 // Stand-in for Managed DirectX 9 (Microsoft.DirectX, Microsoft.DirectX.Direct3D), the renderer that
 // Lanrato3D/Matrices.cs draws its 3D view with. A plain stand-in with the members Matrices.cs
-// calls: the device takes the vertex data, the transforms and the render states, clears its
-// window to the background colour and writes the text labels with GDI+; it draws no scene.
+// calls: the device takes the vertex data, the transforms and the render states and keeps none of
+// them, clears its window to the background colour and writes the text labels with GDI+; it draws
+// no scene.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -14,106 +15,44 @@ namespace Microsoft.DirectX
 
     public struct Vector3
     {
-        internal float X, Y, Z;
-
         public Vector3(float x, float y, float z)
         {
-            X = x; Y = y; Z = z;
-        }
-
-        internal static Vector3 Cross(Vector3 a, Vector3 b)
-        {
-            return new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
-        }
-
-        internal static float Dot(Vector3 a, Vector3 b)
-        {
-            return a.X * b.X + a.Y * b.Y + a.Z * b.Z;
-        }
-
-        internal Vector3 Normalized()
-        {
-            float l = (float)Math.Sqrt(Dot(this, this));
-            return l == 0 ? this : new Vector3(X / l, Y / l, Z / l);
         }
     }
 
     /// <summary>
-    /// A 4x4 transform in the row-vector, left-handed convention.
+    /// A transform; the stand-in draws no scene, so it holds no figures.
     /// </summary>
     public struct Matrix
     {
-        private float[,] m;
-
-        private static Matrix identity()
-        {
-            Matrix r = new Matrix();
-            r.m = new float[4, 4];
-            for (int i = 0; i < 4; i++) r.m[i, i] = 1;
-            return r;
-        }
-
         public static Matrix RotationX(float angle)
         {
-            Matrix r = identity();
-            float c = (float)Math.Cos(angle), s = (float)Math.Sin(angle);
-            r.m[1, 1] = c; r.m[1, 2] = s; r.m[2, 1] = -s; r.m[2, 2] = c;
-            return r;
+            return new Matrix();
         }
 
         public static Matrix RotationY(float angle)
         {
-            Matrix r = identity();
-            float c = (float)Math.Cos(angle), s = (float)Math.Sin(angle);
-            r.m[0, 0] = c; r.m[0, 2] = -s; r.m[2, 0] = s; r.m[2, 2] = c;
-            return r;
+            return new Matrix();
         }
 
         public static Matrix RotationZ(float angle)
         {
-            Matrix r = identity();
-            float c = (float)Math.Cos(angle), s = (float)Math.Sin(angle);
-            r.m[0, 0] = c; r.m[0, 1] = s; r.m[1, 0] = -s; r.m[1, 1] = c;
-            return r;
+            return new Matrix();
         }
 
         public static Matrix LookAtLH(Vector3 cameraPosition, Vector3 cameraTarget, Vector3 cameraUpVector)
         {
-            Vector3 z = new Vector3(cameraTarget.X - cameraPosition.X, cameraTarget.Y - cameraPosition.Y, cameraTarget.Z - cameraPosition.Z).Normalized();
-            Vector3 x = Vector3.Cross(cameraUpVector, z).Normalized();
-            Vector3 y = Vector3.Cross(z, x);
-            Matrix r = identity();
-            r.m[0, 0] = x.X; r.m[0, 1] = y.X; r.m[0, 2] = z.X;
-            r.m[1, 0] = x.Y; r.m[1, 1] = y.Y; r.m[1, 2] = z.Y;
-            r.m[2, 0] = x.Z; r.m[2, 1] = y.Z; r.m[2, 2] = z.Z;
-            r.m[3, 0] = -Vector3.Dot(x, cameraPosition);
-            r.m[3, 1] = -Vector3.Dot(y, cameraPosition);
-            r.m[3, 2] = -Vector3.Dot(z, cameraPosition);
-            return r;
+            return new Matrix();
         }
 
         public static Matrix PerspectiveFovLH(float fieldOfViewY, float aspectRatio, float znearPlane, float zfarPlane)
         {
-            Matrix r = new Matrix();
-            r.m = new float[4, 4];
-            float yScale = (float)(1 / Math.Tan(fieldOfViewY / 2));
-            r.m[0, 0] = yScale / aspectRatio;
-            r.m[1, 1] = yScale;
-            r.m[2, 2] = zfarPlane / (zfarPlane - znearPlane);
-            r.m[2, 3] = 1;
-            r.m[3, 2] = -znearPlane * zfarPlane / (zfarPlane - znearPlane);
-            return r;
+            return new Matrix();
         }
 
         public static Matrix operator *(Matrix left, Matrix right)
         {
-            Matrix r = new Matrix();
-            r.m = new float[4, 4];
-            for (int i = 0; i < 4; i++)
-                for (int j = 0; j < 4; j++)
-                    for (int k = 0; k < 4; k++)
-                        r.m[i, j] += left.m[i, k] * right.m[k, j];
-            return r;
+            return new Matrix();
         }
     }
 }
@@ -263,25 +202,19 @@ namespace Microsoft.DirectX.Direct3D
 
             public Vector3 Position
             {
-                get { return new Vector3(X, Y, Z); }
-                set { X = value.X; Y = value.Y; Z = value.Z; }
+                set { }
             }
         }
     }
 
     public class VertexBuffer
     {
-        internal Array Data;
-
         public VertexBuffer(Type typeVertexType, int numVerts, Device device, Usage usage, VertexFormats vertexFormat, Pool pool)
         {
-            Data = Array.CreateInstance(typeVertexType, numVerts);
         }
 
         public void SetData(object data, int lockAtOffset, LockFlags flags)
         {
-            Array source = (Array)data;
-            Array.Copy(source, 0, Data, lockAtOffset, Math.Min(source.Length, Data.Length - lockAtOffset));
         }
     }
 
@@ -315,11 +248,8 @@ namespace Microsoft.DirectX.Direct3D
 
         public VertexFormats VertexFormat { get; set; }
 
-        internal VertexBuffer Stream;
-
         public void SetStreamSource(int streamNumber, VertexBuffer streamData, int offsetInBytes)
         {
-            Stream = streamData;
         }
 
         public void DrawPrimitives(PrimitiveType primitiveType, int startVertex, int primitiveCount)

@@ -67,37 +67,12 @@ namespace Lanrato.Tests
         }
 
         [Fact]
-        public void MapCopiesEverySampleToAnOutputPoint()
-        {
-            double[,] data = { { 1, 2, 3, 4 }, { 5, 6, 7, 8 } };
-            LanratoObject gd = model();
-            new Map(data, ref gd);
-            Assert.Equal(2, gd.Process.ProcessOutput.OutDots.Length);
-            LanratoPoint p = gd.Process.ProcessOutput.OutDots[1];
-            Assert.Equal(new double[] { 5, 6, 7, 8 }, new[] { p.X, p.Y, p.Z, p.W });
-        }
-
-        [Fact]
-        public void HistogramCountsTheValuesOfEachGroup()
+        public void HistogramRelativeCumulativeEndsAtAHundred()
         {
             LanratoObject gd = model();
-            gd.Process.HystoSettings = new LanratoHystogram { GroupsNo = 5, HystoType = HystogramType.Frequency };
+            gd.Process.HystoSettings = new LanratoHystogram { GroupsNo = 5, HystoType = HystogramType.RelativeCumulativeFrequency };
             new Hystogram(line(0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10), ref gd);
-            LanratoPoint[] dots = gd.Process.ProcessOutput.OutDots;
-            // Width 2: the maximum falls into the last group.
-            Assert.Equal(new double[] { 2, 2, 2, 2, 3 }, Array.ConvertAll(dots, d => d.Y));
-            Assert.Equal("2-4", dots[1].S);
-            Assert.Null(gd.Process.ProcessOutput.OutCurve);
-        }
-
-        [Theory]
-        [InlineData(HystogramType.CumulativeFrequency, new double[] { 2, 4, 6, 8, 11 })]
-        [InlineData(HystogramType.RelativeCumulativeFrequency, new double[] { 200 / 11.0, 400 / 11.0, 600 / 11.0, 800 / 11.0, 100 })]
-        public void HistogramCumulativeAndRelativeTypes(HystogramType type, double[] expected)
-        {
-            LanratoObject gd = model();
-            gd.Process.HystoSettings = new LanratoHystogram { GroupsNo = 5, HystoType = type };
-            new Hystogram(line(0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10), ref gd);
+            double[] expected = { 200 / 11.0, 400 / 11.0, 600 / 11.0, 800 / 11.0, 100 };
             double[] got = Array.ConvertAll(gd.Process.ProcessOutput.OutDots, d => d.Y);
             for (int i = 0; i < expected.Length; i++)
                 Assert.Equal(expected[i], got[i], 6);
@@ -128,21 +103,6 @@ namespace Lanrato.Tests
         }
 
         [Fact]
-        public void VariogramOfALineAndItsLinearModel()
-        {
-            LanratoObject gd = variogram(line(0, 1, 2, 3, 4), v => { });
-            LanratoPoint[] dots = gd.Process.ProcessOutput.OutDots;
-            Assert.Equal(new double[] { 1, 2, 3 }, Array.ConvertAll(dots, d => d.X));
-            Assert.Equal(new double[] { 0.5, 2, 4.5 }, Array.ConvertAll(dots, d => d.Y));
-            Assert.Equal(new double[] { 4, 3, 2 }, Array.ConvertAll(dots, d => d.W));
-            // Least squares through (1, 0.5), (2, 2), (3, 4.5).
-            Assert.Equal(2, gd.Process.VarioSettings.C, 9);
-            Assert.Equal(-5 / 3.0, gd.Process.VarioSettings.C0, 9);
-            Assert.Equal(25, gd.Process.ProcessOutput.OutCurve.Length);
-            Assert.Equal("Ready", label.Text);
-        }
-
-        [Fact]
         public void VariogramReadsLogAndIndicatorValuesAndGivesTheDataBack()
         {
             double[,] data = line(1, 10, 100, 1000, 10000);
@@ -163,33 +123,6 @@ namespace Lanrato.Tests
             // Only the north-south pair (0,0)-(0,1) is taken.
             Assert.Equal(12.5, gd.Process.ProcessOutput.OutDots[0].Y);
             Assert.Equal(1, gd.Process.ProcessOutput.OutDots[0].W);
-        }
-
-        [Fact]
-        public void KrigingInterpolatesOnTheGrid()
-        {
-            double[,] data = { { 0, 0, 0, 10 }, { 4, 0, 0, 20 } };
-            LanratoObject gd = krigingModel(4, 4);
-            new Kriging(data, ref gd, ref label, ref progress);
-            LanratoPoint[,,] g = gd.Process.ProcessOutput.SectionGrids;
-            Assert.Equal(new double[] { 0, 1, 2, 3 }, new[] { g[0, 0, 0].X, g[1, 0, 0].X, g[2, 0, 0].X, g[3, 0, 0].X });
-            Assert.Equal(10, g[0, 0, 0].W, 9);
-            Assert.Equal(12.5, g[1, 0, 0].W, 9);
-            Assert.Equal(15, g[2, 0, 0].W, 9);
-            Assert.Equal(17.5, g[3, 0, 0].W, 9);
-            Assert.Equal(2, gd.Process.ProcessOutput.OutDots.Length);
-        }
-
-        [Fact]
-        public void KrigingOfLogValuesIsTransformedBack()
-        {
-            double[,] data = { { 0, 0, 0, 10 }, { 4, 0, 0, 1000 } };
-            LanratoObject gd = krigingModel(4, 4);
-            gd.Process.KrigingSettings.KrgModel = 1;
-            gd.Process.KrigingSettings.BackTransform = true;
-            new Kriging(data, ref gd, ref label, ref progress);
-            Assert.Equal(100, gd.Process.ProcessOutput.SectionGrids[2, 0, 0].W, 6);
-            Assert.Equal(Math.Pow(10, 1.5), gd.Process.ProcessOutput.SectionGrids[1, 0, 0].W, 6);
         }
 
         private double krigeAtOrigin(double[,] data, Action<LanratoKriging> set)
@@ -228,37 +161,6 @@ namespace Lanrato.Tests
             // Four sectors of one sample each: the two samples east share a sector.
             data = new double[,] { { 1, 0, 0, 30 }, { 2, 0, 0, 0 }, { -1, 0, 0, 90 } };
             Assert.Equal(60, krigeAtOrigin(data, k => { k.SearchSectors = 4; k.DataInSectors = 1; }), 9);
-        }
-
-        [Fact]
-        public void SimulationKeepsTheSamplesAndFillsEveryNode()
-        {
-            double[,] data = { { 0, 0, 0, 10 }, { 3, 0, 0, 20 } };
-            LanratoObject gd = krigingModel(4, 4);
-            gd.Process.KrigingSettings.Simulation = true;
-            new Simulate(data, ref gd, ref label, ref progress);
-            LanratoPoint[,,] g = gd.Process.ProcessOutput.SectionGrids;
-            Assert.Equal(10, g[0, 0, 0].W);
-            Assert.Equal(20, g[3, 0, 0].W);
-            for (int i = 0; i < 4; i++)
-                Assert.False(double.IsNaN(g[i, 0, 0].W), "node " + i);
-        }
-
-        [Fact]
-        public void CrossValidationEstimatesEachSampleFromTheOthers()
-        {
-            double[,] data = line(0, 10, 20, 30);
-            LanratoObject kriged = krigingModel(4, 3);
-            kriged.OutCome.Title = "Estimation_0";
-            LanratoObject gd = model();
-            gd.Process.CrossSettings = new LanratoPlot();
-            new CrossValid(data, kriged, ref gd, ref label, ref progress);
-            LanratoPoint[] dots = gd.Process.ProcessOutput.OutDots;
-            Assert.Equal(new double[] { 10, 10, 20, 20 }, Array.ConvertAll(dots, d => Math.Round(d.X, 9)));
-            Assert.Equal(new double[] { 0, 10, 20, 30 }, Array.ConvertAll(dots, d => d.Y));
-            Assert.Equal(new double[] { 10, 0, 0, 10 }, Array.ConvertAll(dots, d => Math.Round(d.W, 9)));
-            Assert.Equal("CrossValidation (Estimation_0)_0", gd.OutCome.Title);
-            Assert.Equal(2, gd.Process.ProcessOutput.OutCurve.Length);
         }
 
         [Fact]

@@ -129,6 +129,8 @@ namespace Lanrato.Tests
             Assert.Equal(HystogramType.CumulativeFrequency, last.Process.HystoSettings.HystoType);
             // W runs 0..120 over 25 samples; the last group holds the maximum.
             Assert.Equal(new double[] { 4, 11, 19, 25 }, last.Process.ProcessOutput.OutDots.Select(d => d.Y));
+            Assert.Equal("30-60", last.Process.ProcessOutput.OutDots[1].S);
+            Assert.Null(last.Process.ProcessOutput.OutCurve);
 
             // Relative: 16, 28, 32 and 24 %, so in group numbers m = 2.64 and s^2 = 1.0304; the
             // normal curve at group 1 is 100 / (s sqrt(2 pi)) exp(-(1 - m)^2 / 2s^2), less 0.01.
@@ -149,6 +151,11 @@ namespace Lanrato.Tests
             // North-south pairs 10 apart differ by 20 in W: gamma = 20^2 / 2.
             Assert.Equal(200, last.Process.ProcessOutput.OutDots[0].Y, 6);
             Assert.Equal(20, last.Process.ProcessOutput.OutDots[0].W);
+            // Gamma is 2h^2 at h = 10, 20, 30, 40: the least squares line through those four
+            // points has slope 100 and meets the axis at -1000.
+            Assert.Equal(new double[] { 200, 800, 1800, 3200 }, last.Process.ProcessOutput.OutDots.Select(d => Math.Round(d.Y, 6)));
+            Assert.Equal(100, last.Process.VarioSettings.C, 6);
+            Assert.Equal(-1000, last.Process.VarioSettings.C0, 6);
             Assert.Equal(25, last.Process.ProcessOutput.OutCurve.Length);
             Assert.Equal("0-Variogram_0", Get<ListView>(form, "lstObjects").Items[0].Text);
         }
@@ -221,6 +228,8 @@ namespace Lanrato.Tests
             // The centre sample (20, 20), W = 60, estimated from its neighbours on the plane.
             Assert.Equal(60, last.Process.ProcessOutput.OutDots[12].Y);
             Assert.InRange(last.Process.ProcessOutput.OutDots[12].X, 59, 61);
+            Assert.Equal("CrossValidation (Estimation_1)_2", last.OutCome.Title);
+            Assert.Equal(2, last.Process.ProcessOutput.OutCurve.Length);
         }
 
         [Fact]
@@ -311,6 +320,7 @@ namespace Lanrato.Tests
             foreach (string mode in new[] { "rdoVals", "rdoLevels" })
             {
                 bool opened = false;
+                int columns = 0;
                 // The 3D window repaints without pause, so it is closed from a watching thread.
                 System.Threading.Thread watch = new System.Threading.Thread(() =>
                 {
@@ -320,6 +330,7 @@ namespace Lanrato.Tests
                         foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                             if (f is Lanrato3D.Matrices && f.IsHandleCreated)
                             {
+                                columns = Get<LanratoPoint[,,]>(f, "gp").GetLength(0);
                                 opened = true;
                                 f.BeginInvoke((Action)f.Close);
                             }
@@ -335,6 +346,8 @@ namespace Lanrato.Tests
                 });
                 watch.Join();
                 Assert.True(opened, mode);
+                // The 5 by 5 grid gets a closing column of vertices for values, two for levels.
+                Assert.Equal(mode == "rdoVals" ? 6 : 7, columns);
                 // Ok keeps what was chosen.
                 using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SoftWare\Cynevan\Lanrato2\TDialog"))
                 {
@@ -474,15 +487,6 @@ namespace Lanrato.Tests
         {
             model("krigingToolStripMenuItem", ms =>
             {
-                kriging(ms, 5);
-                control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 1;
-                control<CheckBox>(ms, "chkKrgBakTrans").Checked = true;
-            });
-            Assert.Equal(1, last.Process.KrigingSettings.KrgModel);
-            Assert.Equal(80, last.Process.ProcessOutput.SectionGrids[2, 3, 0].W, 6);
-
-            model("krigingToolStripMenuItem", ms =>
-            {
                 // Leaving the type box redoes the homogeneity modelling, after a question.
                 kriging(ms, 5);
                 control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 2;
@@ -492,6 +496,27 @@ namespace Lanrato.Tests
             Assert.Equal(2, last.Process.KrigingSettings.KrgModel);
             Assert.Equal(11, last.Process.KrigingSettings.IndicVars.Length);
             Assert.DoesNotContain(last.Process.ProcessOutput.SectionGrids.Cast<LanratoPoint>(), p => double.IsNaN(p.W));
+
+            // Two samples, W = 10 at (0, 0) and 1000 at (40, 0), both in one search sector: the
+            // logarithms are kriged and transformed back, 10^2 half way and 10^1.5 a quarter of the way.
+            for (int r = 1; r <= 25; r++)
+                for (int c = 1; c <= 4; c++)
+                    sheet.ActiveSheet.Cells[r, c].Value2 = null;
+            double[][] rows = { new double[] { 0, 0, 0, 10 }, new double[] { 40, 0, 0, 1000 } };
+            for (int r = 0; r < 2; r++)
+                for (int c = 0; c < 4; c++)
+                    sheet.ActiveSheet.Cells[r + 1, c + 1].Value2 = rows[r][c];
+            model("krigingToolStripMenuItem", ms =>
+            {
+                kriging(ms, 5);
+                control<TextBox>(ms, "txtKrgSectors").Text = "1";
+                control<TextBox>(ms, "txtKrgData").Text = "2";
+                control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 1;
+                control<CheckBox>(ms, "chkKrgBakTrans").Checked = true;
+            });
+            Assert.Equal(1, last.Process.KrigingSettings.KrgModel);
+            Assert.Equal(100, last.Process.ProcessOutput.SectionGrids[2, 0, 0].W, 6);
+            Assert.Equal(Math.Pow(10, 1.5), last.Process.ProcessOutput.SectionGrids[1, 0, 0].W, 6);
         }
 
         [Fact]
