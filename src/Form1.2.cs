@@ -382,7 +382,9 @@ namespace Lanrato
     private void DrawModel(LanratoObject gd)
     {
       // The panel is cleared first so it only ever holds one viewer. Form1_Load and
-      // Form1_Activated read that viewer at Controls[0].
+      // Form1_Activated read that viewer at Controls[0]. The old viewer and strip are disposed.
+      for (int i = pnlCharts.Controls.Count - 1; i >= 0; i--)
+        pnlCharts.Controls[i].Dispose();
       pnlCharts.Controls.Clear();
       ChatViewer chv = new ChatViewer(gd);
       chv.Location = new System.Drawing.Point(0, 1);
@@ -435,11 +437,14 @@ namespace Lanrato
       for (int i = 0; i < arr.Length; i++)
       {
         LanratoPoint gp = arr[i];
+        lsb.Dispose();
         lsb = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(i * pnlHyst.Width / arr.Length, pnlHyst.Height - (int)(gp.Y * pnlHyst.Height / maxarr), 5, pnlHyst.Height), Color.Blue, Color.LightBlue, (float)-10);
         g.FillRectangle(lsb, i * pnlHyst.Width / arr.Length, pnlHyst.Height - (int)(gp.Y * pnlHyst.Height / maxarr), 5, pnlHyst.Height);
-        g.DrawRectangle(new Pen(Color.Black), i * pnlHyst.Width / arr.Length, pnlHyst.Height - (int)(gp.Y * pnlHyst.Height / maxarr), 5, pnlHyst.Height);
+        using (Pen pen = new Pen(Color.Black))
+          g.DrawRectangle(pen, i * pnlHyst.Width / arr.Length, pnlHyst.Height - (int)(gp.Y * pnlHyst.Height / maxarr), 5, pnlHyst.Height);
       }
       lsb.Dispose();
+      g.Dispose();
       g = null;
     }
 
@@ -489,7 +494,8 @@ namespace Lanrato
           // The save runs with null arguments, so mnSave_Click must not use sender or e.
           mnSave_Click(null, null);
           Path = "";
-          Dirty = false;
+          // A cancelled Save As leaves the project unsaved and the window open.
+          e.Cancel = Dirty;
         }
         if (dr == DialogResult.Cancel)
         {

@@ -46,7 +46,10 @@ namespace Lanrato
                         }
                         catch
                         {
-                            LineText = "File Read Error";
+                            // The file ended before any line that starts with a number.
+                            tr.Close();
+                            MessageBox.Show("File read error. The file may be corrupted or may not be at the correct format", "Lanrato project", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
                         }
                         try
                         {
@@ -59,7 +62,8 @@ namespace Lanrato
                     }
                     tr.Close();
                     for (; !(LineText.StartsWith(",") || LineText.StartsWith(";") || LineText.StartsWith(" ") || LineText.StartsWith("\t") || LineText.StartsWith("-") || LineText.StartsWith("_") || LineText.Length == 0); LineText = LineText.Substring(1)) ;
-                    LineText = LineText.Remove(1);
+                    // A line with no delimiter is one column: the text is loaded with none.
+                    if (LineText.Length > 0) LineText = LineText.Remove(1);
 
                     extraSp.ActiveWorkbook.ActiveSheet.Cells.LoadText(of.FileName, LineText, true,"");
                 }
@@ -182,9 +186,9 @@ namespace Lanrato
                 DialogResult dr = MessageBox.Show("Do you want to save the changes to " + this.Text, "Lanrato project", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 if (dr == DialogResult.Yes)
                 {
+                    // Dirty stays set if the save was not made, as when Save As is cancelled.
                     mnSave_Click(null, null);
                     Path = "";
-                    Dirty = false;
                 }
                 if (dr == DialogResult.No)
                 {
@@ -213,9 +217,9 @@ namespace Lanrato
 				DialogResult dr = MessageBox.Show("Do you want to save the changes to " + this.Text, "Lanrato project", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 				if (dr == DialogResult.Yes)
 				{
+					// Dirty stays set if the save was not made, as when Save As is cancelled.
 					mnSave_Click(null, null);
 					Path = "";
-					Dirty = false;
 				}
 				if (dr == DialogResult.No)
 				{
@@ -249,10 +253,12 @@ namespace Lanrato
                         }                        
                         dataSheets.XMLURL = XMLpath;                            
                         dataSheets.DisplayToolbar = mnDataTool.Checked;
-						System.IO.Stream inFile = System.IO.File.Open(of.FileName.ToString(), System.IO.FileMode.Open);
-						BinaryFormatter bf = new BinaryFormatter();
-						ObjectsArr = (ArrayList)bf.Deserialize(inFile);
-						inFile.Close();
+						using (System.IO.Stream inFile = System.IO.File.Open(of.FileName.ToString(), System.IO.FileMode.Open))
+						{
+							BinaryFormatter bf = new BinaryFormatter();
+							bf.Binder = new ProjectBinder();
+							ObjectsArr = (ArrayList)bf.Deserialize(inFile);
+						}
 						this.Text = of.FileName.Substring(of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 						this.Text = this.Text.Substring(0, this.Text.LastIndexOf("."));
 						Path = of.FileName;
@@ -326,6 +332,7 @@ namespace Lanrato
 					{
 						Dirty = false;
 						mnNew_Click(null, null);
+						MessageBox.Show("File read error. The file may be corrupted or may not be at the correct format", "Lanrato project", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}

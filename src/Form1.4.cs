@@ -361,14 +361,15 @@ namespace Lanrato
 												oldObj.OutCome.Title="Simulated Section_" + oldObj.ID + "\n(on " + this_obj.OutCome.Title + ")";
 												oldObj.Process.KrigingSettings.SectionSource="Simulated " + oldObj.Process.KrigingSettings.SectionSource;
 											}
+											// The section object is added to the list only when the
+											// model dialog is confirmed.
+											this.lastID++;
+											this.ObjectsArr.Add(oldObj);
+											this.lstObjects.Items.Add(oldObj.ID + "-" + oldObj.OutCome.Title, 6);
+											this.lstObjects.Items[this.lstObjects.Items.Count-1].Selected=true;
+											this.Dirty=true;
 										}
-										// The section object is added to the list even when the
-										// model dialog is cancelled.
-										this.lastID++;
-										this.ObjectsArr.Add(oldObj);
-										this.lstObjects.Items.Add(oldObj.ID + "-" + oldObj.OutCome.Title, 6);
-										this.lstObjects.Items[this.lstObjects.Items.Count-1].Selected=true;
-										this.Dirty=true;
+										KM.Dispose();
 									}
 									// The DataFilter is dropped after the object has been stored
 									// in ObjectsArr, so the listed section keeps no data filter.
@@ -507,13 +508,12 @@ namespace Lanrato
 						statusLabel.Text="Kriging";
 						Model_Setting point=new Model_Setting(CurrentData, ref newObj, ref statusLabel, ref pgsProg, ValidObjects);
 						point.Text+=" - Specified Point Kriging Estimation";
-						// The dialog result is ignored, so the message below is shown even after a
-						// cancel. In that case W may still hold its initial 0.
-						point.ShowDialog();
+						// The estimate is reported only when the dialog ran it.
+						bool estimated = point.ShowDialog() == DialogResult.OK;
 						point.Dispose();
 	
 						//report to user
-						if (MessageBox.Show("Estimated value at X= " + newObj.Process.KrigingSettings.SpecifiedPoint.X + ", Y= " + newObj.Process.KrigingSettings.SpecifiedPoint.Y + 
+						if (estimated && MessageBox.Show("Estimated value at X= " + newObj.Process.KrigingSettings.SpecifiedPoint.X + ", Y= " + newObj.Process.KrigingSettings.SpecifiedPoint.Y + 
 							", Z= " + newObj.Process.KrigingSettings.SpecifiedPoint.Z + " = " + newObj.Process.KrigingSettings.SpecifiedPoint.W +
 							"\nDo you like to copy the value to clipboard?", "Lanrato Project", MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes)
 							Clipboard.SetText(newObj.Process.KrigingSettings.SpecifiedPoint.W.ToString());
@@ -523,10 +523,8 @@ namespace Lanrato
 				{
 					MessageBox.Show("Data file does not contain enough cells to read", "Lanrato project", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
-				// The dialog is disposed only on the OK path.
-				frmPointDlg.Dispose();
-
 			}
+			frmPointDlg.Dispose();
 		}
 
 		#endregion

@@ -29,6 +29,8 @@ namespace Lanrato
             sd.Plane = 2;
             sd.Position = 0;
             sd.Text = "Draw Section on " + selectedChart.OutCome.Title;
+            // A combined model keeps its grid size in its multi-model settings, and has one plane.
+            System.Drawing.Point sourceGrid = selectedChart.Process.KrigingSettings != null ? selectedChart.Process.KrigingSettings.Grid : selectedChart.Process.MultiModelSettings.Grid;
             if (sd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 LanratoObject Result = new LanratoObject();
@@ -62,8 +64,8 @@ namespace Lanrato
                     Result.OutCome.AxisYTitle = "Z";
                     Result.OutCome.LegendDescription = "X=" + sd.Position.ToString();
                     Result.Process.KrigingSettings.SectionSource = "Direct section on " + selectedChart.OutCome.Title + ", while X=" + sd.Position.ToString();
-                    Result.Process.KrigingSettings.Grid.X = selectedChart.Process.KrigingSettings.Grid.Y;
-                    Result.Process.KrigingSettings.Grid.Y = selectedChart.Process.KrigingSettings.SectionsNo;
+                    Result.Process.KrigingSettings.Grid.X = sourceGrid.Y;
+                    Result.Process.KrigingSettings.Grid.Y = selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2);
                     if (selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2) != 1)
                         Result.Process.ProcessOutput.SectionGrids = new LanratoPoint[selectedChart.Process.ProcessOutput.SectionGrids.GetLength(1), selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2), 1];
                     else
@@ -118,8 +120,8 @@ namespace Lanrato
                     Result.OutCome.AxisYTitle = "Z";
                     Result.OutCome.LegendDescription = "Y=" + sd.Position.ToString();
                     Result.Process.KrigingSettings.SectionSource = "Direct section on " + selectedChart.OutCome.Title + ", while Y=" + sd.Position.ToString();
-                    Result.Process.KrigingSettings.Grid.X = selectedChart.Process.KrigingSettings.Grid.X;
-                    Result.Process.KrigingSettings.Grid.Y = selectedChart.Process.KrigingSettings.SectionsNo;
+                    Result.Process.KrigingSettings.Grid.X = sourceGrid.X;
+                    Result.Process.KrigingSettings.Grid.Y = selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2);
                     if (selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2) != 1)
                         Result.Process.ProcessOutput.SectionGrids = new LanratoPoint[selectedChart.Process.ProcessOutput.SectionGrids.GetLength(0), selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2), 1];
                     else
@@ -166,8 +168,8 @@ namespace Lanrato
                     Result.OutCome.AxisYTitle = "Y";
                     Result.OutCome.LegendDescription = "Z=" + sd.Position.ToString();
                     Result.Process.KrigingSettings.SectionSource = "Direct section on " + selectedChart.OutCome.Title + ", while Z=" + sd.Position.ToString();
-                    Result.Process.KrigingSettings.Grid.X = selectedChart.Process.KrigingSettings.Grid.X;
-                    Result.Process.KrigingSettings.Grid.Y = selectedChart.Process.KrigingSettings.Grid.Y;
+                    Result.Process.KrigingSettings.Grid.X = sourceGrid.X;
+                    Result.Process.KrigingSettings.Grid.Y = sourceGrid.Y;
                     Result.Process.ProcessOutput.SectionGrids = new LanratoPoint[selectedChart.Process.ProcessOutput.SectionGrids.GetLength(0),
                         selectedChart.Process.ProcessOutput.SectionGrids.GetLength(1), 1];
                     for (int i = 0; i < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(0); i++)
@@ -352,15 +354,13 @@ namespace Lanrato
             Result.Process.ProcessOutput.OutDots = new LanratoPoint[selectedChart.Process.ProcessOutput.OutDots.Length];
             Result.OutCome.AxisXTitle = "X";
             Result.OutCome.AxisYTitle = "Y";
-            Result.Process.KrigingSettings.Grid.X = selectedChart.Process.KrigingSettings.Grid.X;
-            Result.Process.KrigingSettings.Grid.Y = selectedChart.Process.KrigingSettings.Grid.Y;
+            // A combined model keeps its grid size in its multi-model settings.
+            Result.Process.KrigingSettings.Grid = selectedChart.Process.KrigingSettings != null ? selectedChart.Process.KrigingSettings.Grid : selectedChart.Process.MultiModelSettings.Grid;
 
             for (int i = 0; i < selectedChart.Process.ProcessOutput.OutDots.Length; i++)
                 Result.Process.ProcessOutput.OutDots[i] = new LanratoPoint(selectedChart.Process.ProcessOutput.OutDots[i].X, selectedChart.Process.ProcessOutput.OutDots[i].Y, selectedChart.Process.ProcessOutput.OutDots[i].Z, selectedChart.Process.ProcessOutput.OutDots[i].W);
-            // The third dimension uses the source SectionsNo, so it must match the length of the
-            // source grid's third dimension for the copy loop below.
             Result.Process.ProcessOutput.SectionGrids = new LanratoPoint[selectedChart.Process.ProcessOutput.SectionGrids.GetLength(0),
-                        selectedChart.Process.ProcessOutput.SectionGrids.GetLength(1), selectedChart.Process.KrigingSettings.SectionsNo];
+                        selectedChart.Process.ProcessOutput.SectionGrids.GetLength(1), selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2)];
             for (int i = 0; i < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(0); i++)
                 for (int j = 0; j < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(1); j++)
                     for (int k = 0; k < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2); k++)
@@ -414,16 +414,20 @@ namespace Lanrato
                         try
                         {
                             // Owc11 cell indexes start at 1. Rows and columns are written
-                            // tab-separated, with a trailing tab on each line.
+                            // tab-separated, with a trailing tab on each line; an empty cell
+                            // writes nothing between its tabs.
                             for (int i = 1; i <= dataSheets.ActiveSheet.UsedRange.Rows.Count; i++)
                             {
                                 string s = "";
                                 for (int j = 1; j <= dataSheets.ActiveSheet.UsedRange.Columns.Count; j++)
-                                    s += ((Microsoft.Office.Interop.Owc11.Range)dataSheets.ActiveSheet.Cells[i, j]).Value2.ToString() + "\t";
+                                    s += Convert.ToString(((Microsoft.Office.Interop.Owc11.Range)dataSheets.ActiveSheet.Cells[i, j]).Value2) + "\t";
                                 tw.WriteLine(s);
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("File write error. " + ex.Message, "Lanrato project", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                         tw.Close();
                     }
             }

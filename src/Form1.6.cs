@@ -413,9 +413,9 @@ namespace Lanrato
             Text, "Lanrato project", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
           if (result == DialogResult.Yes)
           {
+            // Dirty stays set if the save was not made, as when Save As is cancelled.
             mnSave_Click(null, null);
             Path = "";
-            Dirty = false;
           }
           if (result == DialogResult.No)
           {
@@ -438,11 +438,13 @@ namespace Lanrato
             dataSheets.XMLURL = Path2;
             dataSheets.DisplayToolbar = mnDataTool.Checked;
 
-            System.IO.Stream stream = System.IO.File.Open(mnSend.Text, System.IO.FileMode.Open);
-            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bformatter = new
-              System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            ObjectsArr = (System.Collections.ArrayList)bformatter.Deserialize(stream);
-            stream.Close();
+            using (System.IO.Stream stream = System.IO.File.Open(mnSend.Text, System.IO.FileMode.Open))
+            {
+              System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bformatter = new
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+              bformatter.Binder = new ProjectBinder();
+              ObjectsArr = (System.Collections.ArrayList)bformatter.Deserialize(stream);
+            }
             Text = mnSend.Text.Substring(mnSend.Text.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             Text = Text.Substring(0, Text.LastIndexOf("."));
             Path = mnSend.Text;
@@ -478,6 +480,8 @@ namespace Lanrato
           catch
           {
             Dirty = false;
+            mnNew_Click(null, null);
+            MessageBox.Show("File read error. The file may be corrupted or may not be at the correct format", "Lanrato project", MessageBoxButtons.OK, MessageBoxIcon.Error);
           }
         }
       }

@@ -505,7 +505,8 @@ namespace Lanrato
             // mnSetting1
             // 
             this.mnSetting1.Name = "mnSetting1";
-            this.mnSetting1.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
+            this.mnSetting1.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift)
+                        | System.Windows.Forms.Keys.O)));
             this.mnSetting1.Size = new System.Drawing.Size(227, 22);
             this.mnSetting1.Text = "Options and &Settings";
             this.mnSetting1.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
@@ -907,7 +908,7 @@ namespace Lanrato
             // 
             this.mnModelOut.Image = ((System.Drawing.Image)(resources.GetObject("mnModelOut.Image")));
             this.mnModelOut.Name = "mnModelOut";
-            this.mnModelOut.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.mnModelOut.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
             this.mnModelOut.Size = new System.Drawing.Size(178, 22);
             this.mnModelOut.Text = "Zoom &Out";
             this.mnModelOut.Click += new System.EventHandler(this.mnZoomOut_Click);
@@ -920,7 +921,7 @@ namespace Lanrato
             // mnModelReset
             // 
             this.mnModelReset.Name = "mnModelReset";
-            this.mnModelReset.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
+            this.mnModelReset.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.E)));
             this.mnModelReset.Size = new System.Drawing.Size(178, 22);
             this.mnModelReset.Text = "&Reset Zoom";
             this.mnModelReset.Click += new System.EventHandler(this.mnResetZP_Click);
@@ -986,7 +987,8 @@ namespace Lanrato
             // mnModelRes
             // 
             this.mnModelRes.Name = "mnModelRes";
-            this.mnModelRes.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
+            this.mnModelRes.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift)
+                        | System.Windows.Forms.Keys.E)));
             this.mnModelRes.Size = new System.Drawing.Size(170, 22);
             this.mnModelRes.Text = "&Reset Pad";
             this.mnModelRes.Click += new System.EventHandler(this.mnResetZP_Click);
@@ -1381,7 +1383,7 @@ namespace Lanrato
             // 
             this.mnZoomOut.Image = ((System.Drawing.Image)(resources.GetObject("mnZoomOut.Image")));
             this.mnZoomOut.Name = "mnZoomOut";
-            this.mnZoomOut.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.mnZoomOut.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
             this.mnZoomOut.Size = new System.Drawing.Size(224, 22);
             this.mnZoomOut.Text = "Zoom &Out";
             this.mnZoomOut.Click += new System.EventHandler(this.mnZoomOut_Click);
@@ -1435,7 +1437,7 @@ namespace Lanrato
             // mnResetZP
             // 
             this.mnResetZP.Name = "mnResetZP";
-            this.mnResetZP.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
+            this.mnResetZP.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.E)));
             this.mnResetZP.Size = new System.Drawing.Size(224, 22);
             this.mnResetZP.Text = "&Reset Zoom and Pad";
             this.mnResetZP.Click += new System.EventHandler(this.mnResetZP_Click);

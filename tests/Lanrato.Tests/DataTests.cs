@@ -77,7 +77,7 @@ namespace Lanrato.Tests
             Answering(form, f =>
             {
                 string a = answers[next++];
-                if (f.GetType().Name == "DialogForm")
+                if (f.GetType().Name == "DialogForm" && a != "Cancel")
                     ChooseFile(f, a.Split('|')[0], a.Contains("|") ? int.Parse(a.Split('|')[1]) : 0);
                 else
                 {
@@ -108,6 +108,10 @@ namespace Lanrato.Tests
         {
             fill(new double[] { 1, 2, 3, 4 });
             addPostMap();
+            // Yes, then a cancelled Save As, keeps the project.
+            run("mnNew", "Yes", "Cancel");
+            Assert.Equal(1.0, cell(1, 1));
+            Assert.Single(Get<ArrayList>(form, "ObjectsArr"));
             run("mnNew", "No");
             Assert.StartsWith("Do you want to save the changes", answered[0]);
             Assert.Null(cell(1, 1));
@@ -125,6 +129,16 @@ namespace Lanrato.Tests
             Assert.Equal("Sheet1(wells)", sheet.ActiveSheet.Name);
             Assert.Equal("X", cell(1, 1));
             Assert.Equal(8.0, cell(3, 4));
+
+            // One column has no delimiter; a file with no line of numbers is refused.
+            File.WriteAllText(file, "5.5\n6.5\n");
+            run("mnImport", file + "|1");
+            Assert.Equal(3, sheet.Sheets.Count);
+            Assert.Equal(6.5, cell(2, 1));
+            File.WriteAllText(file, "X;Y;Z;W\n");
+            run("mnImport", file + "|1", "OK");
+            Assert.StartsWith("File read error.", answered[0]);
+            Assert.Equal(3, sheet.Sheets.Count);
         }
 
         [Fact]
@@ -168,6 +182,27 @@ namespace Lanrato.Tests
             Assert.Single(Get<ArrayList>(form, "ObjectsArr"));
         }
 
+        private static void items(ToolStripItemCollection from, System.Collections.Generic.List<ToolStripMenuItem> into)
+        {
+            foreach (ToolStripMenuItem item in from.OfType<ToolStripMenuItem>())
+            {
+                into.Add(item);
+                items(item.DropDownItems, into);
+            }
+        }
+
+        /// <summary>
+        /// A key of the main menu reaches one item only: Save, Open and Report share theirs with none.
+        /// </summary>
+        [Fact]
+        public void EachMenuKeyBelongsToOneItem()
+        {
+            System.Collections.Generic.List<ToolStripMenuItem> all = new System.Collections.Generic.List<ToolStripMenuItem>();
+            items(Get<MenuStrip>(form, "mainMenu").Items, all);
+            ToolStripMenuItem[] keyed = all.Where(i => i.ShortcutKeys != Keys.None).ToArray();
+            Assert.Equal(keyed.Length, keyed.Select(i => i.ShortcutKeys).Distinct().Count());
+        }
+
         [Fact]
         public void OpenRefusesAnotherFileTypeAndAProjectWithoutItsSheetFile()
         {
@@ -186,11 +221,12 @@ namespace Lanrato.Tests
         public void ExportWritesTheSheetAsXmlAndAsText()
         {
             fill(new double[] { 1, 2 }, new double[] { 3, 4 });
+            sheet.ActiveSheet.Cells[1, 2].Value2 = null;
             string xml = Path.Combine(dir, "out.xml"), txt = Path.Combine(dir, "out.txt");
             run("mnExport", xml);
             Assert.Contains("<Data ss:Type=\"Number\">4</Data>", File.ReadAllText(xml));
             run("mnExport", txt + "|1");
-            Assert.Equal(new[] { "1\t2\t", "3\t4\t" }, File.ReadAllLines(txt));
+            Assert.Equal(new[] { "1\t\t", "3\t4\t" }, File.ReadAllLines(txt));
         }
 
         [Fact]
@@ -225,6 +261,8 @@ namespace Lanrato.Tests
             Type(form, 0, 0, "5");
             run("mnExit", "Cancel");
             Assert.StartsWith("Do you want to save the changes", answered[0]);
+            Assert.True(form.Visible);
+            run("mnExit", "Yes", "Cancel");
             Assert.True(form.Visible);
             run("mnExit", "No");
             Assert.False(form.Visible);

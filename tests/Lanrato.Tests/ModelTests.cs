@@ -210,6 +210,16 @@ namespace Lanrato.Tests
             });
             Assert.Equal("Estimated value at X= 20, Y= 30, Z= 0 = 80\nDo you like to copy the value to clipboard?", messages.Last());
             Assert.Equal("80", Clipboard.GetText());
+
+            // Cancelled settings estimate nothing, and nothing is told.
+            messages.Clear();
+            Answering(form, f =>
+            {
+                if (!(f is Model_Setting || f is PointEstimDlg)) messages.Add(Message(f));
+                Click(f, f is Model_Setting ? "Cancel" : f is PointEstimDlg ? "OK" : "No");
+            }, () => Menu(form, "MNSpecifiedPoint"));
+            Assert.Empty(Errors);
+            Assert.Empty(messages);
         }
 
         [Fact]
@@ -221,7 +231,10 @@ namespace Lanrato.Tests
             model("mnCrossValid", ms => { });
             Assert.Equal("Cross validation not available for this type of model.", messages.Last());
             Assert.Equal(2, models.Count);
+            // The chart of the model shown before is let go.
+            ChatViewer shown = Get<Panel>(form, "pnlCharts").Controls.OfType<ChatViewer>().First();
             select(1);
+            Assert.True(shown.IsDisposed);
             model("mnCrossValid", ms => { });
             Assert.Equal(3, models.Count);
             Assert.Equal(25, last.Process.ProcessOutput.OutDots.Length);
@@ -294,6 +307,15 @@ namespace Lanrato.Tests
             // Nodes every 8 over the kriged area 0..40: (24, 32) gives (W - W) / 2 + ... = 0.
             Assert.Equal(24, g[3, 4, 0].X, 6);
             Assert.Equal(0, g[3, 4, 0].W, 6);
+
+            // A combined model has no kriging settings: its sections take its own grid.
+            select(2);
+            model("mnDirectSection", ms => { }, f => Click(f, "OK"));
+            Assert.Equal(new Point(6, 6), last.Process.KrigingSettings.Grid);
+            select(2);
+            model("mnCutFilter", ms => { });
+            Assert.Equal(new Point(6, 6), last.Process.KrigingSettings.Grid);
+            Assert.Equal(5, models.Count);
         }
 
         [Fact]
@@ -422,6 +444,11 @@ namespace Lanrato.Tests
             Assert.Equal(2, models.Count);
             Assert.True(last.Process.KrigingSettings.Section);
             Assert.NotNull(last.Process.ProcessOutput.SectionGrids);
+
+            // Cancelled settings add no section.
+            select(0);
+            Answering(form, f => Click(f, f is SectionDialog ? "OK" : "Cancel"), () => Menu(form, "mnremodelSection"));
+            Assert.Equal(2, models.Count);
         }
 
         /// <summary>
