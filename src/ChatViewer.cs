@@ -541,12 +541,13 @@ namespace Lanrato
 					{
 						// The level interval is the range/12 rounded to a whole multiple of its
 						// power of ten. For example, a range of 240 gives po=1 and 10*round(2) =
-						// 20. topoMin snaps wMin down to that grid, so all level lines fall on
-						// multiples of the interval.
-						int po = (int)Math.Log10((wMax - wMin) / 12);
+						// 20, and a range of 5 gives po=-1 and 0.1*round(4.17) = 0.4. topoMin,
+						// set on every draw, snaps wMin down to that grid, so all level lines fall
+						// on multiples of the interval.
+						int po = (int)Math.Floor(Math.Log10((wMax - wMin) / 12));
 						Gd.OutCome.LevelLinesInterval = Math.Pow(10, po) * Math.Round((wMax - wMin) / (12 * Math.Pow(10, po)));
-						topoMin = Gd.OutCome.LevelLinesInterval * Math.Floor(wMin / Gd.OutCome.LevelLinesInterval);
 					}
+					topoMin = Gd.OutCome.LevelLinesInterval * Math.Floor(wMin / Gd.OutCome.LevelLinesInterval);
 				}
 				// uw is the number of decimals that keeps about three significant digits of the
 				// range, clamped to 0..10. For example, a range of 0.05 gives floor(log10)=-2 and
@@ -1123,7 +1124,7 @@ namespace Lanrato
 					int nLevels = 0;
 					// Compute the gride values for the levels limits
 					if (Gd.OutCome.ModelType == ModedDrawingType.Topographic || Gd.OutCome.ModelType == ModedDrawingType.SolidTopographic)
-						while (topoMin + Gd.OutCome.LevelLinesInterval * nLevels < wMax)
+						while (topoMin + Gd.OutCome.LevelLinesInterval * nLevels <= wMax)
 							nLevels++;
 					ArrayList[] p1 = new ArrayList[nLevels];
 					for (int k = 0; k < p1.Length; k++)
@@ -1191,16 +1192,16 @@ namespace Lanrato
 										{
 											// max is reused here as the interpolation fraction
 											// (0..1) along the edge at which the level value is
-											// met. The point is placed with (i + max) in the X
-											// term even for this vertical edge, which is the shown
-											// behaviour.
+											// met. On this vertical edge it moves the point up
+											// from node j-1 towards node j; node (i, j) sits at
+											// (i * q, bm.Height - j * r).
 											max = (max - sg[i, j - 1, tLvl].W) / (sg[i, j, tLvl].W - sg[i, j - 1, tLvl].W);
-											p1[lvl + 1].Add(new PointF((float)((i + max) * q - q / 2), bm.Height - (float)(j * r - r / 2 + r)));
+											p1[lvl + 1].Add(new PointF((float)(i * q), bm.Height - (float)((j - 1 + max) * r)));
 										}
 										else if (sg[i, j, tLvl].W <= min)
 										{
 											min = (sg[i, j - 1, tLvl].W - min) / (sg[i, j - 1, tLvl].W - sg[i, j, tLvl].W);
-											p1[lvl].Add(new PointF((float)((i + min) * q - q / 2), bm.Height - (float)(j * r - r / 2 + r)));
+											p1[lvl].Add(new PointF((float)(i * q), bm.Height - (float)((j - 1 + min) * r)));
 										}
 									}
 									if (i != 0 && !double.IsNaN(sg[i - 1, j, tLvl].W) && !double.IsNaN(sg[i, j, tLvl].W))
@@ -1211,12 +1212,12 @@ namespace Lanrato
 										if (sg[i, j, tLvl].W >= max)
 										{
 											max = (max - sg[i - 1, j, tLvl].W) / (sg[i, j, tLvl].W - sg[i - 1, j, tLvl].W);
-											p1[lvl + 1].Add(new PointF((float)((i + max) * q - q / 2), bm.Height - (float)(j * r - r / 2 + r)));
+											p1[lvl + 1].Add(new PointF((float)((i - 1 + max) * q), bm.Height - (float)(j * r)));
 										}
 										else if (sg[i, j, tLvl].W <= min)
 										{
 											min = (sg[i - 1, j, tLvl].W - min) / (sg[i - 1, j, tLvl].W - sg[i, j, tLvl].W);
-											p1[lvl].Add(new PointF((float)((i + min) * q - q / 2), bm.Height - (float)(j * r - r / 2 + r)));
+											p1[lvl].Add(new PointF((float)((i - 1 + min) * q), bm.Height - (float)(j * r)));
 										}
 									}
 								}
@@ -1255,6 +1256,8 @@ namespace Lanrato
 					// output) and -pnlMap.Height when left equals pnlMap.Left (meta file output,
 					// drawn after the 180 degree rotation).
 					g.DrawImage(bm, new RectangleF(0, pnlMap.Height * (-left / pnlMap.Left), pnlMap.Width, pnlMap.Height), new RectangleF((float)((minX - sg[0, 0, 0].X) * s1), (float)((sg[0, Gd.Process.KrigingSettings.Grid.Y - 1, 0].Y - maxY) * s2), pnlMap.Width, pnlMap.Height), System.Drawing.GraphicsUnit.Pixel);
+					f.Dispose();
+					bm.Dispose();
 					// The border file's first line is a header. If it ends with "1", the polygon
 					// interior is blanked; otherwise the area outside the polygon is blanked using
 					// an XOR with the map rectangle. Each later line is "x,y[,...]" in data units,
@@ -1531,7 +1534,7 @@ namespace Lanrato
 					LanratoPoint gd = Gd.Process.ProcessOutput.OutCurve[i];
 					pf[i] = new Point(left + (int)(((gd.X - minX) * s1)), pnlMap.Height - (int)(((gd.Y - minY) * s2)) - 1);
 					if (Gd.OutCome.AxisYLog)
-						pf[i].Y = (int)(pnlMap.Height / 2 * (normalInvers(gd.Y - minY) / normalInvers(0.9999)) + pnlMap.Height / 2);
+						pf[i].Y = pnlMap.Height - (int)(pnlMap.Height / 2 * (normalInvers(gd.Y - minY) / normalInvers(0.9999)) + pnlMap.Height / 2);
 					if (Gd.OutCome.AxisXLog)
 						pf[i].X = left + (int)((Math.Log10(gd.X) - minX) * s1);
 				}
@@ -2224,11 +2227,13 @@ namespace Lanrato
 					if (Gd.Process.ProcessOutput.SectionGrids != null)
 					{
 						// Grid rows are written with i varying fastest, then j, then k. Each line
-						// is tab-separated X, Y, Z, W, with numbers in the current culture.
+						// is tab-separated X, Y, Z, W, with numbers in the current culture; a node
+						// that was never filled writes no line.
 						for (int k = 0; k < Gd.Process.ProcessOutput.SectionGrids.GetLength(2); k++)
 							for (int j = 0; j < Gd.Process.ProcessOutput.SectionGrids.GetLength(1); j++)
 								for (int i = 0; i < Gd.Process.ProcessOutput.SectionGrids.GetLength(0); i++)
-									tw.WriteLine(Gd.Process.ProcessOutput.SectionGrids[i, j, k].X + "\t" + Gd.Process.ProcessOutput.SectionGrids[i, j, k].Y + "\t" + Gd.Process.ProcessOutput.SectionGrids[i, j, k].Z + "\t" + Gd.Process.ProcessOutput.SectionGrids[i, j, k].W);
+									if (Gd.Process.ProcessOutput.SectionGrids[i, j, k] != null)
+										tw.WriteLine(Gd.Process.ProcessOutput.SectionGrids[i, j, k].X + "\t" + Gd.Process.ProcessOutput.SectionGrids[i, j, k].Y + "\t" + Gd.Process.ProcessOutput.SectionGrids[i, j, k].Z + "\t" + Gd.Process.ProcessOutput.SectionGrids[i, j, k].W);
 					}
 					else if (Gd.Process.ProcessOutput.OutDots != null)
 					{

@@ -468,12 +468,13 @@ namespace Lanrato
                             if (chart.Process.ProcessOutput.SectionGrids != null)
                             {
                                 // Grid values are written with X varying fastest, then Y, then
-                                // plane, one "X Y Z W" line per node.
+                                // plane, one "X Y Z W" line per filled node.
                                 for (int k = 0; k < chart.Process.ProcessOutput.SectionGrids.GetLength(2); k++)
                                     for (int j = 0; j < chart.Process.ProcessOutput.SectionGrids.GetLength(1); j++)
                                         for (int i = 0; i < chart.Process.ProcessOutput.SectionGrids.GetLength(0); i++)
-                                            tw.WriteLine(chart.Process.ProcessOutput.SectionGrids[i, j, k].X.ToString() + "\t" + chart.Process.ProcessOutput.SectionGrids[i, j, k].Y.ToString() +
-                                                "\t" + chart.Process.ProcessOutput.SectionGrids[i, j, k].Z.ToString() + "\t" + chart.Process.ProcessOutput.SectionGrids[i, j, k].W.ToString());
+                                            if (chart.Process.ProcessOutput.SectionGrids[i, j, k] != null)
+                                                tw.WriteLine(chart.Process.ProcessOutput.SectionGrids[i, j, k].X.ToString() + "\t" + chart.Process.ProcessOutput.SectionGrids[i, j, k].Y.ToString() +
+                                                    "\t" + chart.Process.ProcessOutput.SectionGrids[i, j, k].Z.ToString() + "\t" + chart.Process.ProcessOutput.SectionGrids[i, j, k].W.ToString());
                             }
                             else if (chart.Process.ProcessOutput.OutDots != null)
                             {

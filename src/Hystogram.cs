@@ -123,6 +123,11 @@ namespace Lanrato {
         stdev /= 100.0;
         stdev = Math.Pow(stdev, 0.5);
       }
+      // All samples in one group have no spread, and so no normal curve.
+      if (stdev == 0.0) {
+        gd.Process.ProcessOutput.OutCurve = null;
+        return;
+      }
       // The curve is scaled by 100 to match the percentage axis; for the cumulative type each
       // point adds the previous one to give a running total.
       for (int index2 = 0; index2 < groups.Length; ++index2) {

@@ -148,7 +148,8 @@ namespace Lanrato3D
 				this.Labels.DrawText(null,"■ "+gt.S,new Point (10,40+(i+1)*(int)FntSize*3/2),Color.FromArgb((int)gt.W));
 			}
 			device.VertexFormat =VertexFormats.Position | VertexFormats.Diffuse;
-			device.DrawPrimitives(PrimitiveType.LineList, 0, ax.Count-1);
+			// The axis vertices come in pairs, one line each.
+			device.DrawPrimitives(PrimitiveType.LineList, 0, ax.Count/2);
 			// The strip starts after the axis vertices. (gp.Length-1)*4 triangles need
 			// 4*gp.Length-2 vertices, which fits inside the 4*gp.Length written.
 			device.DrawPrimitives(PrimitiveType.TriangleStrip, ax.Count, (gp.Length-1)*4);
@@ -270,6 +271,9 @@ namespace Lanrato3D
 			}
 			else
 			{
+				// The cells move the X of their empty neighbours in a copy, so that every rebuild
+				// after a device reset starts from the grid as it was given.
+				LanratoPoint[,,] gp=(LanratoPoint[,,])this.gp.Clone();
 				for(int i3=0;i3<gp.GetLength(2);i3++)
 					for(int ir=0;ir<gp.GetLength(1);ir++)
 						for(int ic=0;ic<gp.GetLength(0);ic++)
@@ -294,17 +298,16 @@ namespace Lanrato3D
 									y=(float)(gp[ic,ir+1,i3].Y-gp[ic,ir,i3].Y)/2;
 								else
 									y=(float)(gp[ic,ir,i3].Y-gp[ic,ir-1,i3].Y)/2;
-								// These branches write new X values back into gp, so the caller's
-								// array is changed in place.
+								// These branches put neighbours with a new X into the copy of gp.
 								if(ic!=gp.GetLength(0)-1)
 									if(gp[ic+1,ir,i3].W==0)
-										gp[ic+1,ir,i3].X=gp[ic+1,ir,i3].X-x;
+										gp[ic+1,ir,i3]=new LanratoPoint(gp[ic+1,ir,i3].X-x,gp[ic+1,ir,i3].Y,gp[ic+1,ir,i3].Z,gp[ic+1,ir,i3].W);
 							}
 							else
 							{
 								if(ic!=gp.GetLength(0)-1)
 									if(gp[ic+1,ir,i3].W!=0)
-										gp[ic,ir,i3].X=gp[ic,ir,i3].X+(gp[ic+1,ir,i3].X-gp[ic,ir,i3].X)/2;
+										gp[ic,ir,i3]=new LanratoPoint(gp[ic,ir,i3].X+(gp[ic+1,ir,i3].X-gp[ic,ir,i3].X)/2,gp[ic,ir,i3].Y,gp[ic,ir,i3].Z,gp[ic,ir,i3].W);
 							}
 							verts[k].Position=new Vector3((float)gp[ic,ir,i3].X-x,(float)gp[ic,ir,i3].Y+y,(float)gp[ic,ir,i3].Z);
 							verts[k].Color=(int)gp[ic,ir,i3].W;

@@ -170,6 +170,69 @@ namespace Lanrato.Tests
             Assert.Equal("0-Estimation_0", Get<ListView>(form, "lstObjects").Items[0].Text);
         }
 
+        /// <summary>
+        /// The map of the shown model as its chart paints it, and the W of each red level-line
+        /// pixel on it: W = (X + 2Y) / scale - shift, read back through the axis limits.
+        /// </summary>
+        private List<double> levelLinePixels(double scale, double shift)
+        {
+            ChatViewer chart = Get<Panel>(form, "pnlCharts").Controls.OfType<ChatViewer>().First();
+            Panel map = Get<Panel>(chart, "pnlMap");
+            LanratoViewer v = last.OutCome;
+            List<double> found = new List<double>();
+            using (Bitmap b = new Bitmap(map.Width, map.Height))
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                    chart.GetType().GetMethod("pnlMap_Paint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,
+                        new[] { typeof(object), typeof(PaintEventArgs), typeof(int) }, null).Invoke(chart, new object[] { map, new PaintEventArgs(g, map.Bounds), 0 });
+                for (int x = 0; x < b.Width; x++)
+                    for (int y = 0; y < b.Height; y++)
+                    {
+                        Color c = b.GetPixel(x, y);
+                        if (c.R > 200 && c.G < 60 && c.B < 60)
+                            found.Add((v.AxisXMin + x * (v.AxisXMax - v.AxisXMin) / map.Width + 2 * (v.AxisYMax - y * (v.AxisYMax - v.AxisYMin) / map.Height)) / scale - shift);
+                    }
+            }
+            return found;
+        }
+
+        /// <summary>
+        /// Kriges the sheet's W = (X + 2Y) / scale - shift, each node from its nearest sample, and
+        /// shows it as a topographic map.
+        /// </summary>
+        private void topographic(double scale, double shift)
+        {
+            for (int i = 0; i < 25; i++)
+                sheet.ActiveSheet.Cells[i + 1, 4].Value2 = (i % 5 * 10 + i / 5 * 20) / scale - shift;
+            model("krigingToolStripMenuItem", ms =>
+            {
+                kriging(ms, 5);
+                control<TextBox>(ms, "txtKrgSectors").Text = "1";
+                control<TextBox>(ms, "txtKrgData").Text = "1";
+            });
+            last.OutCome.ModelType = ModedDrawingType.Topographic;
+        }
+
+        [Fact]
+        public void TopographicMapDrawsItsLevelLinesThroughTheValues()
+        {
+            // W runs -30..30: the level lines lie every 5, and the top value 30 on one of them.
+            topographic(2, 30);
+            List<double> w = levelLinePixels(2, 30);
+            Assert.Equal(5, last.OutCome.LevelLinesInterval);
+            Assert.NotEmpty(w);
+            Assert.All(w, x => Assert.InRange(Math.Abs(x - 5 * Math.Round(x / 5)), 0, 0.75));
+            // Shown again in a new chart, the lines keep their place.
+            select(0);
+            Assert.Equal(w.Count, levelLinePixels(2, 30).Count);
+
+            // W runs 0..5: the lines lie every 0.4.
+            topographic(24, 0);
+            w = levelLinePixels(24, 0);
+            Assert.Equal(0.4, last.OutCome.LevelLinesInterval, 9);
+            Assert.NotEmpty(w);
+        }
+
         [Fact]
         public void KrigingRunsOnTheSettingsThatTheDialogOpensWith()
         {
