@@ -117,8 +117,8 @@ namespace Lanrato {
           lagDistance += maxRange / 100.0;
         }
         simVario = null;
-        gd.OutCome.AxisXTitle = "Simulated Values Variogram";
-        gd.OutCome.AxisYTitle = "Variogram Used for Simulation";
+        gd.OutCome.AxisXTitle = "Variogram Used for Simulation";
+        gd.OutCome.AxisYTitle = "Simulated Values Variogram";
       }
       else {
         gd.Process.ProcessOutput.OutDots = new LanratoPoint[usedData.GetLength(0)];
@@ -389,7 +389,8 @@ namespace Lanrato {
           gamma = c0 + c * (1.0 - Math.Exp(-Math.Pow(h / a, 2.0)));
       }
       else if (model == 6)
-        gamma = c0 + 3.0 * c * Math.Log(h, Math.E);
+        // At h = 0 the logarithm is -infinity, so the nugget c0 is used, as the other models give.
+        gamma = h == 0.0 ? c0 : c0 + 3.0 * c * Math.Log(h, Math.E);
       else if (model == 7) {
         if (a == 0.0)
           gamma = double.MinValue;
@@ -413,7 +414,8 @@ namespace Lanrato {
     /// -180..180.
     /// </summary>
     private double angleH(double X1, double Y1, double Z1, double X2, double Y2, double Z2) {
-      double distance = dist(X1, Y1, Z1, X2, Y2, Z2);
+      // The azimuth lies in the horizontal plane, so the horizontal distance divides.
+      double distance = dist(X1, Y1, 0, X2, Y2, 0);
       double angle;
       if (distance == 0.0)
         angle = 0.0;

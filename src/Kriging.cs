@@ -48,11 +48,16 @@ namespace Lanrato
                 gd.Process.ProcessOutput.OutDots[i].Y = usedData[i, 1];
                 gd.Process.ProcessOutput.OutDots[i].Z = usedData[i, 2];
                 gd.Process.ProcessOutput.OutDots[i].W = usedData[i, 3];
+                // The limits of W as given decide the shift of the log model below.
+                if (maxW < usedData[i, 3]) maxW = usedData[i, 3];
+                if (minW > usedData[i, 3]) minW = usedData[i, 3];
                 i++;
             }
             lb.Text = "Transformation";
-            double mean;
+            double mean = 0;
             double Smean;
+            // What the log model adds to W before its logarithm; the back-transform takes it off.
+            double shift = 0;
             // KrgModel 1 works on base-10 logarithms of W. Every W must be positive before
             // Math.Log, or the result is NaN or −∞.
             if (gd.Process.KrigingSettings.KrgModel == 1)
@@ -61,6 +66,7 @@ namespace Lanrato
                 if (minW <= 0)
                 {
                     Smean = minW;
+                    shift = (maxW - minW) / 100.0 - Smean;
                     i = 0;
                     while (i < usedData.GetLength(0))
                     {
@@ -94,6 +100,8 @@ namespace Lanrato
 
             // Z and W limits are taken after the transform, so the clamping done by RemoveOutlies
             // later is in transformed units.
+            maxW = Double.MinValue;
+            minW = Double.MaxValue;
             i = 0;
             while (i < usedData.GetLength(0))
             {
@@ -438,11 +446,13 @@ namespace Lanrato
                                             break;
                                     }
                                 }
+                                // The matrix takes the threshold's variogram, as the right side does.
                                 for (int n = 0; n < js; n++)
                                 {
                                     for (int h = 0; h < js; h++)
                                     {
-                                        all2[n, h] = all[relatedPoint[n], relatedPoint[h]];
+                                        all2[n, h] = Gama(C0, C, dist(usedData[relatedPoint[n], 0], usedData[relatedPoint[n], 1], usedData[relatedPoint[n], 2],
+                                            usedData[relatedPoint[h], 0], usedData[relatedPoint[h], 1], usedData[relatedPoint[h], 2]), A, gd.Process.KrigingSettings.VarModel);
                                     }
                                 }
                                 for (int n = 0; n < js; n++)
@@ -481,11 +491,11 @@ namespace Lanrato
                                     Grid[i, j, w].W = minW;
                             }
 
-                        // Undoes the log transform with 10^W. The shift and the subtracted mean
-                        // are not added back here.
+                        // Undoes the log transform: the subtracted mean is added back, 10^W is
+                        // taken and the shift is taken off.
                         if (gd.Process.KrigingSettings.BackTransform && gd.Process.KrigingSettings.KrgModel == 1)
                             gd.Process.ProcessOutput.SectionGrids[i, j, w] =
-                                new LanratoPoint(Grid[i, j, w].X, Grid[i, j, w].Y, Grid[i, j, w].Z, Math.Pow(ExpBase, Grid[i, j, w].W));
+                                new LanratoPoint(Grid[i, j, w].X, Grid[i, j, w].Y, Grid[i, j, w].Z, Math.Pow(ExpBase, Grid[i, j, w].W + mean) - shift);
                         else
                             gd.Process.ProcessOutput.SectionGrids[i, j, w] =
                                 new LanratoPoint(Grid[i, j, w].X, Grid[i, j, w].Y, Grid[i, j, w].Z, Grid[i, j, w].W);
@@ -534,6 +544,9 @@ namespace Lanrato
                 gd.Process.ProcessOutput.OutDots[i].Y = usedData[i, 1];
                 gd.Process.ProcessOutput.OutDots[i].Z = usedData[i, 2];
                 gd.Process.ProcessOutput.OutDots[i].W = usedData[i, 3];
+                // The limits of W as given decide the shift of the log model below.
+                if (maxW < usedData[i, 3]) maxW = usedData[i, 3];
+                if (minW > usedData[i, 3]) minW = usedData[i, 3];
                 i++;
             }
 
@@ -572,6 +585,8 @@ namespace Lanrato
                     i++;
                 }
             }
+            maxW = Double.MinValue;
+            minW = Double.MaxValue;
             i = 0;
             while (i < usedData.GetLength(0))
             {
@@ -850,11 +865,13 @@ namespace Lanrato
                                 break;
                         }
                     }
+                    // The matrix takes the threshold's variogram, as the right side does.
                     for (int h = 0; h < js; h++)
                     {
                         for (int g = 0; g < js; g++)
                         {
-                            all2[h, g] = all[relatedPoint[h], relatedPoint[g]];
+                            all2[h, g] = Gama(C0, C, dist(usedData[relatedPoint[h], 0], usedData[relatedPoint[h], 1], usedData[relatedPoint[h], 2],
+                                usedData[relatedPoint[g], 0], usedData[relatedPoint[g], 1], usedData[relatedPoint[g], 2]), A, gd.Process.KrigingSettings.VarModel);
                         }
                     }
                     for (int h = 0; h < js; h++)
@@ -868,13 +885,12 @@ namespace Lanrato
                     double res = 0;
                     for (int h = 0; h < js; h++)
                         if (usedData[relatedPoint[h], 3] <= gd.Process.KrigingSettings.IndicVars[l].W) res = res + beforeDet[h];
-                    // Here the running sum p.W is compared with k0, unlike the grid form, which
-                    // compares res alone.
-                    if ((p.W + res) < k0 && l != gd.Process.KrigingSettings.IndicVars.Length - 1)
-                        p.W = p.W + res;
+                    // res is already the cumulative probability at threshold l, as in the grid form.
+                    if (res < k0 && l != gd.Process.KrigingSettings.IndicVars.Length - 1)
+                        p.W = res;
                     else
                     {
-                        p.W = gd.Process.KrigingSettings.IndicVars[l - 1].W + (k0 - p.W) * (gd.Process.KrigingSettings.IndicVars[l].W - gd.Process.KrigingSettings.IndicVars[l - 1].W) / (res);
+                        p.W = gd.Process.KrigingSettings.IndicVars[l - 1].W + (k0 - p.W) * (gd.Process.KrigingSettings.IndicVars[l].W - gd.Process.KrigingSettings.IndicVars[l - 1].W) / (res - p.W);
                         break;
                     }
                     l++;
@@ -984,9 +1000,10 @@ namespace Lanrato
             }
             else if (model == 6)//loghatithmic
             {
-                // Logarithmic model. At h = 0 Math.Log returns negative infinity, so a zero lag
-                // gives −∞.
-                res = c0 + 3 * c * Math.Log(h, Math.E);
+                // Logarithmic model. At h = 0 Math.Log would give −∞, so the nugget c0 is used,
+                // as the other models give.
+                if (h == 0) res = c0;
+                else res = c0 + 3 * c * Math.Log(h, Math.E);
             }
             else if (model == 7)//hole
             {
@@ -1115,7 +1132,8 @@ namespace Lanrato
         {
             double deg1;
 
-            double h = dist(X1, Y1, Z1, X2, Y2, Z2);
+            // The azimuth lies in the horizontal plane, so the horizontal distance divides.
+            double h = dist(X1, Y1, 0, X2, Y2, 0);
             if (h == 0) deg1 = 0;
             else
                 if ((Y1 == Y2) && (Z1 == Z2))

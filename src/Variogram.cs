@@ -152,12 +152,13 @@ namespace Lanrato
                 pss.Value = 0;
                 pss.Visible = false;
             }
-            // When gd.ID is -1, no message is shown and NaN lags are left in place.
-            if (hasInfinitValueInMiddle && gd.ID != -1)
+            // When gd.ID is -1, no message is shown; the NaN lags are filled all the same.
+            if (hasInfinitValueInMiddle)
             {
-                MessageBox.Show("Some calculations are ignored because of infinity values. " +
-                    "Change settings for better results.", "Lanrato Project"
-                    , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                if (gd.ID != -1)
+                    MessageBox.Show("Some calculations are ignored because of infinity values. " +
+                        "Change settings for better results.", "Lanrato Project"
+                        , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // A NaN lag takes the previous lag's value, or 0 for the first lag, so the fit and
                 // the plot see only numbers.
                 for (int i = 0; i < gd.Process.VarioSettings.MaxLagNum; i++)
@@ -325,8 +326,10 @@ namespace Lanrato
                                         hv.Val += Func((int)gd.Process.ProcessOutput.OutDots[j].W,
                                             Alpha2, gd.Process.ProcessOutput.OutDots[j].Y);
                                     }
-                                    if (k == Min1)
-                                        Min = hv.Val;
+                                    // Each pass starts its search afresh at its first
+                                    // candidate; a fit that gives no number never wins.
+                                    if (k == Min1 && l == Min2 && m == Min3)
+                                        Min = double.MaxValue;
                                     if (Min >= hv.Val)
                                     {
                                         Min = hv.Val;
@@ -399,8 +402,9 @@ namespace Lanrato
             , double Y2, double Z2)
         {
             double Result;
-            // Coincident points give an angle of 0.
-            double Distance = dist(X1, Y1, Z1, X2, Y2, Z2);
+            // Points on one vertical give an angle of 0. The azimuth lies in the horizontal plane,
+            // so the horizontal distance divides.
+            double Distance = dist(X1, Y1, 0, X2, Y2, 0);
             if (Distance == 0)
                 Result = 0;
             else

@@ -41,21 +41,27 @@ namespace Lanrato
                 gd.Process.ProcessOutput.OutDots[I].Y = usedData[I, 1];
                 gd.Process.ProcessOutput.OutDots[I].Z = usedData[I, 2];
                 gd.Process.ProcessOutput.OutDots[I].W = usedData[I, 3];
+                // The limits of W as given decide the shift of the log model below.
+                if (maxW < usedData[I, 3]) maxW = usedData[I, 3];
+                if (minW > usedData[I, 3]) minW = usedData[I, 3];
             }
 
 
             lb.Text = "Transformation";
-            Double mean;
+            Double mean = 0;
             Double lowLimit;
+            // What the log model adds to W before its logarithm; the back-transform takes it off.
+            Double shift = 0;
             // For the log-normal model, values become base-10 logarithms. With Standardize set,
-            // the mean log is subtracted so the data centre on zero. Back-transforming with
-            // Math.Pow(Q1, W) only restores the original scale when that mean is zero.
+            // the mean log is subtracted so the data centre on zero. The back-transform adds the
+            // mean back, takes Math.Pow(Q1, W) and takes the shift off.
             if (gd.Process.KrigingSettings.KrgModel == 1)
             {
                 mean = 0;
                 if (minW <= 0)
                 {
                     lowLimit = minW;
+                    shift = (maxW - minW) / 100 - lowLimit;
                     for (int I = 0; I < usedData.GetLength(0); I++)
                         usedData[I, 3] = usedData[I, 3] - lowLimit + (maxW - minW) / 100;
                     minW = (maxW - lowLimit) / 100;
@@ -71,7 +77,9 @@ namespace Lanrato
                     usedData[I, 3] = Math.Log(usedData[I, 3],Q1) - mean;
             }
 
-            //Calculate min and max
+            //Calculate min and max, of the transformed values
+            maxW = Double.MinValue;
+            minW = Double.MaxValue;
             for (int I = 0; I < usedData.GetLength(0); I++)
             {
                 if (maxZ < usedData[I, 2]) maxZ = usedData[I, 2];
@@ -127,7 +135,10 @@ namespace Lanrato
 
                         gx = (maxX-minX)/ gd.Process.KrigingSettings.Grid.X;
                         gy = (maxY - minY) / gd.Process.KrigingSettings.Grid.Y;
-                        gz = (maxZ - minZ) / gd.Process.KrigingSettings.SectionsNo;
+                        // The levels run from minZ to maxZ, as the settings dialog spaces them, so
+                        // the top level's box holds the highest samples; a single level takes
+                        // every sample.
+                        gz = gd.Process.KrigingSettings.SectionsNo > 1 ? (maxZ - minZ) / (gd.Process.KrigingSettings.SectionsNo - 1) : 2 * (maxZ - minZ);
 
                         // When explicit Levels are given they set each section's Z, and Levels
                         // must then have at least SectionsNo entries.
@@ -182,7 +193,7 @@ namespace Lanrato
                         {
                             NonNongrids.Add(Grids.Count - 1);
                             if (gd.Process.KrigingSettings.BackTransform &&gd.Process.KrigingSettings.KrgModel==1)
-                                gd.Process.ProcessOutput.SectionGrids[I, N, R] = new LanratoPoint(G[I, N, R].X, G[I, N, R].Y, G[I, N, R].Z, Math.Pow(Q1, G[I, N, R].W));
+                                gd.Process.ProcessOutput.SectionGrids[I, N, R] = new LanratoPoint(G[I, N, R].X, G[I, N, R].Y, G[I, N, R].Z, Math.Pow(Q1, G[I, N, R].W + mean) - shift);
                             else
                                 gd.Process.ProcessOutput.SectionGrids[I, N, R] = new LanratoPoint(G[I, N, R].X, G[I, N, R].Y, G[I, N, R].Z, G[I, N, R].W);
                         }
@@ -211,7 +222,7 @@ namespace Lanrato
 
                         gx = (maxX-minX)/ gd.Process.KrigingSettings.Grid.X ;
                         gy = (maxY - minY) / gd.Process.KrigingSettings.Grid.Y;
-                        gz = (maxZ - minZ) / gd.Process.KrigingSettings.SectionsNo;
+                        gz = gd.Process.KrigingSettings.SectionsNo > 1 ? (maxZ - minZ) / (gd.Process.KrigingSettings.SectionsNo - 1) : 2 * (maxZ - minZ);
 
                         LanratoPoint gp = new LanratoPoint(minX + I * gx, minY + N * gy, minZ + R * gz);
 
@@ -272,8 +283,11 @@ namespace Lanrato
             ps.Visible = true;
 
             // Sequential simulation: empty nodes are visited in random order. Each simulated value
-            // joins NonNongrids and conditions later nodes.
-            while (Nongrids.Count != 0)
+            // joins NonNongrids and conditions later nodes. Once every node left has been drawn
+            // without a value since the last value was set, none can get a neighbour any more,
+            // and they stay empty.
+            HashSet<int> failed = new HashSet<int>();
+            while (Nongrids.Count != 0 && failed.Count < Nongrids.Count)
             {
                 Application.DoEvents();
                 if (ps.Tag.ToString() == "cancel")
@@ -580,7 +594,7 @@ namespace Lanrato
                     }
 
                 if (gd.Process.KrigingSettings.BackTransform && gd.Process.KrigingSettings.KrgModel == 1)
-                    gd.Process.ProcessOutput.SectionGrids[I, N, R] = new LanratoPoint(G[I, N, R].X, G[I, N, R].Y, G[I, N, R].Z, Math.Pow(Q1, G[I, N, R].W));
+                    gd.Process.ProcessOutput.SectionGrids[I, N, R] = new LanratoPoint(G[I, N, R].X, G[I, N, R].Y, G[I, N, R].Z, Math.Pow(Q1, G[I, N, R].W + mean) - shift);
                 else
                     gd.Process.ProcessOutput.SectionGrids[I, N, R] = new LanratoPoint(G[I, N, R].X, G[I, N, R].Y, G[I, N, R].Z, G[I, N, R].W);
 
@@ -592,7 +606,10 @@ namespace Lanrato
                     Nongrids.Remove(wh);
                     NonNongrids.Add(wh);
                     ps.Value+=1;
+                    failed.Clear();
                 }
+                else
+                    failed.Add(wh);
             }
 
 
@@ -696,7 +713,12 @@ namespace Lanrato
             }
             else if (model == 6)
             {
-                result = c0 + 3* c* Math.Log(h);
+                // At h=0 the logarithm is -infinity, so only the nugget is used, as the other
+                // models give.
+                if (h == 0)
+                    result = c0;
+                else
+                    result = c0 + 3* c* Math.Log(h);
             }
             else if (model == 7)
             {
@@ -834,7 +856,8 @@ namespace Lanrato
         private Double angleH(Double X1, Double Y1, Double Z1, Double X2, Double Y2, Double Z2)
         {
             Double angle;
-            Double dist1 = dist(X1, Y1, Z1, X2, Y2, Z2);
+            // The azimuth lies in the horizontal plane, so the horizontal distance divides.
+            Double dist1 = dist(X1, Y1, 0, X2, Y2, 0);
             if (dist1 == 0)
                 angle = 0;
             else if (Y1 == Y2 && Z1 == Z2)

@@ -88,9 +88,10 @@ namespace Lanrato.Tests
             Assert.Equal(new double[] { 1, 2, 3 }, Array.ConvertAll(gd.Process.ProcessOutput.OutDots, d => d.X));
         }
 
-        private LanratoObject variogram(double[,] data, Action<LanratoVariogram> set)
+        private LanratoObject variogram(double[,] data, Action<LanratoVariogram> set, int id = 0)
         {
             LanratoObject gd = model();
+            gd.ID = id;
             LanratoVariogram v = new LanratoVariogram();
             v.HSearchDirect = 90; v.HSearchDirectTol = 10;
             v.VSearchDirect = 0; v.VSearchDirectTol = 10;
@@ -123,6 +124,23 @@ namespace Lanrato.Tests
             // Only the north-south pair (0,0)-(0,1) is taken.
             Assert.Equal(12.5, gd.Process.ProcessOutput.OutDots[0].Y);
             Assert.Equal(1, gd.Process.ProcessOutput.OutDots[0].W);
+
+            // A pair 3 east, 4 north and 5 up lies 36.87 degrees from north in plan, and 45 up.
+            // (A cross validation's ID, -1, asks no question when a lag holds no pair.)
+            data = new double[,] { { 0, 0, 0, 0 }, { 3, 4, 5, 2 } };
+            gd = variogram(data, v =>
+            {
+                v.MaxLagNum = 1; v.HSearchLag = 5; v.VSearchLag = 5;
+                v.HSearchDirect = 37; v.HSearchDirectTol = 5; v.VSearchDirect = 45; v.VSearchDirectTol = 5;
+            }, -1);
+            Assert.Equal(1, gd.Process.ProcessOutput.OutDots[0].W);
+            Assert.Equal(2, gd.Process.ProcessOutput.OutDots[0].Y, 9);
+
+            // A lag with no pair takes the one before it, also in a cross validation, which asks
+            // nothing: so the line through them is fitted to numbers.
+            gd = variogram(new double[,] { { 0, 0, 0, 0 }, { 1, 0, 0, 1 }, { 5, 0, 0, 3 } }, v => v.MaxLagNum = 2, -1);
+            Assert.Equal(0.5, gd.Process.ProcessOutput.OutDots[1].Y);
+            Assert.Equal(0, gd.Process.VarioSettings.C, 9);
         }
 
         private double krigeAtOrigin(double[,] data, Action<LanratoKriging> set)

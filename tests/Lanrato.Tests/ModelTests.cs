@@ -158,6 +158,24 @@ namespace Lanrato.Tests
             Assert.Equal(-1000, last.Process.VarioSettings.C0, 6);
             Assert.Equal(25, last.Process.ProcessOutput.OutCurve.Length);
             Assert.Equal("0-Variogram_0", Get<ListView>(form, "lstObjects").Items[0].Text);
+
+            // A spherical model is searched for: each lag weighs n (g - m)^2 / m^2, for its n
+            // pairs, gamma g and model m. The best found scores about 13.5 (C0 -176, C 1916.8,
+            // A 38.2); the model kept when each candidate with the first nugget reset the mark
+            // scored 16.5.
+            model("mnVario", ms =>
+            {
+                control<TextBox>(ms, "txtLagNum").Text = "4";
+                control<ComboBox>(ms, "cmbVarType").SelectedIndex = 2;
+                control<NumericUpDown>(ms, "nudPreVar").Value = 3;
+            });
+            LanratoVariogram v = last.Process.VarioSettings;
+            double score = last.Process.ProcessOutput.OutDots.Sum(d =>
+            {
+                double r = Math.Min(d.X / v.A, 1), m = v.C0 + v.C * (1.5 * r - 0.5 * r * r * r);
+                return d.W * (d.Y - m) * (d.Y - m) / (m * m);
+            });
+            Assert.InRange(score, 0, 14);
         }
 
         [Fact]
@@ -168,6 +186,15 @@ namespace Lanrato.Tests
             Assert.Equal(new[] { 5, 5, 1 }, new[] { g.GetLength(0), g.GetLength(1), g.GetLength(2) });
             Assert.Equal(20 + 2 * 30, g[2, 3, 0].W, 6);
             Assert.Equal("0-Estimation_0", Get<ListView>(form, "lstObjects").Items[0].Text);
+
+            // The logarithmic variogram takes the nugget at no distance: a node on a sample
+            // takes its value.
+            model("krigingToolStripMenuItem", ms =>
+            {
+                kriging(ms, 5);
+                control<ComboBox>(ms, "cmbKrgVarType").SelectedIndex = 6;
+            });
+            Assert.Equal(20 + 2 * 30, last.Process.ProcessOutput.SectionGrids[2, 3, 0].W, 6);
         }
 
         /// <summary>
@@ -251,6 +278,36 @@ namespace Lanrato.Tests
             Assert.True(last.Process.KrigingSettings.Simulation);
             Assert.Equal(20 + 2 * 30, g[4, 6, 0].W, 6);
             Assert.DoesNotContain(g.Cast<LanratoPoint>(), p => double.IsNaN(p.W));
+
+            // Its cross validation sets the variogram used for simulation against that of the
+            // simulated values.
+            select(0);
+            model("mnCrossValid", ms => { });
+            Assert.Equal("Variogram Used for Simulation", last.OutCome.AxisXTitle);
+            Assert.Equal("Simulated Values Variogram", last.OutCome.AxisYTitle);
+
+            // Log values of a sheet holding 0, standardized and transformed back: a node on a
+            // sample keeps the sample's value.
+            model("mnSimul", ms =>
+            {
+                kriging(ms, 10);
+                control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 1;
+                control<CheckBox>(ms, "chkKrgBakTrans").Checked = true;
+                control<CheckBox>(ms, "chkKrgStan").Checked = true;
+            });
+            Assert.Equal(20 + 2 * 30, last.Process.ProcessOutput.SectionGrids[4, 6, 0].W, 6);
+            Assert.Equal(0, last.Process.ProcessOutput.SectionGrids[0, 0, 0].W, 6);
+
+            // A search radius under one node spacing: the nodes without a sample find no
+            // neighbour and stay empty.
+            model("mnSimul", ms =>
+            {
+                kriging(ms, 10);
+                control<TextBox>(ms, "txtKrgSearchRad").Text = "1";
+            });
+            g = last.Process.ProcessOutput.SectionGrids;
+            Assert.Equal(20 + 2 * 30, g[4, 6, 0].W, 6);
+            Assert.True(double.IsNaN(g[1, 1, 0].W));
         }
 
         private void select(int index)
@@ -273,6 +330,19 @@ namespace Lanrato.Tests
             });
             Assert.Equal("Estimated value at X= 20, Y= 30, Z= 0 = 80\nDo you like to copy the value to clipboard?", messages.Last());
             Assert.Equal("80", Clipboard.GetText());
+
+            // The sheet holds 0: its log values are shifted first, and the estimate is a number.
+            model("MNSpecifiedPoint", ms =>
+            {
+                kriging(ms, 5);
+                control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 1;
+            }, f =>
+            {
+                Get<NumericUpDown[]>(f, "nudXYZ")[0].Value = 20;
+                Click(f, "OK");
+            });
+            double estimate = double.Parse(messages.Last().Substring(messages.Last().LastIndexOf("= ") + 2).Split('\n')[0]);
+            Assert.False(double.IsNaN(estimate) || double.IsInfinity(estimate), messages.Last());
 
             // Cancelled settings estimate nothing, and nothing is told.
             messages.Clear();
@@ -586,6 +656,35 @@ namespace Lanrato.Tests
             Assert.Equal(2, last.Process.KrigingSettings.KrgModel);
             Assert.Equal(11, last.Process.KrigingSettings.IndicVars.Length);
             Assert.DoesNotContain(last.Process.ProcessOutput.SectionGrids.Cast<LanratoPoint>(), p => double.IsNaN(p.W));
+            // Indicators are kriged with each threshold's own variogram: the general one, here
+            // with a nugget, changes nothing.
+            LanratoPoint[,,] indicators = last.Process.ProcessOutput.SectionGrids;
+            model("krigingToolStripMenuItem", ms =>
+            {
+                kriging(ms, 5);
+                control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 2;
+                Call(ms, "cmbKrgType_Leave", ms, EventArgs.Empty);
+                kriging(ms, 5);
+                control<TextBox>(ms, "txtKrgC0").Text = "50";
+            });
+            Assert.Equal(indicators.Cast<LanratoPoint>().Select(p => p.W), last.Process.ProcessOutput.SectionGrids.Cast<LanratoPoint>().Select(p => p.W));
+
+            // Log values kriged from one search sector of so many samples, and transformed back.
+            Func<string, bool, Action<Model_Setting>> logs = (samples, standardize) => ms =>
+            {
+                kriging(ms, 5);
+                control<TextBox>(ms, "txtKrgSectors").Text = "1";
+                control<TextBox>(ms, "txtKrgData").Text = samples;
+                control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 1;
+                control<CheckBox>(ms, "chkKrgBakTrans").Checked = true;
+                control<CheckBox>(ms, "chkKrgStan").Checked = standardize;
+            };
+
+            // Log values of a sheet holding 0, standardized: each node takes its own sample, and
+            // the grid gives the sheet's values.
+            model("krigingToolStripMenuItem", logs("1", true));
+            Assert.Equal(20 + 2 * 30, last.Process.ProcessOutput.SectionGrids[2, 3, 0].W, 6);
+            Assert.Equal(0, last.Process.ProcessOutput.SectionGrids[0, 0, 0].W, 6);
 
             // Two samples, W = 10 at (0, 0) and 1000 at (40, 0), both in one search sector: the
             // logarithms are kriged and transformed back, 10^2 half way and 10^1.5 a quarter of the way.
@@ -596,14 +695,7 @@ namespace Lanrato.Tests
             for (int r = 0; r < 2; r++)
                 for (int c = 0; c < 4; c++)
                     sheet.ActiveSheet.Cells[r + 1, c + 1].Value2 = rows[r][c];
-            model("krigingToolStripMenuItem", ms =>
-            {
-                kriging(ms, 5);
-                control<TextBox>(ms, "txtKrgSectors").Text = "1";
-                control<TextBox>(ms, "txtKrgData").Text = "2";
-                control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 1;
-                control<CheckBox>(ms, "chkKrgBakTrans").Checked = true;
-            });
+            model("krigingToolStripMenuItem", logs("2", false));
             Assert.Equal(1, last.Process.KrigingSettings.KrgModel);
             Assert.Equal(100, last.Process.ProcessOutput.SectionGrids[2, 0, 0].W, 6);
             Assert.Equal(Math.Pow(10, 1.5), last.Process.ProcessOutput.SectionGrids[1, 0, 0].W, 6);
