@@ -309,9 +309,12 @@ namespace Lanrato
             else
             {
                 // On the chart tab the first control of the chart panel is printed as the chart
-                // viewer.
-                ChatViewer chatViewer = (ChatViewer)pnlCharts.Controls[0];
-                chatViewer.Print();
+                // viewer; with no chart shown there is nothing to print.
+                if (pnlCharts.Controls.Count != 0)
+                {
+                    ChatViewer chatViewer = (ChatViewer)pnlCharts.Controls[0];
+                    chatViewer.Print();
+                }
             }
         }
         private void propertyGrid1_Enter(object sender, System.EventArgs e)
@@ -388,68 +391,73 @@ namespace Lanrato
 
                 // The border polygon is tested by drawing it into a 100x100 bitmap and reading
                 // back one pixel, so the test is only as fine as one pixel in each direction.
-                System.Drawing.Bitmap image = new System.Drawing.Bitmap(100, 100);
-                System.Drawing.Graphics graph = System.Drawing.Graphics.FromImage(image);
-                float minX = float.MinValue; float minX1 = float.MaxValue;
-                float minY = float.MinValue; float minY1 = float.MaxValue;
-                bool isOnsideBorder = true;
-                // The first line of the border file is a header and holds no point; each following
-                // line is "x,y" with anything after a second comma ignored. A file of one line
-                // gives an empty polygon.
-                string[] linesBorder = System.IO.File.ReadAllLines(gd.OutCome.FilterBorderFile);
-                System.Drawing.PointF[] points = new System.Drawing.PointF[linesBorder.Length - 1];
-
-                for (int i2 = 1; i2 < linesBorder.Length; i2++)
+                // The bitmap, its drawing surfaces and the brush are released when the test is done.
+                using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(100, 100))
                 {
-                    float xi = float.Parse(linesBorder[i2].Remove(linesBorder[i2].IndexOf(",")));
-                    linesBorder[i2] = linesBorder[i2].Substring(linesBorder[i2].IndexOf(",") + 1);
-                    float yi = 0;
-                    if (linesBorder[i2].Contains(","))
-                        yi = float.Parse(linesBorder[i2].Remove(linesBorder[i2].IndexOf(",")));
-                    else
-                        yi = float.Parse(linesBorder[i2]);
+                    System.Drawing.Graphics graph = System.Drawing.Graphics.FromImage(image);
+                    float minX = float.MinValue; float minX1 = float.MaxValue;
+                    float minY = float.MinValue; float minY1 = float.MaxValue;
+                    bool isOnsideBorder = true;
+                    // The first line of the border file is a header and holds no point; each following
+                    // line is "x,y" with anything after a second comma ignored. A file of one line
+                    // gives an empty polygon.
+                    string[] linesBorder = System.IO.File.ReadAllLines(gd.OutCome.FilterBorderFile);
+                    System.Drawing.PointF[] points = new System.Drawing.PointF[linesBorder.Length - 1];
 
-                    points[i2 - 1] = new System.Drawing.PointF(xi, yi);
-                    // minX and minY collect the largest coordinates and minX1 and minY1 the
-                    // smallest, so together they form the bounding box of the polygon.
-                    if (minX < xi)
-                        minX = xi;
-                    if (minX1 > xi)
-                        minX1 = xi;
-                    if (minY < yi)
-                        minY = yi;
-                    if (minY1 > yi)
-                        minY1 = yi;
-                }
+                    for (int i2 = 1; i2 < linesBorder.Length; i2++)
+                    {
+                        float xi = float.Parse(linesBorder[i2].Remove(linesBorder[i2].IndexOf(",")));
+                        linesBorder[i2] = linesBorder[i2].Substring(linesBorder[i2].IndexOf(",") + 1);
+                        float yi = 0;
+                        if (linesBorder[i2].Contains(","))
+                            yi = float.Parse(linesBorder[i2].Remove(linesBorder[i2].IndexOf(",")));
+                        else
+                            yi = float.Parse(linesBorder[i2]);
 
-                // These scales map the bounding box onto 0..100 pixels. For x from 10 to 60, m is
-                // 100 / 50 = 2, so x = 35 lands on pixel 50.
-                float m = (100f / (minX - minX1));
-                float m1 = (100f / (minY - minY1));
-                for (int i2 = 0; i2 < points.Length; i2++)
-                {
-                    points[i2] = new System.Drawing.PointF((points[i2].X - minX1) * m, (points[i2].Y - minY1) * m1);
-                }
-                graph = System.Drawing.Graphics.FromImage(image);
-                
-                graph.FillPolygon(new System.Drawing.SolidBrush(System.Drawing.Color.Black), points);
-                // A header ending in "0" keeps points inside the polygon; any other ending keeps
-                // points outside it.
-                isOnsideBorder = linesBorder[0].EndsWith("0");
+                        points[i2 - 1] = new System.Drawing.PointF(xi, yi);
+                        // minX and minY collect the largest coordinates and minX1 and minY1 the
+                        // smallest, so together they form the bounding box of the polygon.
+                        if (minX < xi)
+                            minX = xi;
+                        if (minX1 > xi)
+                            minX1 = xi;
+                        if (minY < yi)
+                            minY = yi;
+                        if (minY1 > yi)
+                            minY1 = yi;
+                    }
 
-                if (isOnsideBorder)
-                    if (pd.X < minX1 || pd.Y < minY1 || pd.X > minX || pd.Y > minY)
-                        return false;
+                    // These scales map the bounding box onto 0..100 pixels. For x from 10 to 60, m is
+                    // 100 / 50 = 2, so x = 35 lands on pixel 50.
+                    float m = (100f / (minX - minX1));
+                    float m1 = (100f / (minY - minY1));
+                    for (int i2 = 0; i2 < points.Length; i2++)
+                    {
+                        points[i2] = new System.Drawing.PointF((points[i2].X - minX1) * m, (points[i2].Y - minY1) * m1);
+                    }
+                    graph.Dispose();
+                    graph = System.Drawing.Graphics.FromImage(image);
+                    using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
+                        graph.FillPolygon(brush, points);
+                    graph.Dispose();
+                    // A header ending in "0" keeps points inside the polygon; any other ending keeps
+                    // points outside it.
+                    isOnsideBorder = linesBorder[0].EndsWith("0");
+
+                    if (isOnsideBorder)
+                        if (pd.X < minX1 || pd.Y < minY1 || pd.X > minX || pd.Y > minY)
+                            return false;
+                        else
+                            return image.GetPixel(System.Math.Min(image.Width - 1, (int)((pd.X - minX1) * m)), System.Math.Min(image.Height - 1, (int)((pd.Y - minY1) * m1))).ToArgb() != 0;
                     else
-                        return image.GetPixel(System.Math.Min(image.Width - 1, (int)((pd.X - minX1) * m)), System.Math.Min(image.Height - 1, (int)((pd.Y - minY1) * m1))).ToArgb() != 0;
-                else
-                {
-                    // A point outside the bounding box cannot be inside the polygon, so it passes
-                    // when the outside of the border is kept.
-                    if (pd.X < minX1 || pd.Y < minY1 || pd.X > minX || pd.Y > minY)
-                        return true;
-                    else
-                        return image.GetPixel(System.Math.Min(image.Width - 1, (int)((pd.X - minX1) * m)), System.Math.Min(image.Height - 1, (int)((pd.Y - minY1) * m1))).ToArgb() == 0;
+                    {
+                        // A point outside the bounding box cannot be inside the polygon, so it passes
+                        // when the outside of the border is kept.
+                        if (pd.X < minX1 || pd.Y < minY1 || pd.X > minX || pd.Y > minY)
+                            return true;
+                        else
+                            return image.GetPixel(System.Math.Min(image.Width - 1, (int)((pd.X - minX1) * m)), System.Math.Min(image.Height - 1, (int)((pd.Y - minY1) * m1))).ToArgb() == 0;
+                    }
                 }
             }
             else

@@ -214,13 +214,13 @@ namespace Lanrato
 					ProcessSettingsLines.Add("Horizontal search direction: " + tempObj.Process.VarioSettings.HSearchDirect.ToString() + "°");
 					ProcessSettingsLines.Add("Horizontal search direction tolerance: " + tempObj.Process.VarioSettings.HSearchDirectTol.ToString() + "°");
 					ProcessSettingsLines.Add("Horizontal search lag: " + tempObj.Process.VarioSettings.HSearchLag.ToString());
-					ProcessSettingsLines.Add("Horizontal search lag tolerance: " + tempObj.Process.VarioSettings.HSearchLag.ToString());
+					ProcessSettingsLines.Add("Horizontal search lag tolerance: " + tempObj.Process.VarioSettings.SearchLagTol.ToString() + "%");
 					if (tempObj.DataFilter.DataColumns[2] != -1)
 					{
 						ProcessSettingsLines.Add("Vertical search direction: " + tempObj.Process.VarioSettings.VSearchDirect.ToString() + "°");
 						ProcessSettingsLines.Add("Vertical search direction tolerance: " + tempObj.Process.VarioSettings.VSearchDirectTol.ToString() + "°");
 						ProcessSettingsLines.Add("Vertical search lag: " + tempObj.Process.VarioSettings.VSearchLag.ToString());
-						ProcessSettingsLines.Add("Vertical search lag tolerance: " + tempObj.Process.VarioSettings.VSearchLag.ToString());
+						ProcessSettingsLines.Add("Vertical search lag tolerance: " + tempObj.Process.VarioSettings.SearchLagTol.ToString() + "%");
 					}
 					ProcessSettingsLines.Add("Number of lags to search: " + tempObj.Process.VarioSettings.MaxLagNum.ToString());
 					if (tempObj.Process.VarioSettings.Mannualomdel)
@@ -622,7 +622,9 @@ namespace Lanrato
 				modelViewer.GetImage(tempGraphis);
 				// Width - 1 and Height - 1 keep the right and bottom edges of the border inside
 				// the bitmap.
-				tempGraphis.DrawRectangle(new Pen(Color.Black), 0, 0, ModelMap.Width - 1, ModelMap.Height - 1);
+				using (Pen border = new Pen(Color.Black))
+					tempGraphis.DrawRectangle(border, 0, 0, ModelMap.Width - 1, ModelMap.Height - 1);
+				tempGraphis.Dispose();
 				// Report form
 				tempSta = null;
 				// Null preview bitmaps are passed on as they are, which marks previews that do not

@@ -464,6 +464,9 @@ namespace Lanrato
 
             pDoc.PrintPage +=
               new PrintPageEventHandler(pDoc_PrintPage);
+            // Every run of the document, the preview's and then its print, starts at the title
+            // on page one.
+            pDoc.BeginPrint += (s, a) => { prtControler = 0; pages = 0; };
 
             PageSetupDialog pSetupDialog = new
                                   PageSetupDialog();
@@ -491,8 +494,7 @@ namespace Lanrato
         /// <summary>
         /// Called once per printed page; prtControler records which section (0 title, 1 main image,
         /// 2 main text, 3 data, 4 settings, 5 result) comes next, so a section that does not fit is
-        /// retried at the top of the following page. Neither prtControler nor pages is reset here
-        /// or in button2_Click, so a second preview starts past the last section.
+        /// retried at the top of the following page. Both start again at each run of the document.
         /// </summary>
         private void pDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
@@ -580,6 +582,7 @@ namespace Lanrato
                 {
                     e.HasMorePages = true;
                 }
+            myBrush.Dispose();
         }
 
         /// <summary>
@@ -596,7 +599,7 @@ namespace Lanrato
                 object sel = true;
                 object fls = false;
                 rp.ApplicationClass apc = new rp.ApplicationClass();
-                rp.Document doc = new rp.DocumentClass();
+                rp.Document doc;
                 apc.Visible = true;
                 doc = apc.Documents.Add(ref missing, ref missing, ref missing, ref missing);
                 apc.Selection.LtrRun();

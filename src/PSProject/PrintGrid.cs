@@ -23,8 +23,7 @@ namespace PSProject
        string header = "", footer = "";
        DataGridView gridView = new DataGridView();
        /// <summary>
-       /// pageNo only ever grows, so it counts pages across the whole print job and is never reset
-       /// between preview renders.
+       /// pageNo counts the pages of one run of the document; a run starts it again.
        /// </summary>
        int pageNo = 0;
        /// <summary>
@@ -45,6 +44,9 @@ namespace PSProject
             // The handler must be attached before PrintingDialog receives the document by
             // reference, so that whatever it does with pDoc already fires PrintPage.
             pDoc.PrintPage += new PrintPageEventHandler(pDoc_PrintPage);
+            // Every run of the document, the preview's and then its print, starts from the first
+            // page.
+            pDoc.BeginPrint += (s, a) => { printedColumn = -1; printedRow = -1; pageNo = 0; };
  
             gridView = grid_View;
             PrintingDialog printDlg = new PrintingDialog(ref pDoc, grid_View.RightToLeft == RightToLeft.Yes);
@@ -185,7 +187,7 @@ namespace PSProject
                 if (gridView.RightToLeft == RightToLeft.Yes)
                 {
                     StringFormat format = new StringFormat(StringFormatFlags.DirectionRightToLeft | StringFormatFlags.FitBlackBox);
-                    int lastSavedColumn = 0;
+                    int lastSavedColumn = -1;
                     int i;
 
                     // The header, footer and page number are drawn before the transform is
@@ -513,9 +515,9 @@ namespace PSProject
                                 }
                             }
                         }
-                        // lastSavedColumn remembers where this row stopped. A value of 0 means
+                        // lastSavedColumn remembers where this row stopped. A value of -1 means
                         // every column fit, so no further page to the right is needed.
-                        if (i != gridView.Columns.Count) lastSavedColumn = i; else lastSavedColumn = 0;
+                        if (i != gridView.Columns.Count) lastSavedColumn = i; else lastSavedColumn = -1;
                         if (y != -1)
                         {
                             heads = heads + gridView.Rows[y].Height / dm; 
@@ -543,10 +545,13 @@ namespace PSProject
                     }
                     // Once all rows of a strip are printed, a leftover column moves printedColumn
                     // past it and resets printedRow to -1. The table is then printed again from
-                    // the header row for the next set of columns.
+                    // the header row for the next set of columns. A strip whose last rows are
+                    // hidden ends with the rows all the same.
+                    if (!e.HasMorePages)
+                        printedRow = gridView.Rows.Count - addedR;
                     if (printedRow == gridView.Rows.Count - addedR)
                     {
-                        if (lastSavedColumn != 0)
+                        if (lastSavedColumn != -1)
                         {
                             printedColumn = lastSavedColumn + 1;
                             printedRow = -1;
@@ -564,7 +569,7 @@ namespace PSProject
                     // Header and row-header text here use the dialog font in bold rather than the
                     // grid's styles.
                     StringFormat format = new StringFormat(StringFormatFlags.FitBlackBox);
-                    int lastSavedColumn = 0;
+                    int lastSavedColumn = -1;
                     int i;
 
                     pageNo++;
@@ -663,7 +668,7 @@ namespace PSProject
                                     }
                             }
                         }
-                        if (i != gridView.Columns.Count) lastSavedColumn = i; else lastSavedColumn = 0;
+                        if (i != gridView.Columns.Count) lastSavedColumn = i; else lastSavedColumn = -1;
                         if (y != -1)
                         {
                             heads = heads + gridView.Rows[y].Height / dm;
@@ -689,8 +694,10 @@ namespace PSProject
                     }
                     // When a vertical strip is finished, printing moves to the next set of
                     // columns, or stops when none remain.
+                    if (!e.HasMorePages)
+                        printedRow = gridView.Rows.Count - addedR;
                     if (printedRow == gridView.Rows.Count - addedR)
-                        if (lastSavedColumn != 0)
+                        if (lastSavedColumn != -1)
                         {
                             printedColumn = lastSavedColumn + 1;
                             printedRow = -1;

@@ -314,6 +314,39 @@ namespace Lanrato.Tests
             string pdf = PrintedSince(since);
             int pages = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count;
             Assert.True(pages > 1, pages + " pages");
+
+            // Printed from its preview, the sheet starts again at its first row.
+            since = DateTime.UtcNow.AddSeconds(-1);
+            Answering(form, f =>
+            {
+                PrintPreviewDialog preview = f as PrintPreviewDialog;
+                if (preview == null)
+                    Click(f, "OK");
+                else
+                {
+                    // The preview's print button prints with the standard controller.
+                    preview.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
+                    preview.Document.Print();
+                    preview.Close();
+                }
+            }, () => Menu(form, "mnPrint"));
+            pdf = PrintedSince(since);
+            Assert.Equal(pages, System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count);
+
+            // At 400 % no two columns fit across the paper: each column gets its own page.
+            for (int r = 1; r <= 120; r++)
+                sheet.ActiveSheet.Cells[r, 1].Value2 = null;
+            fill(new double[] { 1, 2, 3 });
+            since = DateTime.UtcNow.AddSeconds(-1);
+            Answering(form, f =>
+            {
+                Get<CheckBox>(f, "chkPreview").Checked = false;
+                Get<CheckBox>(f, "chkUseZoom").Checked = true;
+                Get<NumericUpDown>(f, "nudZoom").Value = 400;
+                Click(f, "OK");
+            }, () => Menu(form, "mnPrint"));
+            pdf = PrintedSince(since);
+            Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count);
         }
     }
 }

@@ -159,6 +159,17 @@ namespace Lanrato.Tests
             Assert.Equal(25, last.Process.ProcessOutput.OutCurve.Length);
             Assert.Equal("0-Variogram_0", Get<ListView>(form, "lstObjects").Items[0].Text);
 
+            // Its report gives the lag tolerance, a percentage of the lag.
+            string settings = null;
+            Answering(form, f =>
+            {
+                settings = Get<Label>(f, "lblSet").Text;
+                f.Close();
+            }, () => Menu(form, "reportToolStripMenuItem"));
+            string[] tolerances = settings.Split('\n').Where(l => l.Contains("lag tolerance")).ToArray();
+            Assert.NotEmpty(tolerances);
+            Assert.All(tolerances, l => Assert.EndsWith(": " + last.Process.VarioSettings.SearchLagTol + "%", l.TrimEnd()));
+
             // A spherical model is searched for: each lag weighs n (g - m)^2 / m^2, for its n
             // pairs, gamma g and model m. The best found scores about 13.5 (C0 -176, C 1916.8,
             // A 38.2); the model kept when each candidate with the first nugget reset the mark

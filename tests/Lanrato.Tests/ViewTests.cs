@@ -158,7 +158,8 @@ namespace Lanrato.Tests
             string text = File.ReadAllText(word);
             Assert.Contains("Map_0", text);
             Assert.Contains("[picture", text);
-            Assert.NotNull(PrintedSince(since));
+            // Printed from its preview, the report starts again at its title and picture.
+            Assert.Contains("/Subtype/Image", File.ReadAllText(PrintedSince(since)));
         }
 
         [Fact]
@@ -193,6 +194,11 @@ namespace Lanrato.Tests
             });
             Assert.True(previewed);
             Assert.NotNull(PrintedSince(since));
+
+            // With no chart shown, there is nothing to print.
+            Answering(form, f => Click(f, "Yes"), () => Menu(form, "mnRemove"));
+            Get<TabControl>(form, "mainTab").SelectedIndex = 1;
+            run("mnPrint", f => { });
         }
 
         [Fact]
