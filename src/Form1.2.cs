@@ -432,6 +432,9 @@ namespace Lanrato
       for (int i = 0; i < arr.Length; i++)
         if (arr[i].Y > maxarr)
           maxarr = arr[i].Y;
+      // With no positive value there is nothing to scale to; the bars stay flat.
+      if (maxarr == 0)
+        maxarr = 1;
       g.Clear(Color.White);
       System.Drawing.Drawing2D.LinearGradientBrush lsb = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, 11, 11), Color.Blue, Color.LightBlue, (float)0);
       for (int i = 0; i < arr.Length; i++)

@@ -140,9 +140,9 @@ namespace Lanrato
             // so the else branch reverts the selection.
             if (cmbCol.SelectedIndex < this.DataRange.GetLength(1))
             {
-                // Nothing is filtered until a value column is chosen, because the value limits
-                // below depend on it.
-                if (cmbWCol.SelectedIndex != -1)
+                // Nothing is filtered until the X, Y and value columns are chosen, because the
+                // filters and the value limits below read them.
+                if (cmbWCol.SelectedIndex != -1 && cmbXCol.SelectedIndex != -1 && cmbYCol.SelectedIndex != -1)
                 {
                     #region Filter data
                     //gives filter columns
@@ -214,29 +214,32 @@ namespace Lanrato
                         }
                     }
 
-                    if (txtXUp.Text != "")
-                        xu = double.Parse(txtXUp.Text);
-                    if (txtXLow.Text != "")
-                        xl = double.Parse(txtXLow.Text);
-                    if (txtYUp.Text != "")
-                        yu = double.Parse(txtYUp.Text);
-                    if (txtYLow.Text != "")
-                        yl = double.Parse(txtYLow.Text);
+                    // A limit box whose text is not a number leaves its bound open, as an empty
+                    // one does.
+                    double typed;
+                    if (double.TryParse(txtXUp.Text, out typed))
+                        xu = typed;
+                    if (double.TryParse(txtXLow.Text, out typed))
+                        xl = typed;
+                    if (double.TryParse(txtYUp.Text, out typed))
+                        yu = typed;
+                    if (double.TryParse(txtYLow.Text, out typed))
+                        yl = typed;
 
                     // Value limits only narrow the fences: max can only go down and min can only
                     // go up.
-                    if (txtWUp.Text != "")
-                        vu = double.Parse(txtWUp.Text);
-                    if (txtWLow.Text != "")
-                        vl = double.Parse(txtWLow.Text);
+                    if (double.TryParse(txtWUp.Text, out typed))
+                        vu = typed;
+                    if (double.TryParse(txtWLow.Text, out typed))
+                        vl = typed;
                     // Z limits apply only in 3D mode with a Z column; otherwise zu and zl stay
                     // unbounded.
                     if (chkIs3D.Checked == true && cmbZCol.SelectedIndex != -1)
                     {
-                        if (txtZUp.Text != "")
-                            zu = double.Parse(txtZUp.Text);
-                        if (txtZLow.Text != "")
-                            zl = double.Parse(txtZLow.Text);
+                        if (double.TryParse(txtZUp.Text, out typed))
+                            zu = typed;
+                        if (double.TryParse(txtZLow.Text, out typed))
+                            zl = typed;
                     }
                     if(max > vu)
                         max = (double)vu;
@@ -329,21 +332,25 @@ namespace Lanrato
                         this.nudKrgGrdY.Tag = StatYDef.Max - StatYDef.Min;
                         StatYDef = null;
                     }
-                    else if (((ComboBox)sender).Name == "cmbZCol" && cmbZCol.SelectedIndex != -1)
+                    else if (((ComboBox)sender).Name == "cmbZCol")
                     {
-                        // Picking a Z column switches the filter to 3D modelling.
-                        this.Gd.DataFilter.Modelling3D = true;
-                        //find statistical parameters of 'Z' separately
-                        double[] StatZ = new double[UsedData.GetLength(0)]; for (int i = 0; i < UsedData.GetLength(0); i++) StatZ[i] = UsedData[i, 2];
-                        StatisticParam StatZDef = new StatisticParam(StatZ);
-                        lblZStat.Text = "Max: " + StatZDef.Max.ToString() + ", Min: " + StatZDef.Min.ToString();
-                        if (this.txtZLow.Text == "")
+                        // A cleared Z column has no statistics; the 2D settings below still follow.
+                        if (cmbZCol.SelectedIndex != -1)
                         {
-                            txtZLow.Text = StatZDef.Min.ToString();
-                            txtZUp.Text = StatZDef.Max.ToString();
+                            // Picking a Z column switches the filter to 3D modelling.
+                            this.Gd.DataFilter.Modelling3D = true;
+                            //find statistical parameters of 'Z' separately
+                            double[] StatZ = new double[UsedData.GetLength(0)]; for (int i = 0; i < UsedData.GetLength(0); i++) StatZ[i] = UsedData[i, 2];
+                            StatisticParam StatZDef = new StatisticParam(StatZ);
+                            lblZStat.Text = "Max: " + StatZDef.Max.ToString() + ", Min: " + StatZDef.Min.ToString();
+                            if (this.txtZLow.Text == "")
+                            {
+                                txtZLow.Text = StatZDef.Min.ToString();
+                                txtZUp.Text = StatZDef.Max.ToString();
+                            }
+                            this.nudKrgGrdZ.Tag = StatZDef.Max - StatZDef.Min;
+                            StatZDef = null;
                         }
-                        this.nudKrgGrdZ.Tag = StatZDef.Max - StatZDef.Min;
-                        StatZDef = null;
                        
                         // With no Z column, vertical direction inputs are disabled and zeroed, and
                         // the search becomes 2D: ellipse and circle, plus a base level in place of
@@ -508,10 +515,12 @@ namespace Lanrato
                 this.txtVDirec.Enabled = chkIs3D.Checked;
                 this.txtVDirTol.Enabled = chkIs3D.Checked;
                 this.txtVLag.Enabled = chkIs3D.Checked;
-                this.cmbZCol.Tag = this.cmbZCol.SelectedIndex;
+                int z = this.cmbZCol.SelectedIndex;
                 // Clearing the selection sets SelectedIndex to -1. The Z limit boxes below are
-                // then disabled because they depend on it.
+                // then disabled because they depend on it. The column handler it runs keeps -1
+                // in the Tag, so the Z column is remembered after it.
                 this.cmbZCol.SelectedItem = null;
+                this.cmbZCol.Tag = z;
                 Gd.DataFilter.Modelling3D = false;
                 btnRecVar_Click(null, null);
             }

@@ -368,8 +368,6 @@ namespace Lanrato
             e.Graphics.DrawCurve(new Pen(SystemColors.InfoText), p);
             e.Graphics.DrawString(findFormul(cmbVarType.SelectedIndex), pnlVarsMod.Font, new SolidBrush(SystemColors.InfoText), 10, 70);
             e.Graphics.DrawString("Y", pnlVarsMod.Font, new SolidBrush(SystemColors.InfoText), 5, 1);
-            // This disposes the Graphics object handed in by the paint event.
-            e.Graphics.Dispose();
         }
         private void pnlVarsMod_MouseLeave(object sender, EventArgs e)
         {
@@ -384,7 +382,8 @@ namespace Lanrato
             {
             double xmax=0;
             bool substractring=false;
-            LanratoPoint[] all=(LanratoPoint[])pnlAHemo.Tag;
+            // A copy of the Tag's rose is shifted, so the stored rose keeps its values.
+            LanratoPoint[] all=(LanratoPoint[])((LanratoPoint[])pnlAHemo.Tag).Clone();
             
                     for (int i = 0; i < all.Length; i++)
                     {
@@ -393,14 +392,13 @@ namespace Lanrato
                         if (all[i].X < 0)
                             substractring = true;
                     }
-                    // Adding 2|X| to a negative X turns it into |X|, and xmax is doubled. The Tag
-                    // array itself is changed, so later paints find no negative X and do not
-                    // double xmax again.
+                    // Adding 2|X| to a negative X turns it into |X|, and xmax is doubled, on every
+                    // paint alike.
                     if (substractring)
                     {
                         for (int i = 0; i < all.Length; i++)
                         {
-                            all[i].X += 2 * Math.Abs(all[i].X);
+                            all[i] = new LanratoPoint(all[i].X + 2 * Math.Abs(all[i].X), all[i].Y, all[i].Z, all[i].W);
                         }
                         xmax += Math.Abs(xmax);
                     }
@@ -420,7 +418,7 @@ namespace Lanrato
                     // An xmax of zero means every rose point is on the axis. An error text is
                     // drawn instead of a zero-scale plot.
                     if (xmax != 0)
-                        DrawLines(35, 50, AngZ, AngY, AngX, (LanratoPoint[])pnlAHemo.Tag, e.Graphics, xmax, "a");
+                        DrawLines(35, 50, AngZ, AngY, AngX, all, e.Graphics, xmax, "a");
                     else e.Graphics.DrawString("Variography error.", this.Font, new SolidBrush(Color.Red), 10, 10);
             }
         }
@@ -433,7 +431,7 @@ namespace Lanrato
             {
                 double xmax = 0;
                 bool substractring = false;
-                LanratoPoint[] all = (LanratoPoint[])pnlC0Hemo.Tag;
+                LanratoPoint[] all = (LanratoPoint[])((LanratoPoint[])pnlC0Hemo.Tag).Clone();
 
                 for (int i = 0; i < all.Length; i++)
                 {
@@ -446,7 +444,7 @@ namespace Lanrato
                 {
                     for (int i = 0; i < all.Length; i++)
                     {
-                        all[i].X += 2 * Math.Abs(all[i].X);
+                        all[i] = new LanratoPoint(all[i].X + 2 * Math.Abs(all[i].X), all[i].Y, all[i].Z, all[i].W);
                     }
                     xmax += Math.Abs(xmax);
                 }
@@ -462,7 +460,7 @@ namespace Lanrato
                     AngZ = 90 - this.trkHomoC0.Value;
                 txtHemoBDir.Text = dirBC0.ToString();
                 if (xmax != 0)
-                    DrawLines(35, 50, AngZ, AngY, AngX, (LanratoPoint[])pnlC0Hemo.Tag, e.Graphics, xmax, "c0");
+                    DrawLines(35, 50, AngZ, AngY, AngX, all, e.Graphics, xmax, "c0");
                 else e.Graphics.DrawString("Variography error.", this.Font, new SolidBrush(Color.Red), 10, 10);
               
             }
@@ -476,7 +474,7 @@ namespace Lanrato
             {
                 double xmax = 0;
                 bool substractring = false;
-                LanratoPoint[] all = (LanratoPoint[])pnlCHemo.Tag;
+                LanratoPoint[] all = (LanratoPoint[])((LanratoPoint[])pnlCHemo.Tag).Clone();
                 for (int i = 0; i < all.Length; i++)
                 {
                     if (xmax < Math.Abs(all[i].X))
@@ -488,7 +486,7 @@ namespace Lanrato
                 {
                     for (int i = 0; i < all.Length; i++)
                     {
-                        all[i].X += 2 * Math.Abs(all[i].X);
+                        all[i] = new LanratoPoint(all[i].X + 2 * Math.Abs(all[i].X), all[i].Y, all[i].Z, all[i].W);
                     }
                     xmax += Math.Abs(xmax);
                 }
@@ -504,7 +502,7 @@ namespace Lanrato
                     AngZ = 90 - this.trkHomoC.Value;
                 txtHemoBDir.Text = dirBC.ToString();
                 if (xmax != 0)
-                    DrawLines(35, 50, AngZ, AngY, AngX, (LanratoPoint[])pnlCHemo.Tag, e.Graphics, xmax, "c");
+                    DrawLines(35, 50, AngZ, AngY, AngX, all, e.Graphics, xmax, "c");
                 else e.Graphics.DrawString("Variography error.", this.Font, new SolidBrush(Color.Red), 10, 10);
             }
         }
@@ -529,10 +527,14 @@ namespace Lanrato
                     {
                         tet_cy = angleH(UsedData[r, 0], UsedData[r, 1], UsedData[r, 2], UsedData[c, 0], UsedData[c, 1], UsedData[c, 2]);
                         tet_z = angleV(UsedData[r, 0], UsedData[r, 1], UsedData[r, 2], UsedData[c, 0], UsedData[c, 1], UsedData[c, 2]);
-                        // The vertical angle is mirrored for pairs in the negative horizontal
-                        // half, so both halves share one vertical sign.
+                        // Pairs in the negative horizontal half are turned by 180 degrees and
+                        // their vertical angle mirrored, so both halves share one direction
+                        // range, 0 to 180, and one vertical sign, as the variogram takes them.
                         if (tet_cy < 0)
+                        {
                             tet_z = tet_z * -1;
+                            tet_cy = tet_cy + 180;
+                        }
                         tet_cy = Math.Abs(tet_cy - h_direc); tet_z = Math.Abs(tet_z - v_direc);
                         // Directions are axial: a difference of 120° counts as 60°, so opposite
                         // pairs match the same direction.

@@ -131,7 +131,8 @@ namespace Lanrato
                 blockX = double.Parse(nudKrgGrdX.Tag.ToString()) / double.Parse(nudKrgGrdX.Value.ToString());
             if (nudKrgGrdY.Tag.ToString() != "0" && nudKrgGrdY.Value != 0)
                 blockY = double.Parse(nudKrgGrdY.Tag.ToString()) / double.Parse(nudKrgGrdY.Value.ToString());
-            if (nudKrgGrdZ.Tag.ToString() != "0" && nudKrgGrdZ.Value != 0)
+            // A single level has no step between levels: it lies at the base Z.
+            if (nudKrgGrdZ.Tag.ToString() != "0" && nudKrgGrdZ.Value > 1)
                 blockZ = double.Parse(nudKrgGrdZ.Tag.ToString()) / double.Parse((nudKrgGrdZ.Value-1).ToString());
             int zfir = 0;
             double Zfrom = 0;

@@ -310,7 +310,8 @@ namespace Lanrato
         private double angleH(double X1, double Y1, double Z1, double X2, double Y2, double Z2)
         {
             double Num10;
-            double ds = dist(X1, Y1, Z1, X2, Y2, Z2);
+            // The azimuth lies in the horizontal plane, so the horizontal distance divides.
+            double ds = dist(X1, Y1, 0, X2, Y2, 0);
 
             if (ds == 0) Num10 = 0;
             else if (Y1 == Y2 && Z1 == Z2)
@@ -611,9 +612,8 @@ namespace Lanrato
         {
             Point3D[] p3D = new Point3D[1];
 
-            // The A and C boxes are parsed with int.Parse, so decimal text throws here even though
-            // apply parses the same boxes as double.
-            p3D[0] = new Point3D(50, int.Parse(txtKrgA.Text), int.Parse(txtKrgC.Text));
+            // The A and C boxes are read as numbers with fractions, as apply reads them.
+            p3D[0] = new Point3D(50, (float)double.Parse(txtKrgA.Text), (float)double.Parse(txtKrgC.Text));
             pnlAHemo.Tag = p3D;
             pnlAHemo.Refresh();
         }

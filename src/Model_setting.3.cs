@@ -693,16 +693,20 @@ namespace Lanrato
 			double limit=0;
 			// limit starts at 0, so only positive Y values can raise it.
 			for(int i=0;i<arr.Length;i++) if(arr[i].Y>limit)limit=arr[i].Y;
+			// With no positive value there is nothing to scale to; the bars stay flat.
+			if(limit==0)limit=1;
 			g.Clear(System.Drawing.Color.White);
 			System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(new System.Drawing.Rectangle (0, 0, 11, 11), System.Drawing.Color.Blue, System.Drawing.Color.LightBlue, 0f);
 			for(int i=0;i<arr.Length;i++)
 			{
 				LanratoPoint g1=arr[i];
+				brush.Dispose();
 				brush = new System.Drawing.Drawing2D.LinearGradientBrush(new System.Drawing.Rectangle (
 					i*pnlHyst.Width/arr.Length, pnlHyst.Height-(int)(g1.Y*pnlHyst.Height/limit),
 					10, pnlHyst.Height), System.Drawing.Color.Blue, System.Drawing.Color.LightBlue, -10);
 				g.FillRectangle(brush, i*pnlHyst.Width/arr.Length, pnlHyst.Height-(int)(g1.Y*pnlHyst.Height/limit), 10, pnlHyst.Height);
-				g.DrawRectangle(new Pen(Color.Black), i*pnlHyst.Width/arr.Length, pnlHyst.Height-(int)(g1.Y*pnlHyst.Height/limit), 10, pnlHyst.Height);
+				using (Pen pen = new Pen(Color.Black))
+					g.DrawRectangle(pen, i*pnlHyst.Width/arr.Length, pnlHyst.Height-(int)(g1.Y*pnlHyst.Height/limit), 10, pnlHyst.Height);
 			}
 			brush.Dispose();
 			g = null;

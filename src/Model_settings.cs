@@ -208,8 +208,9 @@ namespace Lanrato
             }
             if (rDir > 180) dir = dir - 180;
             if (rDir < 0) dir = 180 + dir;
-            if (gDir < -90) dip = 180 + dip;
-            if (gDir > 90) dip = dip - 180;
+            // The dip found is wrapped into -90..90; the direction is wrapped at the end.
+            if (gDir < -90) gDir = 180 + gDir;
+            if (gDir > 90) gDir = gDir - 180;
             dir = rDir;
             dip = gDir;
             //*** Rotational fit
@@ -303,17 +304,17 @@ namespace Lanrato
             //................. Rounding Stuff !
             double prlog = -1 * Math.Log10(aA);
             prlog = prlog + 3;
-            if (prlog < 0 || prlog > 13) prlog = 0;
+            if (prlog < 0 || prlog > 13 || double.IsNaN(prlog)) prlog = 0;
             aA = Math.Round(aA,(int)prlog) / 2;
             //----------
             prlog = -1 * Math.Log10(bB);
             prlog = prlog + 3;
-            if (prlog < 0 || prlog > 13) prlog = 0;
+            if (prlog < 0 || prlog > 13 || double.IsNaN(prlog)) prlog = 0;
             bB = Math.Round(bB, (int)prlog) / 2;
             //----------
             prlog = -1 * Math.Log10(cC);
             prlog = prlog + 3;
-            if (prlog < 0 || prlog > 13) prlog = 0;
+            if (prlog < 0 || prlog > 13 || double.IsNaN(prlog)) prlog = 0;
             cC = Math.Round(cC, (int)prlog) / 2;
             //.............
         }
@@ -635,11 +636,11 @@ namespace Lanrato
                 //
                 int d1 = int.Parse(this.txtC0HemoDir.Text);
                 int d2 = int.Parse(this.txtCHemoDir.Text);
-                // Directions over 90 are moved to negatives so the average does not break across
-                // the 0/180 wrap. For 170 and 10 this gives -10 and 10, a mean of 0 and a
-                // tolerance of 20.
-                if (d1 > 90) d1 = d1 - 180;
-                if (d2 > 90) d2 = d2 - 180;
+                // Of two directions more than 90 apart, the larger is moved back by 180 so the
+                // average does not break across the 0/180 wrap. For 170 and 10 this gives -10 and
+                // 10, a mean of 0 and a tolerance of 20; 91 and 89 keep a mean of 90.
+                if (d1 - d2 > 90) d1 = d1 - 180;
+                else if (d2 - d1 > 90) d2 = d2 - 180;
                 tmpGd.Process.VarioSettings.HSearchDirect = (d1 +d2)/2;
                 if (tmpGd.Process.VarioSettings.HSearchDirect < 0) tmpGd.Process.VarioSettings.HSearchDirect += 180;
                 tmpGd.Process.VarioSettings.HSearchDirectTol = Math.Abs(d1 - d2);

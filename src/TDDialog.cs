@@ -173,7 +173,7 @@ namespace Lanrato
 			this.ShowLegend = this.chkLegend.Checked;
 			this.Shadow = this.chkShadow.Checked;
 			BackCol = this.btnColor.BackColor;
-			this.ForeColor = this.btnForC.BackColor;
+			this.foreCol = this.btnForC.BackColor;
             FontSize = int.Parse(this.cmbFontSiz.SelectedItem.ToString());
 
 			QuickRegistry qr = new QuickRegistry();

@@ -508,7 +508,11 @@ namespace Lanrato.Tests
                     if (!(f is TDDialog)) return;
                     Get<TextBox>(f, "txtZScale").Text = "3";
                     Get<RadioButton>(f, mode).Checked = true;
+                    // The colour the foreground button shows is the window's, not the dialog's.
+                    Get<Button>(f, "btnForC").BackColor = Color.Red;
                     Click(f, "Ok");
+                    Assert.Equal(Color.Red.ToArgb(), ((TDDialog)f).foreCol.ToArgb());
+                    Assert.NotEqual(Color.Red.ToArgb(), f.ForeColor.ToArgb());
                 });
                 watch.Join();
                 Assert.True(opened, mode);
@@ -535,6 +539,57 @@ namespace Lanrato.Tests
             Assert.Equal(4, last.Process.ProcessOutput.OutDots.Length);
             model("mnRedo", ms => { });
             Assert.Equal(2, last.Process.ProcessOutput.OutDots.Length);
+        }
+
+        [Fact]
+        public void SettingsDialogFollowsItsColumnsLimitsAndSearch()
+        {
+            string zOff = null, lag = null;
+            int zBack = -1;
+            Answering(form, f =>
+            {
+                Model_Setting ms = f as Model_Setting;
+                if (ms == null)
+                {
+                    messages.Add(Message(f));
+                    Click(f, "OK");
+                    return;
+                }
+                // 3D off makes the search plane, and on again brings the Z column back.
+                control<CheckBox>(ms, "chkIs3D").Checked = true;
+                control<ComboBox>(ms, "cmbZCol").SelectedIndex = 2;
+                control<CheckBox>(ms, "chkIs3D").Checked = false;
+                zOff = control<Label>(ms, "label62").Text;
+                control<CheckBox>(ms, "chkIs3D").Checked = true;
+                zBack = control<ComboBox>(ms, "cmbZCol").SelectedIndex;
+                // A limit that is not a number leaves its bound open.
+                control<TextBox>(ms, "txtXUp").Text = "x";
+                control<CheckBox>(ms, "chkSuspect").Checked = true;
+                // 60 degrees from north, within 5, lie the pairs 20 east and 10 north apart:
+                // the lag suggested is their distance.
+                control<TextBox>(ms, "txtHDirec").Text = "60";
+                control<TextBox>(ms, "txtHDirTol").Text = "5";
+                Call(ms, "btnRecVar_Click", ms, EventArgs.Empty);
+                lag = control<TextBox>(ms, "txtHLag").Text;
+                Click(ms, "Cancel");
+            }, () => Menu(form, "mnVario"));
+            Assert.Empty(Errors);
+            Assert.Equal("Base Level", zOff);
+            Assert.Equal(2, zBack);
+            Assert.Equal("22.361", lag);
+
+            // Samples at heights 0 to 24, simulated on one level: it lies at the lowest height
+            // and takes every sample, so the node on the sample at (20, 30) keeps its value.
+            for (int i = 0; i < 25; i++)
+                sheet.ActiveSheet.Cells[i + 1, 3].Value2 = i;
+            model("mnSimul", ms =>
+            {
+                control<CheckBox>(ms, "chkIs3D").Checked = true;
+                control<ComboBox>(ms, "cmbZCol").SelectedIndex = 2;
+                kriging(ms, 10);
+                Assert.Equal("0", control<ListBox>(ms, "lstKrgLevels").Items[0].ToString());
+            });
+            Assert.Equal(20 + 2 * 30, last.Process.ProcessOutput.SectionGrids[4, 6, 0].W, 6);
         }
 
         [Fact]
