@@ -108,8 +108,11 @@ namespace Lanrato.Tests
         {
             fill(new double[] { 1, 2, 3, 4 });
             addPostMap();
-            // Yes, then a cancelled Save As, keeps the project.
+            // Yes, then a cancelled Save As, keeps the project, before New and before Open.
             run("mnNew", "Yes", "Cancel");
+            Assert.Equal(1.0, cell(1, 1));
+            Assert.Single(Get<ArrayList>(form, "ObjectsArr"));
+            run("mnOpen", "Yes", "Cancel");
             Assert.Equal(1.0, cell(1, 1));
             Assert.Single(Get<ArrayList>(form, "ObjectsArr"));
             run("mnNew", "No");
