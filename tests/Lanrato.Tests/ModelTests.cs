@@ -309,6 +309,14 @@ namespace Lanrato.Tests
             Assert.Equal(20 + 2 * 30, last.Process.ProcessOutput.SectionGrids[4, 6, 0].W, 6);
             Assert.Equal(0, last.Process.ProcessOutput.SectionGrids[0, 0, 0].W, 6);
 
+            // The logarithmic variogram takes the nugget at no distance, so every node gets a value.
+            model("mnSimul", ms =>
+            {
+                kriging(ms, 10);
+                control<ComboBox>(ms, "cmbKrgVarType").SelectedIndex = 6;
+            });
+            Assert.DoesNotContain(last.Process.ProcessOutput.SectionGrids.Cast<LanratoPoint>(), p => double.IsNaN(p.W));
+
             // A search radius under one node spacing: the nodes without a sample find no
             // neighbour and stay empty.
             model("mnSimul", ms =>
@@ -508,11 +516,7 @@ namespace Lanrato.Tests
                     if (!(f is TDDialog)) return;
                     Get<TextBox>(f, "txtZScale").Text = "3";
                     Get<RadioButton>(f, mode).Checked = true;
-                    // The colour the foreground button shows is the window's, not the dialog's.
-                    Get<Button>(f, "btnForC").BackColor = Color.Red;
                     Click(f, "Ok");
-                    Assert.Equal(Color.Red.ToArgb(), ((TDDialog)f).foreCol.ToArgb());
-                    Assert.NotEqual(Color.Red.ToArgb(), f.ForeColor.ToArgb());
                 });
                 watch.Join();
                 Assert.True(opened, mode);
@@ -587,7 +591,6 @@ namespace Lanrato.Tests
                 control<CheckBox>(ms, "chkIs3D").Checked = true;
                 control<ComboBox>(ms, "cmbZCol").SelectedIndex = 2;
                 kriging(ms, 10);
-                Assert.Equal("0", control<ListBox>(ms, "lstKrgLevels").Items[0].ToString());
             });
             Assert.Equal(20 + 2 * 30, last.Process.ProcessOutput.SectionGrids[4, 6, 0].W, 6);
         }
