@@ -72,11 +72,9 @@ namespace Lanrato
                     {
                         // Shifts W by its minimum plus one percent of the range, so the smallest
                         // value becomes positive instead of zero.
-                        usedData[i, 3] = usedData[i, 3] - Smean + (maxW - minW) / 100.0;
+                        usedData[i, 3] = usedData[i, 3] + shift;
                         i++;
                     }
-                    minW = (maxW - Smean) / 100.0;
-                    maxW = maxW - Smean + (maxW - Smean) / 100.0;
                 }
                 // Standardize subtracts the mean log. For W values of 10, 100 and 1000 the logs
                 // are 1, 2 and 3, the mean is 2, and the stored values become −1, 0 and 1.
@@ -565,8 +563,6 @@ namespace Lanrato
                         usedData[i, 3] = usedData[i, 3] - Smean + (maxW - minW) / 100.0;
                         i++;
                     }
-                    minW = (maxW - Smean) / 100.0;
-                    maxW = maxW - Smean + (maxW - Smean) / 100.0;
                 }
                 if (gd.Process.KrigingSettings.Standardize)
                 {

@@ -312,6 +312,8 @@ namespace Lanrato
                         MaxC0 = Max1 - Min1;
                         MaxC = Max2 - Min2;
                         MaxA = Max3 - Min3;
+                        // Each pass searches afresh; a fit that gives no number never wins.
+                        Min = double.MaxValue;
                         for (var k = Min1; k < Max1; k += MaxC0 / 10)
                         {
                             for (var l = Min2; l < Max2; l += MaxC / 10)
@@ -326,10 +328,6 @@ namespace Lanrato
                                         hv.Val += Func((int)gd.Process.ProcessOutput.OutDots[j].W,
                                             Alpha2, gd.Process.ProcessOutput.OutDots[j].Y);
                                     }
-                                    // Each pass starts its search afresh at its first
-                                    // candidate; a fit that gives no number never wins.
-                                    if (k == Min1 && l == Min2 && m == Min3)
-                                        Min = double.MaxValue;
                                     if (Min >= hv.Val)
                                     {
                                         Min = hv.Val;

@@ -63,9 +63,7 @@ namespace Lanrato
                     lowLimit = minW;
                     shift = (maxW - minW) / 100 - lowLimit;
                     for (int I = 0; I < usedData.GetLength(0); I++)
-                        usedData[I, 3] = usedData[I, 3] - lowLimit + (maxW - minW) / 100;
-                    minW = (maxW - lowLimit) / 100;
-                    maxW = maxW - lowLimit + (maxW - lowLimit) / 100;
+                        usedData[I, 3] = usedData[I, 3] + shift;
                 }
                 if (gd.Process.KrigingSettings.Standardize)
                 {
