@@ -162,6 +162,17 @@ namespace Lanrato.Tests
         }
 
         /// <summary>
+        /// Prints from a print preview as its print button does, with the standard controller,
+        /// and closes it.
+        /// </summary>
+        public static void PrintFromPreview(PrintPreviewDialog preview)
+        {
+            preview.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
+            preview.Document.Print();
+            preview.Close();
+        }
+
+        /// <summary>
         /// Waits for the PDF printer to write a page file newer than since; the file, or null.
         /// </summary>
         public static string PrintedSince(DateTime since)

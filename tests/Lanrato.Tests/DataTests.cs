@@ -303,53 +303,48 @@ namespace Lanrato.Tests
                 .Select(n => Get<ToolStripMenuItem>(form, n).Text));
         }
 
+        /// <summary>
+        /// Prints the sheet, answering the print dialogs; the number of pages the printer wrote.
+        /// </summary>
+        private int print(Action<Form> answer)
+        {
+            DateTime since = DateTime.UtcNow.AddSeconds(-1);
+            Answering(form, answer, () => Menu(form, "mnPrint"));
+            return System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(PrintedSince(since)), @"/Type\s*/Page[^s]").Count;
+        }
+
         [Fact]
         public void PrintSendsTheSheetToThePrinterOverSeveralPages()
         {
             for (int r = 1; r <= 120; r++)
                 sheet.ActiveSheet.Cells[r, 1].Value2 = r;
-            DateTime since = DateTime.UtcNow.AddSeconds(-1);
-            Answering(form, f =>
+            int pages = print(f =>
             {
                 Get<CheckBox>(f, "chkPreview").Checked = false;
                 Click(f, "OK");
-            }, () => Menu(form, "mnPrint"));
-            string pdf = PrintedSince(since);
-            int pages = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count;
+            });
             Assert.True(pages > 1, pages + " pages");
 
             // Printed from its preview, the sheet starts again at its first row.
-            since = DateTime.UtcNow.AddSeconds(-1);
-            Answering(form, f =>
+            Assert.Equal(pages, print(f =>
             {
-                PrintPreviewDialog preview = f as PrintPreviewDialog;
-                if (preview == null)
-                    Click(f, "OK");
+                if (f is PrintPreviewDialog)
+                    PrintFromPreview((PrintPreviewDialog)f);
                 else
-                {
-                    // The preview's print button prints with the standard controller.
-                    preview.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
-                    preview.Document.Print();
-                    preview.Close();
-                }
-            }, () => Menu(form, "mnPrint"));
-            pdf = PrintedSince(since);
-            Assert.Equal(pages, System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count);
+                    Click(f, "OK");
+            }));
 
             // At 400 % no two columns fit across the paper: each column gets its own page.
             for (int r = 1; r <= 120; r++)
                 sheet.ActiveSheet.Cells[r, 1].Value2 = null;
             fill(new double[] { 1, 2, 3 });
-            since = DateTime.UtcNow.AddSeconds(-1);
-            Answering(form, f =>
+            Assert.Equal(3, print(f =>
             {
                 Get<CheckBox>(f, "chkPreview").Checked = false;
                 Get<CheckBox>(f, "chkUseZoom").Checked = true;
                 Get<NumericUpDown>(f, "nudZoom").Value = 400;
                 Click(f, "OK");
-            }, () => Menu(form, "mnPrint"));
-            pdf = PrintedSince(since);
-            Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count);
+            }));
         }
     }
 }

@@ -146,12 +146,7 @@ namespace Lanrato.Tests
                     f.Close();
                 }
                 else if (f is PrintPreviewDialog)
-                {
-                    // The preview's print button prints with the standard controller.
-                    ((PrintPreviewDialog)f).Document.PrintController = new System.Drawing.Printing.StandardPrintController();
-                    ((PrintPreviewDialog)f).Document.Print();
-                    f.Close();
-                }
+                    PrintFromPreview((PrintPreviewDialog)f);
                 else
                     Click(f, "OK");
             });
@@ -186,10 +181,7 @@ namespace Lanrato.Tests
                 else
                 {
                     previewed = true;
-                    // The preview's print button prints with the standard controller.
-                    preview.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
-                    preview.Document.Print();
-                    preview.Close();
+                    PrintFromPreview(preview);
                 }
             });
             Assert.True(previewed);
