@@ -46,6 +46,18 @@ namespace Lanrato
       txtPick.Text = "";
     }
 
+    private void textField_Enter(object sender, EventArgs e)
+    {
+      // While the pick box or a property field has focus, Delete edits its text instead of
+      // being the Remove Model shortcut.
+      mnRemove.ShortcutKeys = Keys.None;
+    }
+
+    private void textField_Leave(object sender, EventArgs e)
+    {
+      mnRemove.ShortcutKeys = Keys.Delete;
+    }
+
     private void btnPickSav_Click(object sender, EventArgs e)
     {
       SaveFileDialog sf = new SaveFileDialog();

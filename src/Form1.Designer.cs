@@ -1232,6 +1232,8 @@ namespace Lanrato
             this.txtPick.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             this.txtPick.Size = new System.Drawing.Size(149, 213);
             this.txtPick.TabIndex = 0;
+            this.txtPick.Enter += new System.EventHandler(this.textField_Enter);
+            this.txtPick.Leave += new System.EventHandler(this.textField_Leave);
             // 
             // toolStripPick
             // 
@@ -1304,6 +1306,8 @@ namespace Lanrato
             this.propertyGrid1.TabIndex = 1;
             this.propertyGrid1.Leave += new System.EventHandler(this.propertyGrid1_Leave);
             this.propertyGrid1.Enter += new System.EventHandler(this.propertyGrid1_Enter);
+            this.propertyGrid1.Enter += new System.EventHandler(this.textField_Enter);
+            this.propertyGrid1.Leave += new System.EventHandler(this.textField_Leave);
             this.propertyGrid1.PropertyValueChanged += new System.Windows.Forms.PropertyValueChangedEventHandler(this.propertyGrid1_PropertyValueChanged);
             // 
             // statusStrip
