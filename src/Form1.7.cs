@@ -41,7 +41,7 @@ namespace Lanrato
                             if (lstObjects.Items[obj].Text.StartsWith(get.ID.ToString() + "-"))
                             {
                                 lstObjects.Items[obj].Selected = true;
-                                lstObjects_SelectedIndexChanged_1(lstObjects, null);
+                                lstObjects_SelectedIndexChanged(lstObjects, null);
                                 lanratoObject = (LanratoObject)ObjectsArr[obj];
                                 lanratoObject2 = createBackUpForUnRedo(lanratoObject);
                                 if (get.Process.PlotSettings != null)
@@ -73,7 +73,7 @@ namespace Lanrato
                                 }
                                 lanratoObject.CopyOutComeFrom(get.OutCome);
                                 lstObjects.Items[obj].Selected = true;
-                                lstObjects_SelectedIndexChanged_1(lstObjects, null);
+                                lstObjects_SelectedIndexChanged(lstObjects, null);
                                 break;
                             }
                         }
@@ -98,7 +98,7 @@ namespace Lanrato
                             if (lstObjects.Items[obj].Text.StartsWith(outCome.OwnerID.ToString() + "-"))
                             {
                                 lstObjects.Items[obj].Selected = true;
-                                lstObjects_SelectedIndexChanged_1(lstObjects, null);
+                                lstObjects_SelectedIndexChanged(lstObjects, null);
                                 lanratoObject = (LanratoObject)ObjectsArr[obj];
                                 lanratoObject3.OutCome = new LanratoViewer();
                                 lanratoObject3.OutCome.OwnerID = lanratoObject.ID;
@@ -160,7 +160,7 @@ namespace Lanrato
                                 // The object is selected before the restore so the chart panel
                                 // shows it, and selected again afterwards so the panel picks up
                                 // the restored settings.
-                                lstObjects_SelectedIndexChanged_1(lstObjects, null);
+                                lstObjects_SelectedIndexChanged(lstObjects, null);
                                 lanratoObject = (LanratoObject)ObjectsArr[obj];
                                 // The current state is copied before it is overwritten, so the
                                 // opposite stack can get it back.
@@ -197,7 +197,7 @@ namespace Lanrato
                                 }
                                 lanratoObject.CopyOutComeFrom(get.OutCome);
                                 lstObjects.Items[obj].Selected = true;
-                                lstObjects_SelectedIndexChanged_1(lstObjects, null);
+                                lstObjects_SelectedIndexChanged(lstObjects, null);
                                 break;
                             }
                         }
@@ -218,7 +218,7 @@ namespace Lanrato
                             if (lstObjects.Items[obj].Text.StartsWith(outCome.OwnerID.ToString() + "-"))
                             {
                                 lstObjects.Items[obj].Selected = true;
-                                lstObjects_SelectedIndexChanged_1(lstObjects, null);
+                                lstObjects_SelectedIndexChanged(lstObjects, null);
                                 lanratoObject = (LanratoObject)ObjectsArr[obj];
                                 lanratoObject3.OutCome = new LanratoViewer();
                                 lanratoObject3.OutCome.OwnerID = lanratoObject.ID;

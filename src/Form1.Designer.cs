@@ -51,7 +51,7 @@ namespace Lanrato
             this.mnRemove = new System.Windows.Forms.ToolStripMenuItem();
             this.mnDuplic = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripSeparator();
-            this.mnSelestAll = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnSelectAll = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem14 = new System.Windows.Forms.ToolStripSeparator();
             this.mnSetting1 = new System.Windows.Forms.ToolStripMenuItem();
             this.mnModel = new System.Windows.Forms.ToolStripMenuItem();
@@ -61,19 +61,19 @@ namespace Lanrato
             this.krigingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnSimul = new System.Windows.Forms.ToolStripMenuItem();
             this.mntool = new System.Windows.Forms.ToolStripMenuItem();
-            this.MNSpecifiedPoint = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnSpecifiedPoint = new System.Windows.Forms.ToolStripMenuItem();
             this.mnPickData = new System.Windows.Forms.ToolStripMenuItem();
             this.mnPixelData = new System.Windows.Forms.ToolStripMenuItem();
             this.mnXYZVals = new System.Windows.Forms.ToolStripMenuItem();
             this.mnXYExVal = new System.Windows.Forms.ToolStripMenuItem();
             this.mnXYInVal = new System.Windows.Forms.ToolStripMenuItem();
-            this.mngetDist = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnGetDist = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripSeparator();
             this.mnCrossValid = new System.Windows.Forms.ToolStripMenuItem();
             this.modelsCombinationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnCutFilter = new System.Windows.Forms.ToolStripMenuItem();
             this.mnSection = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnremodelSection = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnRemodelSection = new System.Windows.Forms.ToolStripMenuItem();
             this.mnDirectSection = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripSeparator();
             this.mn3DView = new System.Windows.Forms.ToolStripMenuItem();
@@ -87,7 +87,7 @@ namespace Lanrato
             this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripSeparator();
             this.mnToolBar = new System.Windows.Forms.ToolStripMenuItem();
             this.mnModellingTool = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnInquitTool = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnInquiryTool = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem21 = new System.Windows.Forms.ToolStripSeparator();
             this.mnDataTool = new System.Windows.Forms.ToolStripMenuItem();
             this.mnModelTool = new System.Windows.Forms.ToolStripMenuItem();
@@ -110,7 +110,7 @@ namespace Lanrato
             this.mnModelDown = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem18 = new System.Windows.Forms.ToolStripSeparator();
             this.mnModelRes = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnHHhelp = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnHelpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.mnHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.mnAbout = new System.Windows.Forms.ToolStripMenuItem();
             this.extraSp = new AxMicrosoft.Office.Interop.Owc11.AxSpreadsheet();
@@ -164,7 +164,7 @@ namespace Lanrato
             this.toolbtnNew = new System.Windows.Forms.ToolStripButton();
             this.toolbtnOpen = new System.Windows.Forms.ToolStripButton();
             this.toolbtnSave = new System.Windows.Forms.ToolStripButton();
-            this.toolbtnSavas = new System.Windows.Forms.ToolStripButton();
+            this.toolbtnSaveas = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolbtnPrint = new System.Windows.Forms.ToolStripButton();
             this.toolbtnReport = new System.Windows.Forms.ToolStripButton();
@@ -227,7 +227,7 @@ namespace Lanrato
             this.dataSheets.Size = new System.Drawing.Size(778, 463);
             this.dataSheets.TabIndex = 0;
             this.dataSheets.StartEdit += new AxMicrosoft.Office.Interop.Owc11.ISpreadsheetEventSink_StartEditEventHandler(this.dataSheets_StartEdit);
-            this.dataSheets.CommandBeforeExecute += new AxMicrosoft.Office.Interop.Owc11.ISpreadsheetEventSink_CommandBeforeExecuteEventHandler(this.dataSheets_CommandBeforeExecute_1);
+            this.dataSheets.CommandBeforeExecute += new AxMicrosoft.Office.Interop.Owc11.ISpreadsheetEventSink_CommandBeforeExecuteEventHandler(this.dataSheets_CommandBeforeExecute);
             this.dataSheets.CommandExecute += new AxMicrosoft.Office.Interop.Owc11.ISpreadsheetEventSink_CommandExecuteEventHandler(this.dataSheets_CommandExecute);
             this.dataSheets.SelectionChange += new System.EventHandler(this.dataSheets_SelectionChange);
             this.dataSheets.LoadCompleted += new System.EventHandler(this.dataSheets_LoadCompleted);
@@ -241,7 +241,7 @@ namespace Lanrato
             this.mnModel,
             this.mntool,
             this.mnView,
-            this.mnHHhelp});
+            this.mnHelpMenu});
             this.mainMenu.Location = new System.Drawing.Point(0, 0);
             this.mainMenu.Name = "mainMenu";
             this.mainMenu.Size = new System.Drawing.Size(792, 24);
@@ -280,7 +280,7 @@ namespace Lanrato
             this.mnNew.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
             this.mnNew.Size = new System.Drawing.Size(146, 22);
             this.mnNew.Text = "&New";
-            this.mnNew.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnNew.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnNew.Click += new System.EventHandler(this.mnNew_Click);
             // 
             // toolStripMenuItem1
@@ -294,7 +294,7 @@ namespace Lanrato
             this.mnOpen.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
             this.mnOpen.Size = new System.Drawing.Size(146, 22);
             this.mnOpen.Text = "&Open";
-            this.mnOpen.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnOpen.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnOpen.Click += new System.EventHandler(this.mnOpen_Click);
             // 
             // mnSave
@@ -304,7 +304,7 @@ namespace Lanrato
             this.mnSave.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
             this.mnSave.Size = new System.Drawing.Size(146, 22);
             this.mnSave.Text = "&Save";
-            this.mnSave.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnSave.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnSave.Click += new System.EventHandler(this.mnSave_Click);
             // 
             // mnSaveas
@@ -312,7 +312,7 @@ namespace Lanrato
             this.mnSaveas.Name = "mnSaveas";
             this.mnSaveas.Size = new System.Drawing.Size(146, 22);
             this.mnSaveas.Text = "Save &As";
-            this.mnSaveas.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnSaveas.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnSaveas.Click += new System.EventHandler(this.mnSaveas_Click);
             // 
             // toolStripMenuItem7
@@ -346,7 +346,7 @@ namespace Lanrato
             this.mnPrint.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
             this.mnPrint.Size = new System.Drawing.Size(146, 22);
             this.mnPrint.Text = "&Print";
-            this.mnPrint.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnPrint.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnPrint.Click += new System.EventHandler(this.mnPrint_Click);
             // 
             // toolStripMenuItem8
@@ -359,28 +359,28 @@ namespace Lanrato
             this.mnPath1.Name = "mnPath1";
             this.mnPath1.Size = new System.Drawing.Size(146, 22);
             this.mnPath1.Text = "path";
-            this.mnPath1.Click += new System.EventHandler(this.mnPath1_Click);
+            this.mnPath1.Click += new System.EventHandler(this.mnPath_Click);
             // 
             // mnPath2
             // 
             this.mnPath2.Name = "mnPath2";
             this.mnPath2.Size = new System.Drawing.Size(146, 22);
             this.mnPath2.Text = "path";
-            this.mnPath2.Click += new System.EventHandler(this.mnPath1_Click);
+            this.mnPath2.Click += new System.EventHandler(this.mnPath_Click);
             // 
             // mnPath3
             // 
             this.mnPath3.Name = "mnPath3";
             this.mnPath3.Size = new System.Drawing.Size(146, 22);
             this.mnPath3.Text = "path";
-            this.mnPath3.Click += new System.EventHandler(this.mnPath1_Click);
+            this.mnPath3.Click += new System.EventHandler(this.mnPath_Click);
             // 
             // mnPath4
             // 
             this.mnPath4.Name = "mnPath4";
             this.mnPath4.Size = new System.Drawing.Size(146, 22);
             this.mnPath4.Text = "path";
-            this.mnPath4.Click += new System.EventHandler(this.mnPath1_Click);
+            this.mnPath4.Click += new System.EventHandler(this.mnPath_Click);
             // 
             // toolStripMenuItem20
             // 
@@ -407,7 +407,7 @@ namespace Lanrato
             this.mnRemove,
             this.mnDuplic,
             this.toolStripMenuItem12,
-            this.mnSelestAll,
+            this.mnSelectAll,
             this.toolStripMenuItem14,
             this.mnSetting1});
             this.mnEdit.Name = "mnEdit";
@@ -422,7 +422,7 @@ namespace Lanrato
             this.mnUndo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
             this.mnUndo.Size = new System.Drawing.Size(227, 22);
             this.mnUndo.Text = "&Undo";
-            this.mnUndo.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnUndo.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnUndo.Click += new System.EventHandler(this.mnUndo_Click);
             // 
             // mnRedo
@@ -432,7 +432,7 @@ namespace Lanrato
             this.mnRedo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
             this.mnRedo.Size = new System.Drawing.Size(227, 22);
             this.mnRedo.Text = "&Redo";
-            this.mnRedo.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnRedo.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnRedo.Click += new System.EventHandler(this.mnRedo_Click);
             // 
             // toolStripMenuItem13
@@ -447,7 +447,7 @@ namespace Lanrato
             this.mnCut.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
             this.mnCut.Size = new System.Drawing.Size(227, 22);
             this.mnCut.Text = "C&ut";
-            this.mnCut.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnCut.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnCut.Click += new System.EventHandler(this.mnCut_Click);
             // 
             // mnCopy
@@ -456,7 +456,7 @@ namespace Lanrato
             this.mnCopy.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.mnCopy.Size = new System.Drawing.Size(227, 22);
             this.mnCopy.Text = "&Copy";
-            this.mnCopy.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnCopy.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnCopy.Click += new System.EventHandler(this.mnCopy_Click);
             // 
             // mnPaste
@@ -465,7 +465,7 @@ namespace Lanrato
             this.mnPaste.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.mnPaste.Size = new System.Drawing.Size(227, 22);
             this.mnPaste.Text = "&Paste";
-            this.mnPaste.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnPaste.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnPaste.Click += new System.EventHandler(this.mnPaste_Click);
             // 
             // mnRemove
@@ -489,13 +489,13 @@ namespace Lanrato
             this.toolStripMenuItem12.Name = "toolStripMenuItem12";
             this.toolStripMenuItem12.Size = new System.Drawing.Size(224, 6);
             // 
-            // mnSelestAll
+            // mnSelectAll
             // 
-            this.mnSelestAll.Name = "mnSelestAll";
-            this.mnSelestAll.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
-            this.mnSelestAll.Size = new System.Drawing.Size(227, 22);
-            this.mnSelestAll.Text = "Select &All";
-            this.mnSelestAll.Click += new System.EventHandler(this.mnSelestAll_Click);
+            this.mnSelectAll.Name = "mnSelectAll";
+            this.mnSelectAll.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
+            this.mnSelectAll.Size = new System.Drawing.Size(227, 22);
+            this.mnSelectAll.Text = "Select &All";
+            this.mnSelectAll.Click += new System.EventHandler(this.mnSelectAll_Click);
             // 
             // toolStripMenuItem14
             // 
@@ -509,7 +509,7 @@ namespace Lanrato
                         | System.Windows.Forms.Keys.O)));
             this.mnSetting1.Size = new System.Drawing.Size(227, 22);
             this.mnSetting1.Text = "Options and &Settings";
-            this.mnSetting1.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnSetting1.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnSetting1.Click += new System.EventHandler(this.mnSettings_Click);
             // 
             // mnModel
@@ -532,7 +532,7 @@ namespace Lanrato
                         | System.Windows.Forms.Keys.P)));
             this.mnPost.Size = new System.Drawing.Size(261, 22);
             this.mnPost.Text = "&Post Map";
-            this.mnPost.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnPost.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnPost.Click += new System.EventHandler(this.mnPostMapMenuItem_Click);
             // 
             // mnHisto
@@ -542,7 +542,7 @@ namespace Lanrato
                         | System.Windows.Forms.Keys.H)));
             this.mnHisto.Size = new System.Drawing.Size(261, 22);
             this.mnHisto.Text = "&Histogram";
-            this.mnHisto.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnHisto.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnHisto.Click += new System.EventHandler(this.mnHisto_Click);
             // 
             // mnVario
@@ -552,7 +552,7 @@ namespace Lanrato
                         | System.Windows.Forms.Keys.V)));
             this.mnVario.Size = new System.Drawing.Size(261, 22);
             this.mnVario.Text = "&Variogram";
-            this.mnVario.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnVario.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnVario.Click += new System.EventHandler(this.mnVario_Click);
             // 
             // krigingToolStripMenuItem
@@ -562,7 +562,7 @@ namespace Lanrato
                         | System.Windows.Forms.Keys.K)));
             this.krigingToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
             this.krigingToolStripMenuItem.Text = "&Kriging Estimation";
-            this.krigingToolStripMenuItem.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.krigingToolStripMenuItem.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.krigingToolStripMenuItem.Click += new System.EventHandler(this.krigingToolStripMenuItem_Click);
             // 
             // mnSimul
@@ -572,15 +572,15 @@ namespace Lanrato
                         | System.Windows.Forms.Keys.S)));
             this.mnSimul.Size = new System.Drawing.Size(261, 22);
             this.mnSimul.Text = "&Sequential Simulation";
-            this.mnSimul.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.mnSimul.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.mnSimul.Click += new System.EventHandler(this.mnSimul_Click);
             // 
             // mntool
             // 
             this.mntool.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.MNSpecifiedPoint,
+            this.mnSpecifiedPoint,
             this.mnPickData,
-            this.mngetDist,
+            this.mnGetDist,
             this.toolStripMenuItem9,
             this.mnCrossValid,
             this.modelsCombinationToolStripMenuItem,
@@ -595,12 +595,12 @@ namespace Lanrato
             this.mntool.Text = "&Tools";
             this.mntool.DropDownOpening += new System.EventHandler(this.mnEdit_DropDownOpening);
             // 
-            // MNSpecifiedPoint
+            // mnSpecifiedPoint
             // 
-            this.MNSpecifiedPoint.Name = "MNSpecifiedPoint";
-            this.MNSpecifiedPoint.Size = new System.Drawing.Size(215, 22);
-            this.MNSpecifiedPoint.Text = "&Specified Point  Estimation";
-            this.MNSpecifiedPoint.Click += new System.EventHandler(this.MNSpecifiedPoint_Click);
+            this.mnSpecifiedPoint.Name = "mnSpecifiedPoint";
+            this.mnSpecifiedPoint.Size = new System.Drawing.Size(215, 22);
+            this.mnSpecifiedPoint.Text = "&Specified Point  Estimation";
+            this.mnSpecifiedPoint.Click += new System.EventHandler(this.mnSpecifiedPoint_Click);
             // 
             // mnPickData
             // 
@@ -618,41 +618,41 @@ namespace Lanrato
             this.mnPixelData.Name = "mnPixelData";
             this.mnPixelData.Size = new System.Drawing.Size(224, 22);
             this.mnPixelData.Text = "P&ixel Values";
-            this.mnPixelData.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
-            this.mnPixelData.Click += new System.EventHandler(this.mnPixelData_Click);
+            this.mnPixelData.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
+            this.mnPixelData.Click += new System.EventHandler(this.pickMode_Click);
             // 
             // mnXYZVals
             // 
             this.mnXYZVals.Name = "mnXYZVals";
             this.mnXYZVals.Size = new System.Drawing.Size(224, 22);
             this.mnXYZVals.Text = "X,Y,&Z,W Values";
-            this.mnXYZVals.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
-            this.mnXYZVals.Click += new System.EventHandler(this.mnPixelData_Click);
+            this.mnXYZVals.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
+            this.mnXYZVals.Click += new System.EventHandler(this.pickMode_Click);
             // 
             // mnXYExVal
             // 
             this.mnXYExVal.Name = "mnXYExVal";
             this.mnXYExVal.Size = new System.Drawing.Size(224, 22);
             this.mnXYExVal.Text = "X,Y Values as &External Border";
-            this.mnXYExVal.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
-            this.mnXYExVal.Click += new System.EventHandler(this.mnPixelData_Click);
+            this.mnXYExVal.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
+            this.mnXYExVal.Click += new System.EventHandler(this.pickMode_Click);
             // 
             // mnXYInVal
             // 
             this.mnXYInVal.Name = "mnXYInVal";
             this.mnXYInVal.Size = new System.Drawing.Size(224, 22);
             this.mnXYInVal.Text = "X,Y Values as &Internal Border";
-            this.mnXYInVal.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
-            this.mnXYInVal.Click += new System.EventHandler(this.mnPixelData_Click);
+            this.mnXYInVal.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
+            this.mnXYInVal.Click += new System.EventHandler(this.pickMode_Click);
             // 
-            // mngetDist
+            // mnGetDist
             // 
-            this.mngetDist.Name = "mngetDist";
-            this.mngetDist.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D)));
-            this.mngetDist.Size = new System.Drawing.Size(215, 22);
-            this.mngetDist.Text = "&Get Distance";
-            this.mngetDist.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
-            this.mngetDist.Click += new System.EventHandler(this.mngetDist_Click);
+            this.mnGetDist.Name = "mnGetDist";
+            this.mnGetDist.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D)));
+            this.mnGetDist.Size = new System.Drawing.Size(215, 22);
+            this.mnGetDist.Text = "&Get Distance";
+            this.mnGetDist.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
+            this.mnGetDist.Click += new System.EventHandler(this.mnGetDist_Click);
             // 
             // toolStripMenuItem9
             // 
@@ -671,7 +671,7 @@ namespace Lanrato
             this.modelsCombinationToolStripMenuItem.Name = "modelsCombinationToolStripMenuItem";
             this.modelsCombinationToolStripMenuItem.Size = new System.Drawing.Size(215, 22);
             this.modelsCombinationToolStripMenuItem.Text = "&Models Combination";
-            this.modelsCombinationToolStripMenuItem.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.modelsCombinationToolStripMenuItem.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.modelsCombinationToolStripMenuItem.Click += new System.EventHandler(this.modelsCombinationToolStripMenuItem_Click);
             // 
             // mnCutFilter
@@ -684,18 +684,18 @@ namespace Lanrato
             // mnSection
             // 
             this.mnSection.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnremodelSection,
+            this.mnRemodelSection,
             this.mnDirectSection});
             this.mnSection.Name = "mnSection";
             this.mnSection.Size = new System.Drawing.Size(215, 22);
             this.mnSection.Text = "&Section";
             // 
-            // mnremodelSection
+            // mnRemodelSection
             // 
-            this.mnremodelSection.Name = "mnremodelSection";
-            this.mnremodelSection.Size = new System.Drawing.Size(176, 22);
-            this.mnremodelSection.Text = "R&emodeled Section";
-            this.mnremodelSection.Click += new System.EventHandler(this.mnSection_Click);
+            this.mnRemodelSection.Name = "mnRemodelSection";
+            this.mnRemodelSection.Size = new System.Drawing.Size(176, 22);
+            this.mnRemodelSection.Text = "R&emodeled Section";
+            this.mnRemodelSection.Click += new System.EventHandler(this.mnSection_Click);
             // 
             // mnDirectSection
             // 
@@ -730,7 +730,7 @@ namespace Lanrato
             this.reportToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
             this.reportToolStripMenuItem.Size = new System.Drawing.Size(215, 22);
             this.reportToolStripMenuItem.Text = "&Report";
-            this.reportToolStripMenuItem.EnabledChanged += new System.EventHandler(this.mnNew_EnabledChanged);
+            this.reportToolStripMenuItem.EnabledChanged += new System.EventHandler(this.menuItem_EnabledChanged);
             this.reportToolStripMenuItem.Click += new System.EventHandler(this.reportToolStripMenuItem_Click);
             // 
             // mnView
@@ -743,7 +743,7 @@ namespace Lanrato
             this.toolStripMenuItem16,
             this.mnToolBar,
             this.mnModellingTool,
-            this.mnInquitTool,
+            this.mnInquiryTool,
             this.toolStripMenuItem21,
             this.mnDataTool,
             this.mnModelTool,
@@ -775,16 +775,16 @@ namespace Lanrato
             this.mnPropertyBar.Name = "mnPropertyBar";
             this.mnPropertyBar.Size = new System.Drawing.Size(177, 22);
             this.mnPropertyBar.Text = "&Model Property Bar";
-            this.mnPropertyBar.CheckedChanged += new System.EventHandler(this.mnPropertyBar_CheckedChanged);
-            this.mnPropertyBar.Click += new System.EventHandler(this.mnPropertyBar_Click);
+            this.mnPropertyBar.CheckedChanged += new System.EventHandler(this.viewBar_CheckedChanged);
+            this.mnPropertyBar.Click += new System.EventHandler(this.viewBar_Click);
             // 
             // mnExplorBar
             // 
             this.mnExplorBar.Name = "mnExplorBar";
             this.mnExplorBar.Size = new System.Drawing.Size(177, 22);
             this.mnExplorBar.Text = "&Project Explorer";
-            this.mnExplorBar.CheckedChanged += new System.EventHandler(this.mnPropertyBar_CheckedChanged);
-            this.mnExplorBar.Click += new System.EventHandler(this.mnPropertyBar_Click);
+            this.mnExplorBar.CheckedChanged += new System.EventHandler(this.viewBar_CheckedChanged);
+            this.mnExplorBar.Click += new System.EventHandler(this.viewBar_Click);
             // 
             // toolStripMenuItem16
             // 
@@ -796,24 +796,24 @@ namespace Lanrato
             this.mnToolBar.Name = "mnToolBar";
             this.mnToolBar.Size = new System.Drawing.Size(177, 22);
             this.mnToolBar.Text = "&Standard Toolbar";
-            this.mnToolBar.CheckedChanged += new System.EventHandler(this.mnPropertyBar_CheckedChanged);
-            this.mnToolBar.Click += new System.EventHandler(this.mnPropertyBar_Click);
+            this.mnToolBar.CheckedChanged += new System.EventHandler(this.viewBar_CheckedChanged);
+            this.mnToolBar.Click += new System.EventHandler(this.viewBar_Click);
             // 
             // mnModellingTool
             // 
             this.mnModellingTool.Name = "mnModellingTool";
             this.mnModellingTool.Size = new System.Drawing.Size(177, 22);
             this.mnModellingTool.Text = "&Modeling Toolbar";
-            this.mnModellingTool.CheckedChanged += new System.EventHandler(this.mnPropertyBar_CheckedChanged);
-            this.mnModellingTool.Click += new System.EventHandler(this.mnPropertyBar_Click);
+            this.mnModellingTool.CheckedChanged += new System.EventHandler(this.viewBar_CheckedChanged);
+            this.mnModellingTool.Click += new System.EventHandler(this.viewBar_Click);
             // 
-            // mnInquitTool
+            // mnInquiryTool
             // 
-            this.mnInquitTool.Name = "mnInquitTool";
-            this.mnInquitTool.Size = new System.Drawing.Size(177, 22);
-            this.mnInquitTool.Text = "In&quiry Toolbar";
-            this.mnInquitTool.CheckedChanged += new System.EventHandler(this.mnPropertyBar_CheckedChanged);
-            this.mnInquitTool.Click += new System.EventHandler(this.mnPropertyBar_Click);
+            this.mnInquiryTool.Name = "mnInquiryTool";
+            this.mnInquiryTool.Size = new System.Drawing.Size(177, 22);
+            this.mnInquiryTool.Text = "In&quiry Toolbar";
+            this.mnInquiryTool.CheckedChanged += new System.EventHandler(this.viewBar_CheckedChanged);
+            this.mnInquiryTool.Click += new System.EventHandler(this.viewBar_Click);
             // 
             // toolStripMenuItem21
             // 
@@ -825,16 +825,16 @@ namespace Lanrato
             this.mnDataTool.Name = "mnDataTool";
             this.mnDataTool.Size = new System.Drawing.Size(177, 22);
             this.mnDataTool.Text = "&Datasheet  Toolbar";
-            this.mnDataTool.CheckedChanged += new System.EventHandler(this.mnPropertyBar_CheckedChanged);
-            this.mnDataTool.Click += new System.EventHandler(this.mnPropertyBar_Click);
+            this.mnDataTool.CheckedChanged += new System.EventHandler(this.viewBar_CheckedChanged);
+            this.mnDataTool.Click += new System.EventHandler(this.viewBar_Click);
             // 
             // mnModelTool
             // 
             this.mnModelTool.Name = "mnModelTool";
             this.mnModelTool.Size = new System.Drawing.Size(177, 22);
             this.mnModelTool.Text = "M&odel Toolbar";
-            this.mnModelTool.CheckedChanged += new System.EventHandler(this.mnPropertyBar_CheckedChanged);
-            this.mnModelTool.Click += new System.EventHandler(this.mnPropertyBar_Click);
+            this.mnModelTool.CheckedChanged += new System.EventHandler(this.viewBar_CheckedChanged);
+            this.mnModelTool.Click += new System.EventHandler(this.viewBar_Click);
             // 
             // toolStripMenuItem17
             // 
@@ -856,21 +856,21 @@ namespace Lanrato
             this.mntool16.Name = "mntool16";
             this.mntool16.Size = new System.Drawing.Size(109, 22);
             this.mntool16.Text = "16 x 16";
-            this.mntool16.Click += new System.EventHandler(this.mntool16_Click);
+            this.mntool16.Click += new System.EventHandler(this.toolSize_Click);
             // 
             // mntool24
             // 
             this.mntool24.Name = "mntool24";
             this.mntool24.Size = new System.Drawing.Size(109, 22);
             this.mntool24.Text = "24 x 24";
-            this.mntool24.Click += new System.EventHandler(this.mntool16_Click);
+            this.mntool24.Click += new System.EventHandler(this.toolSize_Click);
             // 
             // mntool32
             // 
             this.mntool32.Name = "mntool32";
             this.mntool32.Size = new System.Drawing.Size(109, 22);
             this.mntool32.Text = "32 x 32";
-            this.mntool32.Click += new System.EventHandler(this.mntool16_Click);
+            this.mntool32.Click += new System.EventHandler(this.toolSize_Click);
             // 
             // toolStripMenuItem23
             // 
@@ -993,15 +993,15 @@ namespace Lanrato
             this.mnModelRes.Text = "&Reset Pad";
             this.mnModelRes.Click += new System.EventHandler(this.mnResetZP_Click);
             // 
-            // mnHHhelp
+            // mnHelpMenu
             // 
-            this.mnHHhelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnHelpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnHelp,
             this.mnAbout});
-            this.mnHHhelp.Name = "mnHHhelp";
-            this.mnHHhelp.Size = new System.Drawing.Size(44, 20);
-            this.mnHHhelp.Text = "&Help";
-            this.mnHHhelp.DropDownOpening += new System.EventHandler(this.mnEdit_DropDownOpening);
+            this.mnHelpMenu.Name = "mnHelpMenu";
+            this.mnHelpMenu.Size = new System.Drawing.Size(44, 20);
+            this.mnHelpMenu.Text = "&Help";
+            this.mnHelpMenu.DropDownOpening += new System.EventHandler(this.mnEdit_DropDownOpening);
             // 
             // mnHelp
             // 
@@ -1144,7 +1144,7 @@ namespace Lanrato
             this.lstObjects.TabIndex = 1;
             this.lstObjects.UseCompatibleStateImageBehavior = false;
             this.lstObjects.View = System.Windows.Forms.View.List;
-            this.lstObjects.SelectedIndexChanged += new System.EventHandler(this.lstObjects_SelectedIndexChanged_1);
+            this.lstObjects.SelectedIndexChanged += new System.EventHandler(this.lstObjects_SelectedIndexChanged);
             this.lstObjects.Enter += new System.EventHandler(this.lstObjects_Enter);
             // 
             // mnuObjList
@@ -1498,7 +1498,7 @@ namespace Lanrato
             this.toolbtnNew,
             this.toolbtnOpen,
             this.toolbtnSave,
-            this.toolbtnSavas,
+            this.toolbtnSaveas,
             this.toolStripSeparator1,
             this.toolbtnPrint,
             this.toolbtnReport,
@@ -1517,7 +1517,7 @@ namespace Lanrato
             this.toolStandard.TabIndex = 0;
             this.toolStandard.Text = "toolStrip1";
             this.toolStandard.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
-            this.toolStandard.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolStandard.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             // 
             // toolbtnNew
             // 
@@ -1528,7 +1528,7 @@ namespace Lanrato
             this.toolbtnNew.Size = new System.Drawing.Size(23, 22);
             this.toolbtnNew.Text = "0";
             this.toolbtnNew.ToolTipText = "New";
-            this.toolbtnNew.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolbtnNew.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolbtnNew.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolbtnNew.Click += new System.EventHandler(this.mnNew_Click);
             // 
@@ -1541,7 +1541,7 @@ namespace Lanrato
             this.toolbtnOpen.Size = new System.Drawing.Size(23, 22);
             this.toolbtnOpen.Text = "1";
             this.toolbtnOpen.ToolTipText = "Open";
-            this.toolbtnOpen.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolbtnOpen.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolbtnOpen.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolbtnOpen.Click += new System.EventHandler(this.mnOpen_Click);
             // 
@@ -1554,22 +1554,22 @@ namespace Lanrato
             this.toolbtnSave.Size = new System.Drawing.Size(23, 22);
             this.toolbtnSave.Text = "2";
             this.toolbtnSave.ToolTipText = "Save";
-            this.toolbtnSave.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolbtnSave.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolbtnSave.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolbtnSave.Click += new System.EventHandler(this.mnSave_Click);
             // 
-            // toolbtnSavas
+            // toolbtnSaveas
             // 
-            this.toolbtnSavas.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolbtnSavas.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.toolbtnSavas.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolbtnSavas.Name = "toolbtnSavas";
-            this.toolbtnSavas.Size = new System.Drawing.Size(23, 22);
-            this.toolbtnSavas.Text = "3";
-            this.toolbtnSavas.ToolTipText = "Save As";
-            this.toolbtnSavas.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
-            this.toolbtnSavas.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
-            this.toolbtnSavas.Click += new System.EventHandler(this.mnSaveas_Click);
+            this.toolbtnSaveas.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolbtnSaveas.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.toolbtnSaveas.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolbtnSaveas.Name = "toolbtnSaveas";
+            this.toolbtnSaveas.Size = new System.Drawing.Size(23, 22);
+            this.toolbtnSaveas.Text = "3";
+            this.toolbtnSaveas.ToolTipText = "Save As";
+            this.toolbtnSaveas.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
+            this.toolbtnSaveas.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
+            this.toolbtnSaveas.Click += new System.EventHandler(this.mnSaveas_Click);
             // 
             // toolStripSeparator1
             // 
@@ -1585,7 +1585,7 @@ namespace Lanrato
             this.toolbtnPrint.Size = new System.Drawing.Size(23, 22);
             this.toolbtnPrint.Text = "4";
             this.toolbtnPrint.ToolTipText = "Print";
-            this.toolbtnPrint.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolbtnPrint.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolbtnPrint.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolbtnPrint.Click += new System.EventHandler(this.mnPrint_Click);
             // 
@@ -1598,7 +1598,7 @@ namespace Lanrato
             this.toolbtnReport.Size = new System.Drawing.Size(23, 22);
             this.toolbtnReport.Text = "5";
             this.toolbtnReport.ToolTipText = "Report";
-            this.toolbtnReport.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolbtnReport.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolbtnReport.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolbtnReport.Click += new System.EventHandler(this.reportToolStripMenuItem_Click);
             // 
@@ -1616,7 +1616,7 @@ namespace Lanrato
             this.toolBtnCut.Size = new System.Drawing.Size(23, 22);
             this.toolBtnCut.Text = "6";
             this.toolBtnCut.ToolTipText = "Cut";
-            this.toolBtnCut.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnCut.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnCut.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnCut.Click += new System.EventHandler(this.mnCut_Click);
             // 
@@ -1629,7 +1629,7 @@ namespace Lanrato
             this.toolBtnCopy.Size = new System.Drawing.Size(23, 22);
             this.toolBtnCopy.Text = "7";
             this.toolBtnCopy.ToolTipText = "Copy";
-            this.toolBtnCopy.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnCopy.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnCopy.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnCopy.Click += new System.EventHandler(this.mnCopy_Click);
             // 
@@ -1642,7 +1642,7 @@ namespace Lanrato
             this.toolBtnPaste.Size = new System.Drawing.Size(23, 22);
             this.toolBtnPaste.Text = "8";
             this.toolBtnPaste.ToolTipText = "Paste";
-            this.toolBtnPaste.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnPaste.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnPaste.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnPaste.Click += new System.EventHandler(this.mnPaste_Click);
             // 
@@ -1660,7 +1660,7 @@ namespace Lanrato
             this.toolBtnUndo.Size = new System.Drawing.Size(23, 22);
             this.toolBtnUndo.Text = "9";
             this.toolBtnUndo.ToolTipText = "Undo";
-            this.toolBtnUndo.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnUndo.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnUndo.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnUndo.Click += new System.EventHandler(this.mnUndo_Click);
             // 
@@ -1673,7 +1673,7 @@ namespace Lanrato
             this.toolBtnRedo.Size = new System.Drawing.Size(23, 22);
             this.toolBtnRedo.Text = "10";
             this.toolBtnRedo.ToolTipText = "Redo";
-            this.toolBtnRedo.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnRedo.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnRedo.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnRedo.Click += new System.EventHandler(this.mnRedo_Click);
             // 
@@ -1691,7 +1691,7 @@ namespace Lanrato
             this.toolbtnSet.Size = new System.Drawing.Size(23, 22);
             this.toolbtnSet.Text = "11";
             this.toolbtnSet.ToolTipText = "Setting";
-            this.toolbtnSet.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolbtnSet.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolbtnSet.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolbtnSet.Click += new System.EventHandler(this.mnSettings_Click);
             // 
@@ -1711,7 +1711,7 @@ namespace Lanrato
             this.toolModelling.TabIndex = 1;
             this.toolModelling.Text = "toolStrip2";
             this.toolModelling.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
-            this.toolModelling.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolModelling.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             // 
             // toolBtnPost
             // 
@@ -1722,7 +1722,7 @@ namespace Lanrato
             this.toolBtnPost.Size = new System.Drawing.Size(23, 22);
             this.toolBtnPost.Text = "12";
             this.toolBtnPost.ToolTipText = "Post Map";
-            this.toolBtnPost.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnPost.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnPost.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnPost.Click += new System.EventHandler(this.mnPostMapMenuItem_Click);
             // 
@@ -1735,7 +1735,7 @@ namespace Lanrato
             this.toolBtnHist.Size = new System.Drawing.Size(23, 22);
             this.toolBtnHist.Text = "13";
             this.toolBtnHist.ToolTipText = "Histogram";
-            this.toolBtnHist.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnHist.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnHist.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnHist.Click += new System.EventHandler(this.mnHisto_Click);
             // 
@@ -1748,7 +1748,7 @@ namespace Lanrato
             this.toolBtnVar.Size = new System.Drawing.Size(23, 22);
             this.toolBtnVar.Text = "14";
             this.toolBtnVar.ToolTipText = "Variogram";
-            this.toolBtnVar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnVar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnVar.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnVar.Click += new System.EventHandler(this.mnVario_Click);
             // 
@@ -1761,7 +1761,7 @@ namespace Lanrato
             this.toolBtnEst.Size = new System.Drawing.Size(23, 22);
             this.toolBtnEst.Text = "15";
             this.toolBtnEst.ToolTipText = "Estimated Model";
-            this.toolBtnEst.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnEst.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnEst.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnEst.Click += new System.EventHandler(this.krigingToolStripMenuItem_Click);
             // 
@@ -1774,7 +1774,7 @@ namespace Lanrato
             this.toolBtnSim.Size = new System.Drawing.Size(23, 22);
             this.toolBtnSim.Text = "16";
             this.toolBtnSim.ToolTipText = "Simulated Model";
-            this.toolBtnSim.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnSim.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnSim.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnSim.Click += new System.EventHandler(this.mnSimul_Click);
             // 
@@ -1787,7 +1787,7 @@ namespace Lanrato
             this.toolBtnMult.Size = new System.Drawing.Size(23, 22);
             this.toolBtnMult.Text = "17";
             this.toolBtnMult.ToolTipText = "Combinated Model";
-            this.toolBtnMult.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnMult.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnMult.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
             this.toolBtnMult.Click += new System.EventHandler(this.modelsCombinationToolStripMenuItem_Click);
             // 
@@ -1806,7 +1806,7 @@ namespace Lanrato
             this.toolTool.TabIndex = 2;
             this.toolTool.Text = "toolStrip1";
             this.toolTool.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
-            this.toolTool.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolTool.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             // 
             // toolBtnGetpix
             // 
@@ -1818,9 +1818,9 @@ namespace Lanrato
             this.toolBtnGetpix.Tag = "mnPixelData";
             this.toolBtnGetpix.Text = "18";
             this.toolBtnGetpix.ToolTipText = "Get Pixel Value";
-            this.toolBtnGetpix.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnGetpix.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnGetpix.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
-            this.toolBtnGetpix.Click += new System.EventHandler(this.toolBtnGetpix_Click);
+            this.toolBtnGetpix.Click += new System.EventHandler(this.toolBtnPick_Click);
             // 
             // toolBtnGetVal
             // 
@@ -1833,9 +1833,9 @@ namespace Lanrato
             this.toolBtnGetVal.Text = "19";
             this.toolBtnGetVal.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
             this.toolBtnGetVal.ToolTipText = "Get X, Y, Z, W Values";
-            this.toolBtnGetVal.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnGetVal.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnGetVal.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
-            this.toolBtnGetVal.Click += new System.EventHandler(this.toolBtnGetpix_Click);
+            this.toolBtnGetVal.Click += new System.EventHandler(this.toolBtnPick_Click);
             // 
             // toolBtnGetInt
             // 
@@ -1847,9 +1847,9 @@ namespace Lanrato
             this.toolBtnGetInt.Tag = "mnXYInVal";
             this.toolBtnGetInt.Text = "20";
             this.toolBtnGetInt.ToolTipText = "Get X,Y Values as Internal Border";
-            this.toolBtnGetInt.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnGetInt.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnGetInt.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
-            this.toolBtnGetInt.Click += new System.EventHandler(this.toolBtnGetpix_Click);
+            this.toolBtnGetInt.Click += new System.EventHandler(this.toolBtnPick_Click);
             // 
             // toolBtnGetex
             // 
@@ -1861,9 +1861,9 @@ namespace Lanrato
             this.toolBtnGetex.Tag = "mnXYExVal";
             this.toolBtnGetex.Text = "21";
             this.toolBtnGetex.ToolTipText = "X,Y Values as &Internal Border";
-            this.toolBtnGetex.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolBtnGetex.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolBtnGetex.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
-            this.toolBtnGetex.Click += new System.EventHandler(this.toolBtnGetpix_Click);
+            this.toolBtnGetex.Click += new System.EventHandler(this.toolBtnPick_Click);
             // 
             // toolbtnGetDist
             // 
@@ -1874,9 +1874,9 @@ namespace Lanrato
             this.toolbtnGetDist.Size = new System.Drawing.Size(23, 22);
             this.toolbtnGetDist.Text = "22";
             this.toolbtnGetDist.ToolTipText = "Get Distance";
-            this.toolbtnGetDist.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolbtnNew_MouseMove);
+            this.toolbtnGetDist.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolButton_MouseMove);
             this.toolbtnGetDist.MouseEnter += new System.EventHandler(this.mnEdit_DropDownOpening);
-            this.toolbtnGetDist.Click += new System.EventHandler(this.mngetDist_Click);
+            this.toolbtnGetDist.Click += new System.EventHandler(this.mnGetDist_Click);
             // 
             // imageList32
             // 

@@ -55,7 +55,7 @@ namespace Lanrato
                 dataSheets.Selection.Paste();
         }
 
-        private void mnSelestAll_Click(object sender, EventArgs e)
+        private void mnSelectAll_Click(object sender, EventArgs e)
         {
             if (mainTab.SelectedIndex == 0)
                 dataSheets.ActiveSheet.Cells.Select();
@@ -110,7 +110,7 @@ namespace Lanrato
             mainTab.SelectedIndex = mainTab.SelectedIndex == 0 ? 1 : 0;
         }
 
-        private void mnPropertyBar_Click(object sender, EventArgs e)
+        private void viewBar_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
             item.Checked = !item.Checked;
@@ -119,7 +119,7 @@ namespace Lanrato
         /// <summary>
         /// Shows or hides the bar of the View item whose check changed, as Form1_Load applies them.
         /// </summary>
-        private void mnPropertyBar_CheckedChanged(object sender, EventArgs e)
+        private void viewBar_CheckedChanged(object sender, EventArgs e)
         {
             if (sender == mnPropertyBar)
                 splitContainer2.Panel2.Visible = mnPropertyBar.Checked;
@@ -131,8 +131,8 @@ namespace Lanrato
                 dataSheets.DisplayToolbar = mnDataTool.Checked;
             else if (sender == mnModellingTool)
                 toolModelling.Visible = mnModellingTool.Checked;
-            else if (sender == mnInquitTool)
-                toolTool.Visible = mnInquitTool.Checked;
+            else if (sender == mnInquiryTool)
+                toolTool.Visible = mnInquiryTool.Checked;
             else if (sender == mnModelTool)
             {
                 mnModelToolbar.Checked = mnModelTool.Checked;
@@ -150,7 +150,7 @@ namespace Lanrato
         /// The 16, 24 and 32 pixel items: each toolbar button takes the picture whose index its
         /// text holds from the image list of that size.
         /// </summary>
-        private void mntool16_Click(object sender, EventArgs e)
+        private void toolSize_Click(object sender, EventArgs e)
         {
             mntool16.Checked = sender == mntool16;
             mntool24.Checked = sender == mntool24;
@@ -171,19 +171,19 @@ namespace Lanrato
         /// <summary>
         /// A pick button does what the menu item its Tag names does.
         /// </summary>
-        private void toolBtnGetpix_Click(object sender, EventArgs e)
+        private void toolBtnPick_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string name = (string)button.Tag;
             ToolStripMenuItem item = name == "mnPixelData" ? mnPixelData : name == "mnXYZVals" ? mnXYZVals : name == "mnXYInVal" ? mnXYInVal : mnXYExVal;
-            mnPixelData_Click(item, e);
+            pickMode_Click(item, e);
             button.Checked = item.Checked;
         }
 
         /// <summary>
         /// The status bar tells what the toolbar button under the pointer does.
         /// </summary>
-        private void toolbtnNew_MouseMove(object sender, MouseEventArgs e)
+        private void toolButton_MouseMove(object sender, MouseEventArgs e)
         {
             ToolStripItem item = sender as ToolStripItem;
             statusLabel.Text = item != null ? item.ToolTipText : "Ready";
@@ -192,18 +192,18 @@ namespace Lanrato
         /// <summary>
         /// A toolbar button follows the Enabled of its menu item.
         /// </summary>
-        private void mnNew_EnabledChanged(object sender, EventArgs e)
+        private void menuItem_EnabledChanged(object sender, EventArgs e)
         {
             if (toolbtnNew == null) return;
             if (toolOfMenu == null)
             {
                 toolOfMenu = new Hashtable();
-                object[] pairs = { mnNew, toolbtnNew, mnOpen, toolbtnOpen, mnSave, toolbtnSave, mnSaveas, toolbtnSavas,
+                object[] pairs = { mnNew, toolbtnNew, mnOpen, toolbtnOpen, mnSave, toolbtnSave, mnSaveas, toolbtnSaveas,
                     mnPrint, toolbtnPrint, reportToolStripMenuItem, toolbtnReport, mnCut, toolBtnCut, mnCopy, toolBtnCopy,
                     mnPaste, toolBtnPaste, mnUndo, toolBtnUndo, mnRedo, toolBtnRedo, mnSetting1, toolbtnSet,
                     mnPost, toolBtnPost, mnHisto, toolBtnHist, mnVario, toolBtnVar, krigingToolStripMenuItem, toolBtnEst,
                     mnSimul, toolBtnSim, modelsCombinationToolStripMenuItem, toolBtnMult, mnPixelData, toolBtnGetpix,
-                    mnXYZVals, toolBtnGetVal, mnXYInVal, toolBtnGetInt, mnXYExVal, toolBtnGetex, mngetDist, toolbtnGetDist };
+                    mnXYZVals, toolBtnGetVal, mnXYInVal, toolBtnGetInt, mnXYExVal, toolBtnGetex, mnGetDist, toolbtnGetDist };
                 for (int i = 0; i < pairs.Length; i += 2)
                     toolOfMenu[pairs[i]] = pairs[i + 1];
             }
@@ -224,7 +224,7 @@ namespace Lanrato
         /// The sheet as it is before a command (a paste, a cut, a clear), which CommandExecute
         /// keeps for undo as dataSheets_EndEdit does after an edit.
         /// </summary>
-        private void dataSheets_CommandBeforeExecute_1(object sender, AxMicrosoft.Office.Interop.Owc11.ISpreadsheetEventSink_CommandBeforeExecuteEvent e)
+        private void dataSheets_CommandBeforeExecute(object sender, AxMicrosoft.Office.Interop.Owc11.ISpreadsheetEventSink_CommandBeforeExecuteEvent e)
         {
             dataSheetsXML = dataSheets.XMLData;
         }

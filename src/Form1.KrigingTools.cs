@@ -463,7 +463,7 @@ namespace Lanrato
 
 		#region " SPECIFIED POINT "
 
-		private void MNSpecifiedPoint_Click(object sender, System.EventArgs e)
+		private void mnSpecifiedPoint_Click(object sender, System.EventArgs e)
 		{
 			LanratoPoint temp=new LanratoPoint(0,0,0,0);
 			// temp is passed by ref. The dialog fills in the target coordinates, and kriging

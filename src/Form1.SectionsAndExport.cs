@@ -218,9 +218,9 @@ namespace Lanrato
         #endregion
         #region Objects
         //Picks
-        private void mnPixelData_Click(object sender, EventArgs e)
+        private void pickMode_Click(object sender, EventArgs e)
         {
-            mngetDist.Checked = false;
+            mnGetDist.Checked = false;
             toolbtnGetDist.Checked = false;
             // The four pick modes and distance mode exclude each other: every other mode's menu
             // item and toolbar button is unchecked, then the clicked one toggles.
@@ -253,10 +253,10 @@ namespace Lanrato
         }
 
         //Distance
-        private void mngetDist_Click(object sender, EventArgs e)
+        private void mnGetDist_Click(object sender, EventArgs e)
         {
-            mngetDist.Checked = !mngetDist.Checked;
-            toolbtnGetDist.Checked = mngetDist.Checked;
+            mnGetDist.Checked = !mnGetDist.Checked;
+            toolbtnGetDist.Checked = mnGetDist.Checked;
         }
 
         //Edit Section

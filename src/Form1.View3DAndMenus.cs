@@ -363,9 +363,9 @@ namespace Lanrato
       mnImport.Enabled = mainTab.SelectedIndex == 0;
       mnCut.Enabled = mainTab.SelectedIndex == 0;
       mnPaste.Enabled = mainTab.SelectedIndex == 0;
-      mnSelestAll.Enabled = mainTab.SelectedIndex == 0;
+      mnSelectAll.Enabled = mainTab.SelectedIndex == 0;
       mnPickData.Enabled = mainTab.SelectedIndex == 1;
-      mngetDist.Enabled = mainTab.SelectedIndex == 1;
+      mnGetDist.Enabled = mainTab.SelectedIndex == 1;
       mnCrossValid.Enabled = mainTab.SelectedIndex == 1;
       mnCutFilter.Enabled = mainTab.SelectedIndex == 1;
       mn3DView.Enabled = mainTab.SelectedIndex == 1;
@@ -400,7 +400,7 @@ namespace Lanrato
       }
     }
 
-    private void mnPath1_Click(object sender, System.EventArgs e)
+    private void mnPath_Click(object sender, System.EventArgs e)
     {
       ToolStripMenuItem mnSend = (ToolStripMenuItem)sender;
       if (System.IO.File.Exists(mnSend.Text))

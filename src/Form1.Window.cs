@@ -185,11 +185,11 @@ namespace Lanrato
       {
         // The default cursor is kept while a distance measurement is waiting for its second click,
         // so the cross stays visible.
-        if (!mngetDist.Checked && !lblStpDist.Text.StartsWith("Distance from"))
+        if (!mnGetDist.Checked && !lblStpDist.Text.StartsWith("Distance from"))
           chv.Cursor = Cursors.Default;
       }
 
-      if (mngetDist.Checked)
+      if (mnGetDist.Checked)
       {
         lblStpDist.Text = " Distance from...";
         chv.Cursor = Cursors.Cross;
@@ -291,10 +291,10 @@ namespace Lanrato
         // Distance is measured in two clicks. The first click stores the start point in lblStpDist
         // and clears the tool check. The second click is recognised by the "Distance from "
         // prefix.
-        if (mngetDist.Checked)//first step
+        if (mnGetDist.Checked)//first step
         {
           lblStpDist.Text = "Distance from " + statusLabel.Text + " to ";
-          mngetDist.Checked = false;
+          mnGetDist.Checked = false;
           toolbtnGetDist.Checked = false;
         }
         else
@@ -385,7 +385,7 @@ namespace Lanrato
         toolBtnGetInt.Checked = false;
         toolBtnGetex.Checked = false;
         lblStpDist.Text = "";
-        mngetDist.Checked = false;
+        mnGetDist.Checked = false;
         toolbtnGetDist.Checked = false;
         chv.Cursor = System.Windows.Forms.Cursors.Default;
       }
@@ -497,7 +497,7 @@ namespace Lanrato
     {
       // The settings are written before the save prompt, so they are stored even if closing is
       // cancelled.
-      finilizeReg();
+      finalizeReg();
       // The sheet's own changes count as the project's.
       Dirty |= dataSheets.Dirty;
       dataSheets.Dirty = false;
@@ -531,7 +531,7 @@ namespace Lanrato
       toolStandard.Visible = mnToolBar.Checked;
       dataSheets.DisplayToolbar = mnDataTool.Checked;
       toolModelling.Visible = mnModellingTool.Checked;
-      toolTool.Visible = mnInquitTool.Checked;
+      toolTool.Visible = mnInquiryTool.Checked;
       if (pnlCharts.Controls.Count != 0)
       {
         ChatViewer chv = (ChatViewer)pnlCharts.Controls[0];
@@ -541,13 +541,13 @@ namespace Lanrato
 
       // One handler serves all three icon sizes and tells them apart by sender.
       if (mntool16.Checked)
-        mntool16_Click(mntool16, null);
+        toolSize_Click(mntool16, null);
       else
         if (mntool24.Checked)
-          mntool16_Click(mntool24, null);
+          toolSize_Click(mntool24, null);
         else
           if (mntool32.Checked)
-            mntool16_Click(mntool32, null);
+            toolSize_Click(mntool32, null);
 
     }
 
@@ -563,7 +563,7 @@ namespace Lanrato
       }
     }
 
-    private void finilizeReg()
+    private void finalizeReg()
     {
       Registry.QuickRegistry q = new Registry.QuickRegistry();
       // The four recent paths are written in menu order. loadReg reads them back with the same
@@ -591,7 +591,7 @@ namespace Lanrato
         view += "1"; else view += "0";
       if (mnModellingTool.Checked)
         view += "1"; else view += "0";
-      if (mnInquitTool.Checked)
+      if (mnInquiryTool.Checked)
         view += "1"; else view += "0";
       if (mntool16.Checked)
         view += "1"; else view += "0";
@@ -687,7 +687,7 @@ namespace Lanrato
         mnDataTool.Checked = s[3] == '1' ? true : false;
         mnModelTool.Checked = s[4] == '1' ? true : false;
         mnModellingTool.Checked = s[5] == '1' ? true : false;
-        mnInquitTool.Checked = s[6] == '1' ? true : false;
+        mnInquiryTool.Checked = s[6] == '1' ? true : false;
         mntool16.Checked = s[7] == '1' ? true : false;
         mntool24.Checked = s[8] == '1' ? true : false;
         mntool32.Checked = s[9] == '1' ? true : false;
@@ -698,7 +698,7 @@ namespace Lanrato
         q.CreateKey("HKEY_CURRENT_USER", @"SoftWare\Cynevan\Lanrato2\View\");
         q.SetValue("view", "11100000100");
         mnPropertyBar.Checked = mnExplorBar.Checked = mnToolBar.Checked = mntool24.Checked = true;
-        mnDataTool.Checked = mnModelTool.Checked = mnModellingTool.Checked = mnInquitTool.Checked = mntool16.Checked = mntool32.Checked = false;
+        mnDataTool.Checked = mnModelTool.Checked = mnModellingTool.Checked = mnInquiryTool.Checked = mntool16.Checked = mntool32.Checked = false;
         mainTab.SelectedIndex = 0;
       }
       q.Close(true);
@@ -717,7 +717,7 @@ namespace Lanrato
       q.Close(true);
     }
 
-    private void lstObjects_SelectedIndexChanged_1(object sender, System.EventArgs e)
+    private void lstObjects_SelectedIndexChanged(object sender, System.EventArgs e)
     {
       if (lstObjects.SelectedItems.Count != 0)
       {

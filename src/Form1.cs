@@ -83,19 +83,19 @@ namespace Lanrato {
         private System.Windows.Forms.Label lblStat;
         private System.Windows.Forms.ToolStripMenuItem mnSimul;
         private System.Windows.Forms.ToolStripMenuItem mntool;
-        private System.Windows.Forms.ToolStripMenuItem MNSpecifiedPoint;
+        private System.Windows.Forms.ToolStripMenuItem mnSpecifiedPoint;
         private System.Windows.Forms.ToolStripMenuItem mnCrossValid;
         private System.Windows.Forms.ToolStripMenuItem mnSection;
         private System.Windows.Forms.ToolStripMenuItem mnPickData;
         private System.Windows.Forms.Panel pnlPick;
         private System.Windows.Forms.TextBox txtPick;
-        private System.Windows.Forms.ToolStripMenuItem mnremodelSection;
+        private System.Windows.Forms.ToolStripMenuItem mnRemodelSection;
         private System.Windows.Forms.ToolStripMenuItem mnDirectSection;
         private System.Windows.Forms.ToolStripMenuItem mnPixelData;
         private System.Windows.Forms.ToolStripMenuItem mnXYZVals;
         private System.Windows.Forms.ToolStripMenuItem mnXYExVal;
         private System.Windows.Forms.ToolStripMenuItem mnXYInVal;
-        private System.Windows.Forms.ToolStripMenuItem mngetDist;
+        private System.Windows.Forms.ToolStripMenuItem mnGetDist;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.ToolStripStatusLabel lblStpDist;
         private System.Windows.Forms.ToolStripMenuItem modelsCombinationToolStripMenuItem;
@@ -117,7 +117,7 @@ namespace Lanrato {
         private System.Windows.Forms.ToolStripMenuItem mnCopy;
         private System.Windows.Forms.ToolStripMenuItem mnPaste;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem12;
-        private System.Windows.Forms.ToolStripMenuItem mnSelestAll;
+        private System.Windows.Forms.ToolStripMenuItem mnSelectAll;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem14;
         private System.Windows.Forms.ToolStripMenuItem mnSetting1;
         private System.Windows.Forms.ToolStripMenuItem mnView;
@@ -130,7 +130,7 @@ namespace Lanrato {
         private System.Windows.Forms.ToolStripMenuItem mnDataTool;
         private System.Windows.Forms.ToolStripMenuItem mnModelTool;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem17;
-        private System.Windows.Forms.ToolStripMenuItem mnHHhelp;
+        private System.Windows.Forms.ToolStripMenuItem mnHelpMenu;
         private System.Windows.Forms.ToolStripMenuItem mnHelp;
         private System.Windows.Forms.ToolStripMenuItem mnAbout;
         private System.Windows.Forms.ToolStripMenuItem optionsAndSettingsToolStripMenuItem;
@@ -165,7 +165,7 @@ namespace Lanrato {
         private System.Windows.Forms.ToolStrip toolModelling;
         private System.Windows.Forms.ToolStrip toolTool;
         private System.Windows.Forms.ToolStripMenuItem mnModellingTool;
-        private System.Windows.Forms.ToolStripMenuItem mnInquitTool;
+        private System.Windows.Forms.ToolStripMenuItem mnInquiryTool;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem21;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem22;
         private System.Windows.Forms.ToolStripMenuItem mnModelToolbar;
@@ -174,7 +174,7 @@ namespace Lanrato {
         private System.Windows.Forms.ToolStripButton toolbtnNew;
         private System.Windows.Forms.ToolStripButton toolbtnOpen;
         private System.Windows.Forms.ToolStripButton toolbtnSave;
-        private System.Windows.Forms.ToolStripButton toolbtnSavas;
+        private System.Windows.Forms.ToolStripButton toolbtnSaveas;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripButton toolbtnPrint;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;

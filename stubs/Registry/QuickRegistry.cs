@@ -1,4 +1,4 @@
-// Stand-in for the QuickRegistry helper (namespace Registry), written from the calls in Form1.2.cs
+// Stand-in for the QuickRegistry helper (namespace Registry), written from the calls in Form1.Window.cs
 // and TDDialog.cs. A small replacement handing on to Microsoft.Win32.Registry, which Mono keeps
 // under ~/.mono/registry.
 using System;

@@ -236,7 +236,7 @@ namespace Lanrato.Tests
         public void CutCopyPasteSelectAllAndDuplicateOnTheDataTab()
         {
             fill(new double[] { 1, 2 }, new double[] { 3, 4 });
-            run("mnSelestAll");
+            run("mnSelectAll");
             run("mnCopy");
             Assert.Equal("1\t2" + Environment.NewLine + "3\t4" + Environment.NewLine, Clipboard.GetText());
             DataGridView grid = Grid(form);

@@ -340,7 +340,7 @@ namespace Lanrato.Tests
         [Fact]
         public void SpecifiedPointIsEstimatedAndCopied()
         {
-            model("MNSpecifiedPoint", ms => kriging(ms, 5), f =>
+            model("mnSpecifiedPoint", ms => kriging(ms, 5), f =>
             {
                 NumericUpDown[] xyz = Get<NumericUpDown[]>(f, "nudXYZ");
                 xyz[0].Value = 20;
@@ -351,7 +351,7 @@ namespace Lanrato.Tests
             Assert.Equal("80", Clipboard.GetText());
 
             // The sheet holds 0: its log values are shifted first, and the estimate is a number.
-            model("MNSpecifiedPoint", ms =>
+            model("mnSpecifiedPoint", ms =>
             {
                 kriging(ms, 5);
                 control<ComboBox>(ms, "cmbKrgType").SelectedIndex = 1;
@@ -369,7 +369,7 @@ namespace Lanrato.Tests
             {
                 if (!(f is Model_Setting || f is PointEstimDlg)) messages.Add(Message(f));
                 Click(f, f is Model_Setting ? "Cancel" : f is PointEstimDlg ? "OK" : "No");
-            }, () => Menu(form, "MNSpecifiedPoint"));
+            }, () => Menu(form, "mnSpecifiedPoint"));
             Assert.Empty(Errors);
             Assert.Empty(messages);
         }
@@ -637,7 +637,7 @@ namespace Lanrato.Tests
         {
             model("krigingToolStripMenuItem", ms => kriging(ms, 5));
             select(0);
-            model("mnremodelSection", ms => { }, f =>
+            model("mnRemodelSection", ms => { }, f =>
             {
                 ((SectionDialog)f).Plane = 2;
                 ((SectionDialog)f).Position = 0;
@@ -649,7 +649,7 @@ namespace Lanrato.Tests
 
             // Cancelled settings add no section.
             select(0);
-            Answering(form, f => Click(f, f is SectionDialog ? "OK" : "Cancel"), () => Menu(form, "mnremodelSection"));
+            Answering(form, f => Click(f, f is SectionDialog ? "OK" : "Cancel"), () => Menu(form, "mnRemodelSection"));
             Assert.Equal(2, models.Count);
         }
 
@@ -704,7 +704,7 @@ namespace Lanrato.Tests
         {
             model("mnPost", ms => { });
             select(0);
-            model("mngetDist", ms => { });
+            model("mnGetDist", ms => { });
             clickChart(0, 0);
             clickChart(30, 40);
             Assert.Contains(" = 50\n", messages.Last());
