@@ -53,7 +53,7 @@ namespace Lanrato
                         }
                         try
                         {
-                            double i = double.Parse(LineText.Remove(1));
+                            double.Parse(LineText.Remove(1));
                         }
                         catch
                         {
@@ -70,36 +70,36 @@ namespace Lanrato
                 
 				for (int i = 0; i < extraSp.Sheets.Count; i++)
 				{
-					Worksheet wd = (Worksheet)extraSp.ActiveWorkbook.Worksheets[i + 1];
-					if (wd.UsedRange.Rows.Count != 1)
+					Worksheet sourceSheet = (Worksheet)extraSp.ActiveWorkbook.Worksheets[i + 1];
+					if (sourceSheet.UsedRange.Rows.Count != 1)
 					{
 						dataSheets.ActiveWorkbook.Sheets.Add(System.Type.Missing, System.Type.Missing,1,System.Type.Missing);
-						String nn = wd.Name;
-						nn += "(";
-						nn += of.FileName.Substring(of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1,of.FileName.LastIndexOf(".")-of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar)-1);
-						nn += ")";
-						if (nn.Length > 24)nn=nn.Substring(0,9)+"~";
+						String sheetName = sourceSheet.Name;
+						sheetName += "(";
+						sheetName += of.FileName.Substring(of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1,of.FileName.LastIndexOf(".")-of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar)-1);
+						sheetName += ")";
+						if (sheetName.Length > 24)sheetName=sheetName.Substring(0,9)+"~";
 						int n = 0;
 						while (n != dataSheets.ActiveWorkbook.Sheets.Count)
 						{
 							n = 0;							
 							for (; n < dataSheets.ActiveWorkbook.Sheets.Count; n++)
 							{
-								Worksheet wh = (Worksheet)dataSheets.ActiveWorkbook.Worksheets[n + 1];
-								if (nn == wh.Name)
+								Worksheet sheet = (Worksheet)dataSheets.ActiveWorkbook.Worksheets[n + 1];
+								if (sheetName == sheet.Name)
 								{
 									break;
 								}
 							}
-							if (n != dataSheets.ActiveWorkbook.Sheets.Count)nn += "I";
+							if (n != dataSheets.ActiveWorkbook.Sheets.Count)sheetName += "I";
 						}
-						dataSheets.ActiveWorkbook.ActiveSheet.Name = nn;
-						for (int j = 0; j < wd.UsedRange.Rows.Count; j++)
+						dataSheets.ActiveWorkbook.ActiveSheet.Name = sheetName;
+						for (int j = 0; j < sourceSheet.UsedRange.Rows.Count; j++)
 						{
-							for (int k = 0; k < wd.UsedRange.Columns.Count; k++)dataSheets.ActiveWorkbook.ActiveSheet.Cells[j + 1, k + 1] = wd.Cells[j + 1, k + 1];
+							for (int k = 0; k < sourceSheet.UsedRange.Columns.Count; k++)dataSheets.ActiveWorkbook.ActiveSheet.Cells[j + 1, k + 1] = sourceSheet.Cells[j + 1, k + 1];
 						}
 					}
-					wd.Cells.Clear();
+					sourceSheet.Cells.Clear();
 				}
 			}
 		}
@@ -143,14 +143,14 @@ namespace Lanrato
 
 		private void mnSaveas_Click(object sender, EventArgs e)
 		{
-			SaveFileDialog of = new SaveFileDialog();
-			of.Filter = "GriData Files (*.gda)|*.gda";
-			of.FileName = this.Text;
-			of.DefaultExt = "*.gda";
-			if (of.ShowDialog() == DialogResult.OK)
+			SaveFileDialog sf = new SaveFileDialog();
+			sf.Filter = "GriData Files (*.gda)|*.gda";
+			sf.FileName = this.Text;
+			sf.DefaultExt = "*.gda";
+			if (sf.ShowDialog() == DialogResult.OK)
 			{
-				Path = of.FileName.ToString();
-				this.Text = of.FileName.Substring(of.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
+				Path = sf.FileName;
+				this.Text = sf.FileName.Substring(sf.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 				this.Text = this.Text.Substring(0, this.Text.LastIndexOf("."));
 				mnSave_Click(null, null);
 				listPath();
@@ -171,7 +171,7 @@ namespace Lanrato
 				outFile.Close();
 				Dirty = false;
 				dataSheets.Dirty = false;
-				string XMLpath = Path.Remove(Path.LastIndexOf("."), 4) + "dat.xml"; ;
+				string XMLpath = Path.Remove(Path.LastIndexOf("."), 4) + "dat.xml";
 				dataSheets.Export(XMLpath, SheetExportActionEnum.ssExportActionNone, SheetExportFormat.ssExportXMLSpreadsheet);
 				listPath();
 			}
@@ -253,7 +253,7 @@ namespace Lanrato
                         }                        
                         dataSheets.XMLURL = XMLpath;                            
                         dataSheets.DisplayToolbar = mnDataTool.Checked;
-						using (System.IO.Stream inFile = System.IO.File.Open(of.FileName.ToString(), System.IO.FileMode.Open))
+						using (System.IO.Stream inFile = System.IO.File.Open(of.FileName, System.IO.FileMode.Open))
 						{
 							BinaryFormatter bf = new BinaryFormatter();
 							bf.Binder = new ProjectBinder();
@@ -266,34 +266,34 @@ namespace Lanrato
 						for (int i = 0; i < ObjectsArr.Count; i++)
 						{
 							LanratoObject go = (LanratoObject)ObjectsArr[i];
-							int gi=0;
+							int imageIndex=0;
 							if (go.Process.PlotSettings != null)
 							{
-								gi = 0;
+								imageIndex = 0;
 							}
 							else
 							{
 								if (go.Process.HystoSettings != null)
 								{
-									gi = 1;
+									imageIndex = 1;
 								}
 								else
 								{
 									if (go.Process.VarioSettings != null)
 									{
-										gi=2;
+										imageIndex=2;
 									}
 									else
 									{
 										if (go.Process.CrossSettings!=null)
 										{
-											gi = 7;
+											imageIndex = 7;
 										}
 										else
 										{
 											if (go.Process.MultiModelSettings != null)
 											{
-												gi = 5;
+												imageIndex = 5;
 											}
 											else
 											{
@@ -301,17 +301,17 @@ namespace Lanrato
 												{
 													if (go.Process.KrigingSettings.Section)
 													{
-														gi = 6;
+														imageIndex = 6;
 													}
 													else
 													{
 														if (go.Process.KrigingSettings.Simulation)
 														{
-															gi=4;
+															imageIndex=4;
 														}
 														else
 														{
-															gi = 3;
+															imageIndex = 3;
 														}
 													}
 												}
@@ -321,7 +321,7 @@ namespace Lanrato
 								}
 							}
 		
-							lstObjects.Items.Add(go.ID + "-" + go.OutCome.Title, gi);
+							lstObjects.Items.Add(go.ID + "-" + go.OutCome.Title, imageIndex);
 
 							if (lastID < go.ID) lastID = go.ID;
 						}
@@ -392,8 +392,7 @@ namespace Lanrato
 		{
 			if (pnlCharts.Controls.Count != 0)
 			{
-				ChatViewer cv;
-				cv = (ChatViewer)pnlCharts.Controls[0];
+				ChatViewer cv = (ChatViewer)pnlCharts.Controls[0];
 				cv.EqualScale();
 			}
 		}
@@ -402,8 +401,7 @@ namespace Lanrato
 		{
 			if (pnlCharts.Controls.Count != 0)
 			{
-				ChatViewer cv;
-				cv = (ChatViewer)pnlCharts.Controls[0];
+				ChatViewer cv = (ChatViewer)pnlCharts.Controls[0];
 				cv.ZoomIn(.25);
 			}
 		}
@@ -412,8 +410,7 @@ namespace Lanrato
 		{
 			if (pnlCharts.Controls.Count != 0)
 			{
-				ChatViewer cv;
-				cv = (ChatViewer)pnlCharts.Controls[0];
+				ChatViewer cv = (ChatViewer)pnlCharts.Controls[0];
 				cv.ZoomOut(.25);
 			}
 		}
@@ -422,8 +419,7 @@ namespace Lanrato
 		{
 			if (pnlCharts.Controls.Count != 0)
 			{
-				ChatViewer cv;
-				cv = (ChatViewer)pnlCharts.Controls[0];
+				ChatViewer cv = (ChatViewer)pnlCharts.Controls[0];
 				cv.PadLeft(.1);
 			}
 		}
@@ -432,8 +428,7 @@ namespace Lanrato
 		{
 			if (pnlCharts.Controls.Count != 0)
 			{
-				ChatViewer cv;
-				cv = (ChatViewer)pnlCharts.Controls[0];
+				ChatViewer cv = (ChatViewer)pnlCharts.Controls[0];
 				cv.PadRight(.1);
 			}
 		}
@@ -442,8 +437,7 @@ namespace Lanrato
 		{
 			if (pnlCharts.Controls.Count != 0)
 			{
-				ChatViewer cv;
-				cv = (ChatViewer)pnlCharts.Controls[0];
+				ChatViewer cv = (ChatViewer)pnlCharts.Controls[0];
 				cv.PadUp(.1);
 			}
 		}
@@ -452,8 +446,7 @@ namespace Lanrato
 		{
 			if (pnlCharts.Controls.Count != 0)
 			{
-				ChatViewer cv;
-				cv = (ChatViewer)pnlCharts.Controls[0];
+				ChatViewer cv = (ChatViewer)pnlCharts.Controls[0];
 				cv.PadDown(.1);
 			}
 		}
@@ -462,8 +455,7 @@ namespace Lanrato
 		{
 			if (pnlCharts.Controls.Count != 0)
 			{
-				ChatViewer cv;
-				cv = (ChatViewer)pnlCharts.Controls[0];
+				ChatViewer cv = (ChatViewer)pnlCharts.Controls[0];
 				cv.ResetZoomPad();
 			}
 		}
@@ -480,18 +472,18 @@ namespace Lanrato
 						MessageBox.Show("Settings are not available for this type of model.", "Lanrato Project", MessageBoxButtons.OK, MessageBoxIcon.Information);
 						return;
 					}
-					bool b = false;
+					bool sheetFound = false;
 					for (int i = 0; i < dataSheets.ActiveWorkbook.Worksheets.Count; i++)
 					{
 						Worksheet ws = (Worksheet)dataSheets.ActiveWorkbook.Worksheets[i+1];
 						if (ws.Name == go.DataFilter.DataSheetName)
 						{
 							ws.Activate();
-							b = true;
+							sheetFound = true;
 							break;
 						}
 					}
-					if (!b)MessageBox.Show("Setting is not available because related data sheet could not be found. It may be removed previously.","Lanrato project",MessageBoxButtons.OK,MessageBoxIcon.Hand);
+					if (!sheetFound)MessageBox.Show("Setting is not available because related data sheet could not be found. It may be removed previously.","Lanrato project",MessageBoxButtons.OK,MessageBoxIcon.Hand);
 					else
 					{
 						int BlankNaN=countNaNData();
@@ -598,19 +590,19 @@ namespace Lanrato
 						}
 					}
 					mainTab.SelectedIndex = 1;
-					LanratoObject TgoBck = new LanratoObject();
-					TgoBck.ID = go.ID;
-					TgoBck.Process = new LanratoProcessor();
-					TgoBck.Process.ProcessOutput = new LanratoOutput();
-					TgoBck.Process.MultiModelSettings = new LanratoMultiModel();
-					TgoBck.Process.CopyMultiModelSettingFrom(go.Process.MultiModelSettings);
-					TgoBck.Process.CopyProcessOutputFrom(go.Process.ProcessOutput);
-					TgoBck.OutCome = new LanratoViewer();
-					TgoBck.CopyOutComeFrom(go.OutCome);
-					Combinate CMB = new Combinate(equationType, equationGrids, equationLevel, ref go, ref statusLabel, ref pgsProg);
-					if (CMB.ShowDialog() == DialogResult.OK)
+					LanratoObject backUpGO = new LanratoObject();
+					backUpGO.ID = go.ID;
+					backUpGO.Process = new LanratoProcessor();
+					backUpGO.Process.ProcessOutput = new LanratoOutput();
+					backUpGO.Process.MultiModelSettings = new LanratoMultiModel();
+					backUpGO.Process.CopyMultiModelSettingFrom(go.Process.MultiModelSettings);
+					backUpGO.Process.CopyProcessOutputFrom(go.Process.ProcessOutput);
+					backUpGO.OutCome = new LanratoViewer();
+					backUpGO.CopyOutComeFrom(go.OutCome);
+					Combinate combinate = new Combinate(equationType, equationGrids, equationLevel, ref go, ref statusLabel, ref pgsProg);
+					if (combinate.ShowDialog() == DialogResult.OK)
 					{
-						lstUndo.Items.Insert(0, TgoBck);
+						lstUndo.Items.Insert(0, backUpGO);
 						lstRedo.Items.Clear();
 						if (lstUndo.Items.Count > 30)lstUndo.Items.RemoveAt(30);
 						ArrayList LimitedOutDots = new ArrayList();
@@ -631,11 +623,11 @@ namespace Lanrato
 					}
 					else
 					{
-						go.Process.CopyMultiModelSettingFrom(TgoBck.Process.MultiModelSettings);
-						go.Process.CopyProcessOutputFrom(TgoBck.Process.ProcessOutput);
+						go.Process.CopyMultiModelSettingFrom(backUpGO.Process.MultiModelSettings);
+						go.Process.CopyProcessOutputFrom(backUpGO.Process.ProcessOutput);
 						
 					}
-					CMB.Dispose();
+					combinate.Dispose();
 				}
 				DrawModel(go);
 			}

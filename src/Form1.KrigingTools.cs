@@ -9,7 +9,7 @@ namespace Lanrato
 	public partial class Form1 : System.Windows.Forms.Form
 	{
 
-		#region " SPREADSHEET "
+		#region " CROSS VALIDATION AND SECTIONS "
 
 		private void mnCrossValid_Click(object sender, System.EventArgs e)
 		{
@@ -97,7 +97,6 @@ namespace Lanrato
 									if (CurrentData[i, obj.DataFilter.DataColumns[3]] <= Hi && CurrentData[i, obj.DataFilter.DataColumns[3]] >= Low)
 										CountD++;
 								}
-								Stat=null;
 								// The four columns follow the DataColumns slots 0..3, with the
 								// filtered value in slot 3. A slot mapped to -1 is skipped and
 								// stays at the default 0.
@@ -130,7 +129,7 @@ namespace Lanrato
 									// The constructor itself runs the cross validation and fills
 									// newObj through the ref parameter. The object is added to the
 									// list after it returns.
-									CrossValid obj2=new CrossValid(FilteredData, obj, ref newObj, ref statusLabel, ref pgsProg);
+									new CrossValid(FilteredData, obj, ref newObj, ref statusLabel, ref pgsProg);
 									this.lastID++;
 									this.ObjectsArr.Add(newObj);
 									this.lstObjects.Items.Add(newObj.ID + "-" + newObj.OutCome.Title, 7);
@@ -150,14 +149,14 @@ namespace Lanrato
 		{
 			if (lstObjects.SelectedItems.Count != 0)
 			{
-				LanratoObject this_obj=(LanratoObject)this.ObjectsArr[this.lstObjects.SelectedItems[0].Index];
-				if (this_obj.Process.KrigingSettings==null)
+				LanratoObject sourceObj=(LanratoObject)this.ObjectsArr[this.lstObjects.SelectedItems[0].Index];
+				if (sourceObj.Process.KrigingSettings==null)
 				{
 					MessageBox.Show("Remodeled sections are not available for this type of model.", "Lanrato Project", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 				else
 				{
-					if (this_obj.Process.KrigingSettings.Section)
+					if (sourceObj.Process.KrigingSettings.Section)
 					{
 						MessageBox.Show("Remodeled sections are not available for this type of model.", "Lanrato Project", MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
@@ -167,7 +166,7 @@ namespace Lanrato
 						// By default the section is on plane 2 (a Z level) at position 0.
 						SD.Plane=2;
 						SD.Position=0;
-						SD.Text="Draw Section on " + this_obj.OutCome.Title;
+						SD.Text="Draw Section on " + sourceObj.OutCome.Title;
 						if (SD.ShowDialog() == DialogResult.OK)
 						{
 							//search for current data
@@ -175,17 +174,17 @@ namespace Lanrato
 							for (int i=0; i < dataSheets.ActiveWorkbook.Worksheets.Count; i++)
 							{
 								OWC11.Worksheet ws=(OWC11.Worksheet)dataSheets.ActiveWorkbook.Worksheets[i + 1];
-								if (ws.Name == this_obj.DataFilter.DataSheetName)
+								if (ws.Name == sourceObj.DataFilter.DataSheetName)
 								{
 									ws.Activate();
 									SheetFound=true;
 									break;
 								}
 							}	
-							// oldObj is built here so that the plane branches below can set its
+							// sectionObj is built here so that the plane branches below can set its
 							// axis titles before the rest of it is filled.
-							LanratoObject oldObj=new LanratoObject();
-							oldObj.OutCome=new LanratoViewer();
+							LanratoObject sectionObj=new LanratoObject();
+							sectionObj.OutCome=new LanratoViewer();
 							if (!SheetFound)
 								MessageBox.Show("Setting is not available because related data sheet could not be found. It may be removed previously.", "Lanrato project", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							else
@@ -200,64 +199,63 @@ namespace Lanrato
 									int CountD=0;
 									double[] SampleData=new double[CurrentData.GetLength(0)];
 									for (int i=0; i < CurrentData.GetLength(0); i++)
-										SampleData[i]=CurrentData[i, this_obj.DataFilter.DataColumns[3]];
+										SampleData[i]=CurrentData[i, sourceObj.DataFilter.DataColumns[3]];
 									StatisticParam Stat=new StatisticParam(SampleData);
 									Hi=Stat.Max;
 									Low=Stat.Min;
 							
 									//filter data
-									if (this_obj.DataFilter.NoHighSuspected)
+									if (sourceObj.DataFilter.NoHighSuspected)
 									{
 										Hi=Stat.Val75 + 3 * (Stat.Val75 - Stat.Val50);
 										Low=Stat.Val25 - 3 * (Stat.Val50 - Stat.Val25);
 									}
-									if (this_obj.DataFilter.NoSuspected)
+									if (sourceObj.DataFilter.NoSuspected)
 									{
 										Hi=Stat.Val75 + 1.5 * (Stat.Val75 - Stat.Val50);
 										Low=Stat.Val25 - 1.5 * (Stat.Val50 - Stat.Val25);
 									}
 									for (int i=0; i < CurrentData.GetLength(0); i++)
 									{
-										if (CurrentData[i, this_obj.DataFilter.DataColumns[3]] <= Hi && CurrentData[i, this_obj.DataFilter.DataColumns[3]] >= Low)
+										if (CurrentData[i, sourceObj.DataFilter.DataColumns[3]] <= Hi && CurrentData[i, sourceObj.DataFilter.DataColumns[3]] >= Low)
 											CountD++;
 									}
-									Stat=null;
 									//section type
 									int[] SectionType=new int[4];
 									if (SD.Plane == 0)
 									{
 										SectionType[0]=1; SectionType[1]=2; SectionType[2]=0; SectionType[3]=3;
-										oldObj.OutCome.AxisXTitle="Y";
-										oldObj.OutCome.AxisYTitle="Z";
-										oldObj.OutCome.LegendDescription="X=" + SD.Position;
+										sectionObj.OutCome.AxisXTitle="Y";
+										sectionObj.OutCome.AxisYTitle="Z";
+										sectionObj.OutCome.LegendDescription="X=" + SD.Position;
 									}
 									else if (SD.Plane == 1)
 									{
 										SectionType[0]=0; SectionType[1]=2; SectionType[2]=1; SectionType[3]=3;
-										oldObj.OutCome.AxisXTitle="X";
-										oldObj.OutCome.AxisYTitle="Z";
-										oldObj.OutCome.LegendDescription="Y=" + SD.Position;
+										sectionObj.OutCome.AxisXTitle="X";
+										sectionObj.OutCome.AxisYTitle="Z";
+										sectionObj.OutCome.LegendDescription="Y=" + SD.Position;
 									}
 									else
 									{
 										SectionType[0]=0; SectionType[1]=1; SectionType[2]=2; SectionType[3]=3;
-										oldObj.OutCome.AxisXTitle="X";
-										oldObj.OutCome.AxisYTitle="Y";
-										oldObj.OutCome.LegendDescription="Z=" + SD.Position;
+										sectionObj.OutCome.AxisXTitle="X";
+										sectionObj.OutCome.AxisYTitle="Y";
+										sectionObj.OutCome.LegendDescription="Z=" + SD.Position;
 									}
 									double[,] FilteredData=new double[CountD, 4];
 									int CountI=0;
 									for (int i=0; i < CurrentData.GetLength(0); i++)
 									{
-										if (CurrentData[i, this_obj.DataFilter.DataColumns[3]] <= Hi && CurrentData[i, this_obj.DataFilter.DataColumns[3]] >= Low)
+										if (CurrentData[i, sourceObj.DataFilter.DataColumns[3]] <= Hi && CurrentData[i, sourceObj.DataFilter.DataColumns[3]] >= Low)
 										{
 											for (int j=0; j < 4; j++)
 											{
 												// A missing coordinate column is written as 0
 												// explicitly, so the fixed axis still has a value.
-												if (this_obj.DataFilter.DataColumns[SectionType[j]] != -1)
+												if (sourceObj.DataFilter.DataColumns[SectionType[j]] != -1)
 												{
-													FilteredData[CountI, j]=CurrentData[i, this_obj.DataFilter.DataColumns[SectionType[j]]];
+													FilteredData[CountI, j]=CurrentData[i, sourceObj.DataFilter.DataColumns[SectionType[j]]];
 												}
 												else
 												{
@@ -268,21 +266,21 @@ namespace Lanrato
 										}
 									}
 									//set section
-									oldObj.Process=new LanratoProcessor();
-									oldObj.DataFilter=new LanratoData();
-									oldObj.CopyDatafilterFrom(this_obj.DataFilter);
-									oldObj.Process.KrigingSettings=new LanratoKriging();
-									oldObj.Process.CopyKrigingSettingFrom(this_obj.Process.KrigingSettings);
-									oldObj.Process.ProcessOutput=new LanratoOutput();
-									oldObj.OutCome.Title=this_obj.OutCome.Title;
-									oldObj.ID=this.lastID;
+									sectionObj.Process=new LanratoProcessor();
+									sectionObj.DataFilter=new LanratoData();
+									sectionObj.CopyDatafilterFrom(sourceObj.DataFilter);
+									sectionObj.Process.KrigingSettings=new LanratoKriging();
+									sectionObj.Process.CopyKrigingSettingFrom(sourceObj.Process.KrigingSettings);
+									sectionObj.Process.ProcessOutput=new LanratoOutput();
+									sectionObj.OutCome.Title=sourceObj.OutCome.Title;
+									sectionObj.ID=this.lastID;
 									// The copied kriging settings are turned into a single section
 									// at BaseLeveL = SD.Position. The copy goes through the Copy*
 									// methods, so the source object's settings are left unchanged.
-									oldObj.Process.KrigingSettings.SectionsNo=1;
-									oldObj.Process.KrigingSettings.Section=true;
-									oldObj.Process.KrigingSettings.BaseLeveL=SD.Position;
-									oldObj.OutCome.LabelDecimalPlaces=this_obj.OutCome.LabelDecimalPlaces;
+									sectionObj.Process.KrigingSettings.SectionsNo=1;
+									sectionObj.Process.KrigingSettings.Section=true;
+									sectionObj.Process.KrigingSettings.BaseLeveL=SD.Position;
+									sectionObj.OutCome.LabelDecimalPlaces=sourceObj.OutCome.LabelDecimalPlaces;
 									if (CurrentData!=null)
 									{
 										//make custom data for each single object
@@ -298,74 +296,74 @@ namespace Lanrato
 										// Model_Setting is built from the full CurrentData and the
 										// unswapped columns. The column swap below happens only
 										// after this construction.
-										Model_Setting KM=new Model_Setting(CurrentData, ref oldObj, ref statusLabel, ref pgsProg, ValidObjects);
+										Model_Setting KM=new Model_Setting(CurrentData, ref sectionObj, ref statusLabel, ref pgsProg, ValidObjects);
 										if (SD.Plane == 0)
 										{
-											// This reorders oldObj's columns to match the
+											// This reorders sectionObj's columns to match the
 											// SectionType layout (Y, Z, X, W). When Z is unmapped
 											// (-1), slot 1 keeps its old column.
-											int X=oldObj.DataFilter.DataColumns[0];
-											int Y=oldObj.DataFilter.DataColumns[1];
-											int Z=oldObj.DataFilter.DataColumns[2];
-											int W=oldObj.DataFilter.DataColumns[3];
-											oldObj.DataFilter.DataColumns[0]=Y;
+											int X=sectionObj.DataFilter.DataColumns[0];
+											int Y=sectionObj.DataFilter.DataColumns[1];
+											int Z=sectionObj.DataFilter.DataColumns[2];
+											int W=sectionObj.DataFilter.DataColumns[3];
+											sectionObj.DataFilter.DataColumns[0]=Y;
 											if (Z != -1)
-												oldObj.DataFilter.DataColumns[1]=Z;
-											oldObj.DataFilter.DataColumns[2]=X;
-											oldObj.DataFilter.DataColumns[3]=W;
-											oldObj.Process.KrigingSettings.SectionSource="section on " + this_obj.OutCome.Title + ", while X=" + SD.Position;
+												sectionObj.DataFilter.DataColumns[1]=Z;
+											sectionObj.DataFilter.DataColumns[2]=X;
+											sectionObj.DataFilter.DataColumns[3]=W;
+											sectionObj.Process.KrigingSettings.SectionSource="section on " + sourceObj.OutCome.Title + ", while X=" + SD.Position;
 										}
 										else if (SD.Plane == 1)
 										{
-											int X=oldObj.DataFilter.DataColumns[0];
-											int Y=oldObj.DataFilter.DataColumns[1];
-											int Z=oldObj.DataFilter.DataColumns[2];
-											int W=oldObj.DataFilter.DataColumns[3];
-											oldObj.DataFilter.DataColumns[0]=X;
+											int X=sectionObj.DataFilter.DataColumns[0];
+											int Y=sectionObj.DataFilter.DataColumns[1];
+											int Z=sectionObj.DataFilter.DataColumns[2];
+											int W=sectionObj.DataFilter.DataColumns[3];
+											sectionObj.DataFilter.DataColumns[0]=X;
 											if (Z != -1)
-												oldObj.DataFilter.DataColumns[1]=Z;
-											oldObj.DataFilter.DataColumns[2]=Y;
-											oldObj.DataFilter.DataColumns[3]=W;
-											oldObj.Process.KrigingSettings.SectionSource="section on " + this_obj.OutCome.Title + ", while Y=" + SD.Position;
+												sectionObj.DataFilter.DataColumns[1]=Z;
+											sectionObj.DataFilter.DataColumns[2]=Y;
+											sectionObj.DataFilter.DataColumns[3]=W;
+											sectionObj.Process.KrigingSettings.SectionSource="section on " + sourceObj.OutCome.Title + ", while Y=" + SD.Position;
 										}
 										else
-											oldObj.Process.KrigingSettings.SectionSource="section on " + this_obj.OutCome.Title + ", while Z=" + SD.Position;
-										if (this_obj.Process.KrigingSettings.Simulation)
+											sectionObj.Process.KrigingSettings.SectionSource="section on " + sourceObj.OutCome.Title + ", while Z=" + SD.Position;
+										if (sourceObj.Process.KrigingSettings.Simulation)
 											KM.Text+=" - Section on Simulated Model";
 										else
 											KM.Text+=" - Section on Estimated Model";
 										if (KM.ShowDialog()  == DialogResult.OK)
 										{
-											if (!(this_obj.Process.KrigingSettings.Simulation))
+											if (!(sourceObj.Process.KrigingSettings.Simulation))
 											{
 												statusLabel.Text="Kriging";
-												Kriging KrigObj=new Kriging(FilteredData, ref oldObj, ref statusLabel, ref pgsProg);
+												new Kriging(FilteredData, ref sectionObj, ref statusLabel, ref pgsProg);
 												// The value range of the result is widened to cover
 												// at least the source model's user min and max, so
 												// section colours line up with the source.
-												if (oldObj.Process.ProcessOutput.WUserMax < this_obj.Process.ProcessOutput.WUserMax)
-													oldObj.Process.ProcessOutput.WUserMax=this_obj.Process.ProcessOutput.WUserMax;
-												if (oldObj.Process.ProcessOutput.WUserMin > this_obj.Process.ProcessOutput.WUserMin)
-													oldObj.Process.ProcessOutput.WUserMin=this_obj.Process.ProcessOutput.WUserMin;
-												oldObj.OutCome.Title="Estimated Section_" + oldObj.ID + "\n(on " + this_obj.OutCome.Title + ")";
-												oldObj.Process.KrigingSettings.SectionSource="Estimated " + oldObj.Process.KrigingSettings.SectionSource;
+												if (sectionObj.Process.ProcessOutput.WUserMax < sourceObj.Process.ProcessOutput.WUserMax)
+													sectionObj.Process.ProcessOutput.WUserMax=sourceObj.Process.ProcessOutput.WUserMax;
+												if (sectionObj.Process.ProcessOutput.WUserMin > sourceObj.Process.ProcessOutput.WUserMin)
+													sectionObj.Process.ProcessOutput.WUserMin=sourceObj.Process.ProcessOutput.WUserMin;
+												sectionObj.OutCome.Title="Estimated Section_" + sectionObj.ID + "\n(on " + sourceObj.OutCome.Title + ")";
+												sectionObj.Process.KrigingSettings.SectionSource="Estimated " + sectionObj.Process.KrigingSettings.SectionSource;
 											}
 											else
 											{
 												statusLabel.Text="Kriging";
-												Simulate SimObj=new Simulate(FilteredData, ref oldObj, ref statusLabel, ref pgsProg);
-												if (oldObj.Process.ProcessOutput.WUserMax < this_obj.Process.ProcessOutput.WUserMax)
-													oldObj.Process.ProcessOutput.WUserMax=this_obj.Process.ProcessOutput.WUserMax;
-												if (oldObj.Process.ProcessOutput.WUserMin > this_obj.Process.ProcessOutput.WUserMin)
-													oldObj.Process.ProcessOutput.WUserMin=this_obj.Process.ProcessOutput.WUserMin;
-												oldObj.OutCome.Title="Simulated Section_" + oldObj.ID + "\n(on " + this_obj.OutCome.Title + ")";
-												oldObj.Process.KrigingSettings.SectionSource="Simulated " + oldObj.Process.KrigingSettings.SectionSource;
+												new Simulate(FilteredData, ref sectionObj, ref statusLabel, ref pgsProg);
+												if (sectionObj.Process.ProcessOutput.WUserMax < sourceObj.Process.ProcessOutput.WUserMax)
+													sectionObj.Process.ProcessOutput.WUserMax=sourceObj.Process.ProcessOutput.WUserMax;
+												if (sectionObj.Process.ProcessOutput.WUserMin > sourceObj.Process.ProcessOutput.WUserMin)
+													sectionObj.Process.ProcessOutput.WUserMin=sourceObj.Process.ProcessOutput.WUserMin;
+												sectionObj.OutCome.Title="Simulated Section_" + sectionObj.ID + "\n(on " + sourceObj.OutCome.Title + ")";
+												sectionObj.Process.KrigingSettings.SectionSource="Simulated " + sectionObj.Process.KrigingSettings.SectionSource;
 											}
 											// The section object is added to the list only when the
 											// model dialog is confirmed.
 											this.lastID++;
-											this.ObjectsArr.Add(oldObj);
-											this.lstObjects.Items.Add(oldObj.ID + "-" + oldObj.OutCome.Title, 6);
+											this.ObjectsArr.Add(sectionObj);
+											this.lstObjects.Items.Add(sectionObj.ID + "-" + sectionObj.OutCome.Title, 6);
 											this.lstObjects.Items[this.lstObjects.Items.Count-1].Selected=true;
 											this.Dirty=true;
 										}
@@ -373,7 +371,7 @@ namespace Lanrato
 									}
 									// The DataFilter is dropped after the object has been stored
 									// in ObjectsArr, so the listed section keeps no data filter.
-									oldObj.DataFilter=null;
+									sectionObj.DataFilter=null;
 								}
 								else
 									MessageBox.Show("Data file does not contain enough columns to read", "Failed to read Data", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -79,7 +79,7 @@ namespace Lanrato
                     // ny is the step between the first two grid nodes along the second index, used
                     // as the height of the padding row when the source has a single plane; it
                     // needs at least two columns in that index.
-                    double ny = (double)(selectedChart.Process.ProcessOutput.SectionGrids[0, 1, 0].Y - selectedChart.Process.ProcessOutput.SectionGrids[0, 0, 0].Y);
+                    double ny = selectedChart.Process.ProcessOutput.SectionGrids[0, 1, 0].Y - selectedChart.Process.ProcessOutput.SectionGrids[0, 0, 0].Y;
                     for (int j = 0; j < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(1); j++)
                         for (int k = 0; k < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2); k++)
                             for (int i = 0; i < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(0); i++)
@@ -91,9 +91,9 @@ namespace Lanrato
                                     if (i != selectedChart.Process.ProcessOutput.SectionGrids.GetLength(0) - 1)
                                         if (sd.Position - selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X > selectedChart.Process.ProcessOutput.SectionGrids[i + 1, j, k].X - sd.Position)
                                             W = selectedChart.Process.ProcessOutput.SectionGrids[i + 1, j, k].W;
-                                    Result.Process.ProcessOutput.SectionGrids[j, k, 0] = new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z, (double)sd.Position, W);
+                                    Result.Process.ProcessOutput.SectionGrids[j, k, 0] = new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z, sd.Position, W);
                                     if (selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2) == 1)
-                                        Result.Process.ProcessOutput.SectionGrids[j, 1, 0] = new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z + ny, (double)sd.Position, double.NaN);
+                                        Result.Process.ProcessOutput.SectionGrids[j, 1, 0] = new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z + ny, sd.Position, double.NaN);
                                 }
                                 else
                                 {
@@ -104,10 +104,10 @@ namespace Lanrato
                                     if (i == 0)
                                     {
                                         Result.Process.ProcessOutput.SectionGrids[j, k, 0] =
-                                            new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y,
-                                            (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z, (double)sd.Position, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].W);
+                                            new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y,
+                                            selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z, sd.Position, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].W);
                                         if (selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2) == 1)
-                                            Result.Process.ProcessOutput.SectionGrids[j, 1, 0] = new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z + ny, (double)sd.Position, double.NaN);
+                                            Result.Process.ProcessOutput.SectionGrids[j, 1, 0] = new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z + ny, sd.Position, double.NaN);
                                     }
                                     // Stops the X scan for this (j, k) once the position is
                                     // passed; nodes further along are never read.
@@ -131,7 +131,7 @@ namespace Lanrato
                     }
                     // Same padding step as the X-plane case, but measured along the first index,
                     // which here is the in-plane horizontal axis.
-                    double ny = (double)(selectedChart.Process.ProcessOutput.SectionGrids[1, 0, 0].X - selectedChart.Process.ProcessOutput.SectionGrids[0, 0, 0].X);
+                    double ny = selectedChart.Process.ProcessOutput.SectionGrids[1, 0, 0].X - selectedChart.Process.ProcessOutput.SectionGrids[0, 0, 0].X;
                     for (int i = 0; i < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(0); i++)
                         for (int k = 0; k < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2); k++)
                             for (int j = 0; j < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(1); j++)
@@ -143,9 +143,9 @@ namespace Lanrato
                                     if (j != selectedChart.Process.ProcessOutput.SectionGrids.GetLength(1) - 1)
                                         if (sd.Position - selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y > selectedChart.Process.ProcessOutput.SectionGrids[i, j + 1, k].Y - sd.Position)
                                             W = selectedChart.Process.ProcessOutput.SectionGrids[i, j + 1, k].W;
-                                    Result.Process.ProcessOutput.SectionGrids[i, k, 0] = new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X, (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z, (double)sd.Position, W);
+                                    Result.Process.ProcessOutput.SectionGrids[i, k, 0] = new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z, sd.Position, W);
                                     if (selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2) == 1)
-                                        Result.Process.ProcessOutput.SectionGrids[i, 1, 0] = new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X, (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z + ny, (double)sd.Position, double.NaN);
+                                        Result.Process.ProcessOutput.SectionGrids[i, 1, 0] = new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z + ny, sd.Position, double.NaN);
                                 }
                                 else
                                 {
@@ -154,10 +154,10 @@ namespace Lanrato
                                     if (j == 0)
                                     {
                                         Result.Process.ProcessOutput.SectionGrids[i, k, 0] =
-                                            new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X,
-                                            (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z, (double)sd.Position, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].W);
+                                            new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X,
+                                            selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z, sd.Position, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].W);
                                         if (selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2) == 1)
-                                            Result.Process.ProcessOutput.SectionGrids[i, 1, 0] = new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X, (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z + ny, (double)sd.Position, double.NaN);
+                                            Result.Process.ProcessOutput.SectionGrids[i, 1, 0] = new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z + ny, sd.Position, double.NaN);
                                     }
                                     break;
                                 }
@@ -177,20 +177,20 @@ namespace Lanrato
                             for (int k = 0; k < selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2); k++)
                                 if (sd.Position <= selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z && k == 0)//The first plane
                                 {
-                                    Result.Process.ProcessOutput.SectionGrids[i, j, 0] = (LanratoPoint)new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X,
-                                        (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, (double)sd.Position, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].W);
+                                    Result.Process.ProcessOutput.SectionGrids[i, j, 0] = new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X,
+                                        selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, sd.Position, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].W);
                                 }
                                 else if (sd.Position >= selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z && k == selectedChart.Process.ProcessOutput.SectionGrids.GetLength(2) - 1)//the last plane
                                 {
-                                    Result.Process.ProcessOutput.SectionGrids[i, j, 0] = (LanratoPoint)new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X,
-                                        (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, (double)sd.Position, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].W);
+                                    Result.Process.ProcessOutput.SectionGrids[i, j, 0] = new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X,
+                                        selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, sd.Position, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].W);
                                 }
                                 else if (sd.Position >= selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z)
                                 {
                                     //linear interpolation 
                                     double n = Math.Round((sd.Position - selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z) / (selectedChart.Process.ProcessOutput.SectionGrids[i, j, k + 1].Z - selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Z), 4);
                                     n = selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].W * (1.0 - n) + selectedChart.Process.ProcessOutput.SectionGrids[i, j, k + 1].W * n;
-                                    Result.Process.ProcessOutput.SectionGrids[i, j, 0] = new LanratoPoint((double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X, (double)selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, (double)sd.Position, n);
+                                    Result.Process.ProcessOutput.SectionGrids[i, j, 0] = new LanratoPoint(selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].X, selectedChart.Process.ProcessOutput.SectionGrids[i, j, k].Y, sd.Position, n);
                                 }
                 }
                 Result.OutCome.Title = "Direct Section_" + Result.ID.ToString() + "\n(on " + selectedChart.OutCome.Title + ")";
@@ -198,19 +198,18 @@ namespace Lanrato
                 lastID++;
                 ObjectsArr.Add(Result);
 
-                //Flags
-                int Flags = 0;
+                int imageIndex = 0;
                 // Picks the list icon by model kind: section 6, simulation 4, other kriging 3,
                 // anything else 8. Here the result is always a section.
                 if (Result.Process.KrigingSettings != null)
                 {
-                    if (Result.Process.KrigingSettings.Section) Flags = 6; else
-                        if (Result.Process.KrigingSettings.Simulation) Flags = 4; else Flags = 3;
+                    if (Result.Process.KrigingSettings.Section) imageIndex = 6; else
+                        if (Result.Process.KrigingSettings.Simulation) imageIndex = 4; else imageIndex = 3;
                 }
-                else Flags = 8;
+                else imageIndex = 8;
                 // The list text starts with "ID-", which the combination menu parses back into an
                 // ID.
-                lstObjects.Items.Add(Result.ID + "-" + Result.OutCome.Title, Flags);
+                lstObjects.Items.Add(Result.ID + "-" + Result.OutCome.Title, imageIndex);
                 lstObjects.Items[lstObjects.Items.Count - 1].Selected = true;
                 Dirty = true;
             }
@@ -224,32 +223,32 @@ namespace Lanrato
             toolbtnGetDist.Checked = false;
             // The four pick modes and distance mode exclude each other: every other mode's menu
             // item and toolbar button is unchecked, then the clicked one toggles.
-            ToolStripMenuItem newM = (ToolStripMenuItem)(sender);
-            if (newM.Name != "mnPixelData")
+            ToolStripMenuItem item = (ToolStripMenuItem)sender;
+            if (item.Name != "mnPixelData")
             {
                 mnPixelData.Checked = false;
                 toolBtnGetpix.Checked = false;
             }
-            if (newM.Name != "mnXYZVals")
+            if (item.Name != "mnXYZVals")
             {
                 mnXYZVals.Checked = false;
                 toolBtnGetVal.Checked = false;
             }
-            if (newM.Name != "mnXYExVal")
+            if (item.Name != "mnXYExVal")
             {
                 mnXYExVal.Checked = false;
                 toolBtnGetex.Checked = false;
             }
-            if (newM.Name != "mnXYInVal")
+            if (item.Name != "mnXYInVal")
             {
                 mnXYInVal.Checked = false;
                 toolBtnGetInt.Checked = false;
             }
-            newM.Checked = !newM.Checked;
+            item.Checked = !item.Checked;
             // Clearing the pick box drops any previous pick so it cannot mix with the new mode.
             txtPick.Text = "";
             txtPick.Tag = null;
-            pnlPick.Visible = newM.Checked;
+            pnlPick.Visible = item.Checked;
         }
 
         //Distance
@@ -259,22 +258,22 @@ namespace Lanrato
             toolbtnGetDist.Checked = mnGetDist.Checked;
         }
 
-        //Edit Section
+        //Models Combination
         private void modelsCombinationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ArrayList spn = new ArrayList();
-            ArrayList sp = new ArrayList();
-            ArrayList cl = new ArrayList();
-            // Only models that have section grids are offered for combination; cl holds each
+            ArrayList names = new ArrayList();
+            ArrayList grids = new ArrayList();
+            ArrayList levels = new ArrayList();
+            // Only models that have section grids are offered for combination; levels holds each
             // model's current level converted to a zero-based index.
             for (int i = 0; i < lstObjects.Items.Count; i++)
             {
                 LanratoObject chart = (LanratoObject)ObjectsArr[i];
                 if (chart.Process.ProcessOutput.SectionGrids != null)
                 {
-                    spn.Add(lstObjects.Items[i].Text);
-                    sp.Add(chart.Process.ProcessOutput.SectionGrids);
-                    cl.Add(chart.OutCome.CurrentLevel - 1);
+                    names.Add(lstObjects.Items[i].Text);
+                    grids.Add(chart.Process.ProcessOutput.SectionGrids);
+                    levels.Add(chart.OutCome.CurrentLevel - 1);
                 }
             }
             mainTab.SelectedIndex = 1;
@@ -290,8 +289,8 @@ namespace Lanrato
             Result.ID = lastID;
             #endregion
 
-            Combinate Cd = new Combinate(spn, sp, cl, ref Result, ref statusLabel, ref pgsProg);
-            if (Cd.ShowDialog() == DialogResult.OK)
+            Combinate combinate = new Combinate(names, grids, levels, ref Result, ref statusLabel, ref pgsProg);
+            if (combinate.ShowDialog() == DialogResult.OK)
             {
                 // The dialog reports failure by leaving a status text other than "Ready"; in that
                 // case no object is added and the progress bar is reset.
@@ -328,7 +327,7 @@ namespace Lanrato
                     statusLabel.Text = "Ready";
                 }
             }
-            Cd.Dispose();
+            combinate.Dispose();
         }
         private void mnCutFilter_Click(object sender, EventArgs e)
         {
@@ -348,7 +347,6 @@ namespace Lanrato
             Result.ID = lastID;
             Result.Process.KrigingSettings.SectionsNo = 1;
             Result.Process.KrigingSettings.Section = true;
-            Result.Process.KrigingSettings.SectionsNo = 1;
             Result.Process.ProcessOutput.WUserMax = selectedChart.Process.ProcessOutput.WUserMax;
             Result.Process.ProcessOutput.WUserMin = selectedChart.Process.ProcessOutput.WUserMin;
             Result.Process.ProcessOutput.OutDots = new LanratoPoint[selectedChart.Process.ProcessOutput.OutDots.Length];
@@ -381,14 +379,14 @@ namespace Lanrato
             Result.OutCome.LabelsWShow = false;
             lastID++;
             ObjectsArr.Add(Result);
-            int flags = 0;
+            int imageIndex = 0;
             if (Result.Process.KrigingSettings != null)
             {
-                if (Result.Process.KrigingSettings.Section) flags = 6; else
-                    if (Result.Process.KrigingSettings.Simulation) flags = 4; else flags = 3;
+                if (Result.Process.KrigingSettings.Section) imageIndex = 6; else
+                    if (Result.Process.KrigingSettings.Simulation) imageIndex = 4; else imageIndex = 3;
             }
-            else flags = 8;
-            lstObjects.Items.Add(Result.ID + "-" + Result.OutCome.Title, flags);
+            else imageIndex = 8;
+            lstObjects.Items.Add(Result.ID + "-" + Result.OutCome.Title, imageIndex);
             lstObjects.Items[lstObjects.Items.Count - 1].Selected = true;
             Dirty = true;
         }
@@ -436,7 +434,7 @@ namespace Lanrato
                 if (lstObjects.SelectedItems.Count != 0)
                 {
                     sd.Filter = "TextFile(*.txt)|*.txt|JPEG File Format(*.jpg)|*.jpg|Bitmap File Format(*.bmp)|*.bmp|PNG File Format(*.png)|*.png|Enhanced Meta File Format(*.emf)|*.emf";
-                    ChatViewer KV = (ChatViewer)(pnlCharts.Controls[0]);
+                    ChatViewer chv = (ChatViewer)pnlCharts.Controls[0];
                     // Only the part of the list text before the first line break goes into the
                     // file name.
                     if (lstObjects.SelectedItems[0].Text.Contains("\n"))
@@ -449,17 +447,17 @@ namespace Lanrato
                         // so it is left out of the image; it is then restored to the state of the
                         // tool menu item. The closed dialog's window goes first, and Redraw then
                         // paints every panel of the chart, which their own repaints may have blanked.
-                        KV.DisplayToolbar(false);
+                        chv.DisplayToolbar(false);
                         Application.DoEvents();
-                        KV.Refresh();
-                        KV.Redraw();
+                        chv.Refresh();
+                        chv.Redraw();
                         //New BitMap
-                        Bitmap bit = new Bitmap(KV.Width, KV.Height);
+                        Bitmap bit = new Bitmap(chv.Width, chv.Height);
                         //Get Graphic
                         Graphics gr = Graphics.FromImage(bit);
                         //Capture Image
-                        gr.CopyFromScreen(KV.PointToScreen(new Point(0, 0)), new Point(0, 0), KV.Bounds.Size);
-                        KV.DisplayToolbar(mnModelTool.Checked);
+                        gr.CopyFromScreen(chv.PointToScreen(new Point(0, 0)), new Point(0, 0), chv.Bounds.Size);
+                        chv.DisplayToolbar(mnModelTool.Checked);
                         #endregion
                         if (sd.FilterIndex == 1)
                         {
@@ -508,7 +506,7 @@ namespace Lanrato
                             // into it as vector output rather than the captured pixels.
                             Metafile mf = new Metafile(sd.FileName, hdc, new Rectangle(0, 0, bit.Width, bit.Height), MetafileFrameUnit.Pixel, System.Drawing.Imaging.EmfType.EmfOnly);
                             Graphics gr2 = Graphics.FromImage(mf);
-                            KV.GetWmf(gr2);
+                            chv.GetWmf(gr2);
                             gr2.Dispose();
                             mf.Dispose();
                             // The device context must be released before the Graphics that lent it

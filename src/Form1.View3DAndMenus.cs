@@ -12,7 +12,6 @@ using System.Collections.Generic;
 
 namespace Lanrato
 {
-  ///here the class Form1 - form 
   public partial class Form1 : System.Windows.Forms.Form
   {
     #region Other Functions
@@ -353,7 +352,7 @@ namespace Lanrato
     }
     #endregion
 
-    #region Menues and Basic Functions
+    #region Menus and Basic Functions
     private void mnEdit_DropDownOpening(object sender, System.EventArgs e)
     {
       if (mainTab.SelectedIndex == 0)
@@ -428,14 +427,14 @@ namespace Lanrato
           this.mnNew_Click(null, null);
           try
           {
-            string Path2 = mnSend.Text.Remove(mnSend.Text.LastIndexOf("."), 4) + "dat.xml";
-            if (!File.Exists(Path2))
+            string XMLpath = mnSend.Text.Remove(mnSend.Text.LastIndexOf("."), 4) + "dat.xml";
+            if (!File.Exists(XMLpath))
             {
               MessageBox.Show("Lanrato Connot open project file because related data file is not " +
                 "located near project file.", "LanraTo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
               return;
             }
-            dataSheets.XMLURL = Path2;
+            dataSheets.XMLURL = XMLpath;
             dataSheets.DisplayToolbar = mnDataTool.Checked;
 
             using (System.IO.Stream stream = System.IO.File.Open(mnSend.Text, System.IO.FileMode.Open))
@@ -452,26 +451,26 @@ namespace Lanrato
             for (int i = 0; i < ObjectsArr.Count; i++)
             {
               LanratoObject go = (LanratoObject)ObjectsArr[i];
-              int picClass = 0;
+              int imageIndex = 0;
               if (go.Process.PlotSettings != null)
-                picClass = 0;
+                imageIndex = 0;
               else if (go.Process.HystoSettings != null)
-                picClass = 1;
+                imageIndex = 1;
               else if (go.Process.VarioSettings != null)
-                picClass = 2;
+                imageIndex = 2;
               else if (go.Process.CrossSettings != null)
-                picClass = 7;
+                imageIndex = 7;
               else if (go.Process.MultiModelSettings != null)
-                picClass = 5;
+                imageIndex = 5;
               else if (go.Process.KrigingSettings != null)
               {
                 if (go.Process.KrigingSettings.Section)
-                  picClass = 6;
+                  imageIndex = 6;
                 else if (go.Process.KrigingSettings.Simulation)
-                  picClass = 4;
-                else picClass = 3;
+                  imageIndex = 4;
+                else imageIndex = 3;
               }
-              lstObjects.Items.Add(go.ID + "-" + go.OutCome.Title, picClass);
+              lstObjects.Items.Add(go.ID + "-" + go.OutCome.Title, imageIndex);
               if (lastID < go.ID)
                 lastID = go.ID;
             }

@@ -133,7 +133,7 @@ namespace Lanrato
           {
             try
             {
-              double d = double.Parse(dataSheets.ActiveWorkbook.ActiveSheet.Cells[r, c].Value2.ToString());
+              double.Parse(dataSheets.ActiveWorkbook.ActiveSheet.Cells[r, c].Value2.ToString());
             }
             catch
             {
@@ -460,7 +460,6 @@ namespace Lanrato
       }
       lsb.Dispose();
       g.Dispose();
-      g = null;
     }
 
     private void dataSheets_Enter(object sender, System.EventArgs e)
@@ -636,18 +635,18 @@ namespace Lanrato
         collectData(this.CurrentData);
         if (CurrentData != null)
         {
-          ArrayList vc = new ArrayList();
+          ArrayList variograms = new ArrayList();
           for (int i=0;i<ObjectsArr.Count;i++)
           {
             LanratoObject g=(LanratoObject)ObjectsArr[i];
             if (g.Process.VarioSettings != null)
-              vc.Add(g);
+              variograms.Add(g);
           }
           
           statusLabel.Text = "Kriging";
           // gd, the status label and the progress bar are passed by reference so the dialog can
-          // fill the model and report progress. Existing variogram objects are offered as vc.
-          Model_Setting model = new Model_Setting(CurrentData, ref gd, ref statusLabel, ref pgsProg, vc);
+          // fill the model and report progress. The existing variogram models are offered too.
+          Model_Setting model = new Model_Setting(CurrentData, ref gd, ref statusLabel, ref pgsProg, variograms);
           model.Text += " - Kriging Estimation";
           if (model.ShowDialog() == DialogResult.OK)
             if (pgsProg.Tag.ToString() != "cancel")
@@ -681,16 +680,16 @@ namespace Lanrato
         // Any failure here, such as a missing key or a value too short, rewrites the default
         // layout "11100000100" and applies it.
         char[] s = q.GetValue("view").ToString().ToCharArray();
-        mnPropertyBar.Checked = s[0] == '1' ? true : false;
-        mnExplorBar.Checked = s[1] == '1' ? true : false;
-        mnToolBar.Checked = s[2] == '1' ? true : false;
-        mnDataTool.Checked = s[3] == '1' ? true : false;
-        mnModelTool.Checked = s[4] == '1' ? true : false;
-        mnModellingTool.Checked = s[5] == '1' ? true : false;
-        mnInquiryTool.Checked = s[6] == '1' ? true : false;
-        mntool16.Checked = s[7] == '1' ? true : false;
-        mntool24.Checked = s[8] == '1' ? true : false;
-        mntool32.Checked = s[9] == '1' ? true : false;
+        mnPropertyBar.Checked = s[0] == '1';
+        mnExplorBar.Checked = s[1] == '1';
+        mnToolBar.Checked = s[2] == '1';
+        mnDataTool.Checked = s[3] == '1';
+        mnModelTool.Checked = s[4] == '1';
+        mnModellingTool.Checked = s[5] == '1';
+        mnInquiryTool.Checked = s[6] == '1';
+        mntool16.Checked = s[7] == '1';
+        mntool24.Checked = s[8] == '1';
+        mntool32.Checked = s[9] == '1';
         mainTab.SelectedIndex = int.Parse(s[10].ToString());
       }
       catch
@@ -768,13 +767,13 @@ namespace Lanrato
     {
       if (lstObjects.SelectedItems.Count != 0)
       {
-        int inx = lstObjects.SelectedItems[0].Index;
+        int index = lstObjects.SelectedItems[0].Index;
         if (MessageBox.Show("Are you sure you want to remove " + lstObjects.SelectedItems[0].Text + "?", "Lanrato project", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
         {
           // ObjectsArr and lstObjects share indices, so both must be removed from at the same
           // position.
-          this.ObjectsArr.RemoveAt(inx);
-          lstObjects.Items.RemoveAt(inx);
+          this.ObjectsArr.RemoveAt(index);
+          lstObjects.Items.RemoveAt(index);
           if (lstObjects.Items.Count != 0)
             lstObjects.Items[lstObjects.Items.Count - 1].Selected = true;
           else
