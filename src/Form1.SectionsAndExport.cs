@@ -418,7 +418,7 @@ namespace Lanrato
                             {
                                 string s = "";
                                 for (int j = 1; j <= dataSheets.ActiveSheet.UsedRange.Columns.Count; j++)
-                                    s += Convert.ToString(((Microsoft.Office.Interop.Owc11.Range)dataSheets.ActiveSheet.Cells[i, j]).Value2) + "\t";
+                                    s += Convert.ToString(dataSheets.ActiveSheet.Cells[i, j].Value2) + "\t";
                                 tw.WriteLine(s);
                             }
                         }

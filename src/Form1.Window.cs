@@ -22,7 +22,6 @@ namespace Lanrato
     private bool Dirty = false;
     private ArrayList dataRedos = new ArrayList();
     private ArrayList dataUndos = new ArrayList();
-    private bool dataSaveDos = true;
     /// <summary>
     /// Required designer variable.
     /// </summary>
@@ -453,7 +452,7 @@ namespace Lanrato
       {
         LanratoPoint gp = arr[i];
         lsb.Dispose();
-        lsb = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(i * pnlHyst.Width / arr.Length, pnlHyst.Height - (int)(gp.Y * pnlHyst.Height / maxarr), 5, pnlHyst.Height), Color.Blue, Color.LightBlue, (float)-10);
+        lsb = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(i * pnlHyst.Width / arr.Length, pnlHyst.Height - (int)(gp.Y * pnlHyst.Height / maxarr), 5, pnlHyst.Height), Color.Blue, Color.LightBlue, -10);
         g.FillRectangle(lsb, i * pnlHyst.Width / arr.Length, pnlHyst.Height - (int)(gp.Y * pnlHyst.Height / maxarr), 5, pnlHyst.Height);
         using (Pen pen = new Pen(Color.Black))
           g.DrawRectangle(pen, i * pnlHyst.Width / arr.Length, pnlHyst.Height - (int)(gp.Y * pnlHyst.Height / maxarr), 5, pnlHyst.Height);
