@@ -17,7 +17,7 @@ namespace Lanrato {
       // divide by zero, so the range is widened by the group count, giving a width of one per
       // group.
       if (maxValue == minValue)
-        maxValue += (double) gd.Process.HystoSettings.GroupsNo;
+        maxValue += gd.Process.HystoSettings.GroupsNo;
       // More groups than samples would leave bins that can never fill, so the group count is
       // capped at the sample count; this writes back into the shared settings.
       if (gd.Process.HystoSettings.GroupsNo > usedData.GetLength(0))
@@ -26,20 +26,19 @@ namespace Lanrato {
       // rather than a count.
       if (gd.Process.HystoSettings.HystoType == HystogramType.ProbabilityPlot || gd.Process.HystoSettings.HystoType == HystogramType.NormalizeProbabilityPlot)
         gd.Process.HystoSettings.GroupsNo = usedData.GetLength(0);
-      double groupWidth = (maxValue - minValue) / (double) gd.Process.HystoSettings.GroupsNo;
       decimal[] groups = new decimal[gd.Process.HystoSettings.GroupsNo];
-      for (int index1 = 0; index1 < usedData.GetLength(0); ++index1) {
+      for (int sample = 0; sample < usedData.GetLength(0); ++sample) {
         if (gd.Process.HystoSettings.HystoType == HystogramType.ProbabilityPlot || gd.Process.HystoSettings.HystoType == HystogramType.NormalizeProbabilityPlot) {
           // Insertion sort: each new value is bubbled left until the prefix is ordered, so groups
           // ends ascending.
-          groups[index1] = (Decimal) usedData[index1, 3];
-          int index2 = index1;
-          for (int index3 = index1 - 1; index3 >= 0; --index3) {
-            if (groups[index2] < groups[index3]) {
-              Decimal temp = groups[index2];
-              groups[index2] = groups[index3];
-              groups[index3] = temp;
-              index2 = index3;
+          groups[sample] = (decimal) usedData[sample, 3];
+          int bin = sample;
+          for (int prev = sample - 1; prev >= 0; --prev) {
+            if (groups[bin] < groups[prev]) {
+              decimal temp = groups[bin];
+              groups[bin] = groups[prev];
+              groups[prev] = temp;
+              bin = prev;
             }
             else
               break;
@@ -48,45 +47,42 @@ namespace Lanrato {
         else {
           // Bin index = floor(groups * (v - min) / range); with 10 groups over 0..50, v = 23 gives
           // floor(4.6) = 4.
-          int index2 = (int) Math.Floor((double) gd.Process.HystoSettings.GroupsNo * (usedData[index1, 3] - minValue) / (maxValue - minValue));
+          int bin = (int) Math.Floor(gd.Process.HystoSettings.GroupsNo * (usedData[sample, 3] - minValue) / (maxValue - minValue));
           // The maximum value maps to index == groups, one past the end, so it is folded into the
           // last bin.
-          if (index2 == gd.Process.HystoSettings.GroupsNo)
-            --index2;
-          ++groups[index2];
+          if (bin == gd.Process.HystoSettings.GroupsNo)
+            --bin;
+          ++groups[bin];
         }
       }
-      Decimal maxCount = new Decimal(0);
-      for (int index2 = 0; index2 < groups.Length; ++index2) {
+      for (int bin = 0; bin < groups.Length; ++bin) {
         // Running sum: adding into the next slot before it is visited makes each slot the total up
-        // to and including itself, so maxCount sees the cumulative values.
-        if ((gd.Process.HystoSettings.HystoType == HystogramType.CumulativeFrequency || gd.Process.HystoSettings.HystoType == HystogramType.RelativeCumulativeFrequency) && index2 != groups.Length - 1)
-          groups[index2 + 1] += groups[index2];
-        if (groups[index2] > maxCount)
-          maxCount = groups[index2];
+        // to and including itself.
+        if ((gd.Process.HystoSettings.HystoType == HystogramType.CumulativeFrequency || gd.Process.HystoSettings.HystoType == HystogramType.RelativeCumulativeFrequency) && bin != groups.Length - 1)
+          groups[bin + 1] += groups[bin];
       }
-      for (int index2 = 0; index2 < groups.Length; ++index2) {
+      for (int bin = 0; bin < groups.Length; ++bin) {
         // Converts counts to percentages of the sample count, so a relative cumulative series ends
         // at 100.
         if (gd.Process.HystoSettings.HystoType == HystogramType.RelativeFrequency || gd.Process.HystoSettings.HystoType == HystogramType.RelativeCumulativeFrequency)
-          groups[index2] = new Decimal(100) * groups[index2] / (Decimal) usedData.GetLength(0);
+          groups[bin] = 100m * groups[bin] / usedData.GetLength(0);
       }
       gd.Process.ProcessOutput = new LanratoOutput();
       gd.Process.ProcessOutput.OutDots = new LanratoPoint[groups.Length];
-      for (int index2 = 0; index2 < groups.Length; ++index2) {
-        gd.Process.ProcessOutput.OutDots[index2] = new LanratoPoint(0.0, 0.0, 0.0, 0.0);
-        gd.Process.ProcessOutput.OutDots[index2].X = (double) (index2 + 1);
-        gd.Process.ProcessOutput.OutDots[index2].Y = (double) groups[index2];
-        gd.Process.ProcessOutput.OutDots[index2].W = (double) groups[index2];
+      for (int bin = 0; bin < groups.Length; ++bin) {
+        gd.Process.ProcessOutput.OutDots[bin] = new LanratoPoint(0.0, 0.0, 0.0, 0.0);
+        gd.Process.ProcessOutput.OutDots[bin].X = bin + 1;
+        gd.Process.ProcessOutput.OutDots[bin].Y = (double) groups[bin];
+        gd.Process.ProcessOutput.OutDots[bin].W = (double) groups[bin];
         // Label is the bin's value range as "lower-upper", using the possibly widened maxValue.
-        gd.Process.ProcessOutput.OutDots[index2].S = (minValue + (double) index2 * (maxValue - minValue) / (double) gd.Process.HystoSettings.GroupsNo).ToString() + "-" + (minValue + (double) (index2 + 1) * (maxValue - minValue) / (double) gd.Process.HystoSettings.GroupsNo).ToString();
+        gd.Process.ProcessOutput.OutDots[bin].S = (minValue + bin * (maxValue - minValue) / gd.Process.HystoSettings.GroupsNo).ToString() + "-" + (minValue + (bin + 1) * (maxValue - minValue) / gd.Process.HystoSettings.GroupsNo).ToString();
         if (gd.Process.HystoSettings.HystoType == HystogramType.ProbabilityPlot || gd.Process.HystoSettings.HystoType == HystogramType.NormalizeProbabilityPlot) {
-          gd.Process.ProcessOutput.OutDots[index2].X = (double) groups[index2];
+          gd.Process.ProcessOutput.OutDots[bin].X = (double) groups[bin];
           // Plotting position i/n shifted down and floored at 0.0001, so the first point is 0.0001
           // and none reaches 1.
-          gd.Process.ProcessOutput.OutDots[index2].Y = (double) index2 / (double) groups.Length - 0.0001;
-          if (gd.Process.ProcessOutput.OutDots[index2].Y < 0.0001)
-            gd.Process.ProcessOutput.OutDots[index2].Y = 0.0001;
+          gd.Process.ProcessOutput.OutDots[bin].Y = bin / (double) groups.Length - 0.0001;
+          if (gd.Process.ProcessOutput.OutDots[bin].Y < 0.0001)
+            gd.Process.ProcessOutput.OutDots[bin].Y = 0.0001;
         }
       }
       // Only relative types get a fitted curve; other types leave OutCurve unset.
@@ -98,27 +94,27 @@ namespace Lanrato {
       if (gd.Process.HystoSettings.HystoType == HystogramType.RelativeFrequency) {
         // Mean and spread are measured in bin numbers 1..n, not in data units, weighting each bin
         // by its percentage.
-        for (int index2 = 0; index2 < groups.Length; ++index2)
-          avr += (double) groups[index2] * (double) (index2 + 1) / 100.0;
-        for (int index2 = 0; index2 < groups.Length; ++index2)
-          stdev += Math.Pow((double) (index2 + 1) - avr, 2.0) * (double) groups[index2];
+        for (int bin = 0; bin < groups.Length; ++bin)
+          avr += (double) groups[bin] * (bin + 1) / 100.0;
+        for (int bin = 0; bin < groups.Length; ++bin)
+          stdev += Math.Pow(bin + 1 - avr, 2.0) * (double) groups[bin];
         stdev /= 100.0;
         stdev = Math.Pow(stdev, 0.5);
       }
       else if (gd.Process.HystoSettings.HystoType == HystogramType.RelativeCumulativeFrequency) {
         // For the cumulative series the per-bin percentage is recovered as the difference of
         // consecutive cumulative values.
-        for (int index2 = 0; index2 < groups.Length; ++index2) {
-          if (index2 == 0)
-            avr = (double) groups[index2] * (double) (index2 + 1) / 100.0;
+        for (int bin = 0; bin < groups.Length; ++bin) {
+          if (bin == 0)
+            avr = (double) groups[bin] * (bin + 1) / 100.0;
           else
-            avr += (double) (groups[index2] - groups[index2 - 1]) * (double) (index2 + 1) / 100.0;
+            avr += (double) (groups[bin] - groups[bin - 1]) * (bin + 1) / 100.0;
         }
-        for (int index2 = 0; index2 < groups.Length; ++index2) {
-          if (index2 == 0)
-            stdev = Math.Pow((double) (index2 + 1) - avr, 2.0) * (double) groups[index2];
+        for (int bin = 0; bin < groups.Length; ++bin) {
+          if (bin == 0)
+            stdev = Math.Pow(bin + 1 - avr, 2.0) * (double) groups[bin];
           else
-            stdev += Math.Pow((double) (index2 + 1) - avr, 2.0) * ((double) groups[index2] - (double) groups[index2 - 1]);
+            stdev += Math.Pow(bin + 1 - avr, 2.0) * ((double) groups[bin] - (double) groups[bin - 1]);
         }
         stdev /= 100.0;
         stdev = Math.Pow(stdev, 0.5);
@@ -130,15 +126,15 @@ namespace Lanrato {
       }
       // The curve is scaled by 100 to match the percentage axis; for the cumulative type each
       // point adds the previous one to give a running total.
-      for (int index2 = 0; index2 < groups.Length; ++index2) {
-        gd.Process.ProcessOutput.OutCurve[index2] = new LanratoPoint(0.0, 0.0, 0.0, 0.0);
-        gd.Process.ProcessOutput.OutCurve[index2].X = (double) (index2 + 1);
+      for (int bin = 0; bin < groups.Length; ++bin) {
+        gd.Process.ProcessOutput.OutCurve[bin] = new LanratoPoint(0.0, 0.0, 0.0, 0.0);
+        gd.Process.ProcessOutput.OutCurve[bin].X = bin + 1;
         if (gd.Process.HystoSettings.HystoType == HystogramType.RelativeFrequency)
-          gd.Process.ProcessOutput.OutCurve[index2].Y = this.normal((double) (index2 + 1), avr, stdev, false) * 100.0;
-        else if (index2 == 0)
-          gd.Process.ProcessOutput.OutCurve[index2].Y = this.normal((double) (index2 + 1), avr, stdev, false) * 100.0;
+          gd.Process.ProcessOutput.OutCurve[bin].Y = this.normal(bin + 1, avr, stdev, false) * 100.0;
+        else if (bin == 0)
+          gd.Process.ProcessOutput.OutCurve[bin].Y = this.normal(bin + 1, avr, stdev, false) * 100.0;
         else
-          gd.Process.ProcessOutput.OutCurve[index2].Y = this.normal((double) (index2 + 1), avr, stdev, false) * 100.0 + gd.Process.ProcessOutput.OutCurve[index2 - 1].Y;
+          gd.Process.ProcessOutput.OutCurve[bin].Y = this.normal(bin + 1, avr, stdev, false) * 100.0 + gd.Process.ProcessOutput.OutCurve[bin - 1].Y;
       }
     }
 
@@ -150,10 +146,10 @@ namespace Lanrato {
       double mean = 0.0;
       double sumSquares = 0.0;
       for (int index = 0; index < list.Length; ++index)
-        mean += (double) list[index] * (double) (index + 1) / 100.0;
+        mean += (double) list[index] * (index + 1) / 100.0;
       for (int index = 0; index < list.Length; ++index)
         sumSquares += Math.Pow((double) list[index] - mean, 2.0);
-      double variance = sumSquares / (double) (list.Length - 1);
+      double variance = sumSquares / (list.Length - 1);
       return Math.Pow(variance, 0.5);
     }
 
@@ -162,8 +158,7 @@ namespace Lanrato {
     /// result.
     /// </summary>
     private double normal(double x, double m, double s, bool cum) {
-      double pi = Math.PI;
-      double result = !cum ? 1.0 / (Math.Pow(2.0 * pi, 0.5) * s) * Math.Exp(-1.0 * Math.Pow(x - m, 2.0) / (2.0 * Math.Pow(s, 2.0))) : 1.0 / (Math.Pow(2.0 * pi, 0.5) * s) * Math.Exp(-1.0 * Math.Pow(x - m, 2.0) / (2.0 * Math.Pow(s, 2.0)));
+      double result = !cum ? 1.0 / (Math.Pow(2.0 * Math.PI, 0.5) * s) * Math.Exp(-1.0 * Math.Pow(x - m, 2.0) / (2.0 * Math.Pow(s, 2.0))) : 1.0 / (Math.Pow(2.0 * Math.PI, 0.5) * s) * Math.Exp(-1.0 * Math.Pow(x - m, 2.0) / (2.0 * Math.Pow(s, 2.0)));
       return result - 0.0001;
     }
 

@@ -30,8 +30,7 @@ namespace Lanrato
 			double dxx = (X2 - X1) * (X2 - X1);
 			double dyy = (Y2 - Y1) * (Y2 - Y1);
 			double dzz = (Z2 - Z1) * (Z2 - Z1);
-			double d = Math.Pow((dxx + dyy + dzz), 0.5);
-			return d;
+			return Math.Pow((dxx + dyy + dzz), 0.5);
 		}
 		/// <summary>
 		/// Radius of the ellipsoid with semi-axes a, b and c along the direction dirL/dipL, taken
@@ -124,14 +123,14 @@ namespace Lanrato
         /// </summary>
         private double angleH(double X1, double Y1, double Z1, double X2, double Y2, double Z2)
 		{
-			double Angulo;
-			double Manhob = this.dist(X1, Y1, Z1, X2, Y2, Z2);
-			if (Manhob == 0) Angulo = 0;
-			else if ((Y1 == Y2) && (Z1 == Z2)) if (X1 < X2) Angulo = 90; else Angulo = -90;
-			else Angulo = (Math.Asin((X2 - X1) / Manhob)) * 180 / Math.PI;
-			if ((X1 > X2) && (Y1 >= Y2)) Angulo = -(180 + Angulo);
-			if ((X1 <= X2) && (Y1 > Y2)) Angulo = 180 - Angulo;
-			return Angulo;
+			double angle;
+			double distance = this.dist(X1, Y1, Z1, X2, Y2, Z2);
+			if (distance == 0) angle = 0;
+			else if ((Y1 == Y2) && (Z1 == Z2)) if (X1 < X2) angle = 90; else angle = -90;
+			else angle = (Math.Asin((X2 - X1) / distance)) * 180 / Math.PI;
+			if ((X1 > X2) && (Y1 >= Y2)) angle = -(180 + angle);
+			if ((X1 <= X2) && (Y1 > Y2)) angle = 180 - angle;
+			return angle;
 		}
         /// <summary>
         /// Vertical angle in degrees, with +90 straight up and -90 straight down. A NaN from Asin
@@ -139,13 +138,13 @@ namespace Lanrato
         /// </summary>
         private double angleV(double X1, double Y1, double Z1, double X2, double Y2, double Z2)
 		{
-			double Angulo;
+			double angle;
 
-			if ((X1 == X2) && (Y1 == Y2) && (Z1 == Z2)) Angulo = 0;
-			else if ((Y1 == Y2) && (X1 == X2)) Angulo = (Math.Asin((Z2 - Z1) / Math.Abs(Z1 - Z2))) * 180 / Math.PI;
-			else Angulo = (Math.Asin((Z2 - Z1) / (this.dist(X1, Y1, Z1, X2, Y2, Z2)))) * 180 / Math.PI;
-			if (Double.IsNaN(Angulo)) if (Z1 < Z2) Angulo = 90; else Angulo = -90;
-			return Angulo;
+			if ((X1 == X2) && (Y1 == Y2) && (Z1 == Z2)) angle = 0;
+			else if ((Y1 == Y2) && (X1 == X2)) angle = (Math.Asin((Z2 - Z1) / Math.Abs(Z1 - Z2))) * 180 / Math.PI;
+			else angle = (Math.Asin((Z2 - Z1) / (this.dist(X1, Y1, Z1, X2, Y2, Z2)))) * 180 / Math.PI;
+			if (Double.IsNaN(angle)) if (Z1 < Z2) angle = 90; else angle = -90;
+			return angle;
 		}
 	}
 }
