@@ -194,7 +194,7 @@ namespace Lanrato
 		/// <param name="X2">Represents the X coordinate of the second point</param>
 		/// <param name="Y2">Represents the Y coordinate of the second point</param>
 		/// <returns></returns>
-		private double dist(float X1, float Y1, float X2, float Y2)
+		private double squaredDist(float X1, float Y1, float X2, float Y2)
 		{
 			// This returns the squared distance, with no square root. Callers must compare it
 			// against squared thresholds such as q*q + r*r.
@@ -255,7 +255,7 @@ namespace Lanrato
 				// Each panel is rendered into its own bitmap at the panel size, then placed at
 				// that panel's Left and Top on g. This is why the painters take an offset of 0
 				// here.
-				Bitmap bm = new Bitmap((int)pnlTitle.Width, (int)pnlTitle.Height);
+				Bitmap bm = new Bitmap(pnlTitle.Width, pnlTitle.Height);
 				PaintEventArgs peTitle = new PaintEventArgs(Graphics.FromImage(bm), pnlTitle.Bounds);
 				// Check Antialias
 				if (Gd.OutCome.Antialias)
@@ -267,7 +267,7 @@ namespace Lanrato
 				// Draw title
 				pnlTitle_Paint(pnlTitle, peTitle, 0);
 				peTitle.Graphics.Save();
-				Bitmap bx = new Bitmap((int)pnlX.Width, (int)pnlX.Height);
+				Bitmap bx = new Bitmap(pnlX.Width, pnlX.Height);
 				PaintEventArgs peX = new PaintEventArgs(Graphics.FromImage(bx), pnlX.Bounds);
 				// Check Antialias
 				if (Gd.OutCome.Antialias)
@@ -279,7 +279,7 @@ namespace Lanrato
 				// Draw X axis
 				pnlX_Paint(pnlX, peX, 0, 0);
 				peX.Graphics.Save();
-				Bitmap by = new Bitmap((int)pnlY.Width, (int)pnlY.Height);
+				Bitmap by = new Bitmap(pnlY.Width, pnlY.Height);
 				PaintEventArgs peY = new PaintEventArgs(Graphics.FromImage(by), pnlY.Bounds);
 				// Check Antialias
 				if (Gd.OutCome.Antialias)
@@ -291,7 +291,7 @@ namespace Lanrato
 				// Draw Y axis
 				pnlY_Paint(pnlY, peY);
 				peY.Graphics.Save();
-				Bitmap bp = new Bitmap((int)pnlMap.Width, (int)pnlMap.Height);
+				Bitmap bp = new Bitmap(pnlMap.Width, pnlMap.Height);
 				PaintEventArgs peP = new PaintEventArgs(Graphics.FromImage(bp), pnlMap.Bounds);
 				// Check Antialias
 				if (Gd.OutCome.Antialias)
@@ -303,7 +303,7 @@ namespace Lanrato
 				// Draw Map
 				pnlMap_Paint(pnlMap, peP, 0);
 				peP.Graphics.Save();
-				Bitmap bz = new Bitmap((int)pnlsec.Width, (int)pnlsec.Height);
+				Bitmap bz = new Bitmap(pnlsec.Width, pnlsec.Height);
 				PaintEventArgs peZ = new PaintEventArgs(Graphics.FromImage(bz), pnlsec.Bounds);
 				// Check Antialias
 				if (Gd.OutCome.Antialias)
@@ -315,7 +315,7 @@ namespace Lanrato
 				// Draw the secondary axis panel
 				pnlsec_Paint(pnlsec, peZ);
 				peZ.Graphics.Save();
-				Bitmap bl = new Bitmap((int)pnlLeg.Width, (int)pnlLeg.Height);
+				Bitmap bl = new Bitmap(pnlLeg.Width, pnlLeg.Height);
 				PaintEventArgs peL = new PaintEventArgs(Graphics.FromImage(bl), pnlLeg.Bounds);
 				// Check Antialias
 				if (Gd.OutCome.Antialias)
@@ -353,7 +353,7 @@ namespace Lanrato
 			}
 			else
 			{
-				Bitmap bm = new Bitmap((int)pnlTitle.Width, (int)pnlTitle.Height);
+				Bitmap bm = new Bitmap(pnlTitle.Width, pnlTitle.Height);
 				PaintEventArgs peTitle = new PaintEventArgs(Graphics.FromImage(bm), pnlTitle.Bounds);
 				// Check Antialias
 				if (Gd.OutCome.Antialias)
@@ -365,7 +365,7 @@ namespace Lanrato
 				// Draw title
 				pnlTitle_Paint(pnlTitle, peTitle, 0);
 				peTitle.Graphics.Save();
-				Bitmap bp = new Bitmap((int)pnlMap.Width, (int)pnlMap.Height);
+				Bitmap bp = new Bitmap(pnlMap.Width, pnlMap.Height);
 				PaintEventArgs peP = new PaintEventArgs(Graphics.FromImage(bp), pnlMap.Bounds);
 				peP.Graphics.Clear(Gd.OutCome.MapColor);
 				peP.Graphics.Save();
@@ -385,7 +385,7 @@ namespace Lanrato
 		public void GetWmf(Graphics g)
 		{
 			// The bars shadow is not drawn in the meta file.
-			bool tmpblsh = Gd.OutCome.BarsShadow;
+			bool barsShadow = Gd.OutCome.BarsShadow;
 			// Bar shadow is turned off for the meta file and restored at the end. Any exception in
 			// between leaves it off.
 			Gd.OutCome.BarsShadow = false;
@@ -425,7 +425,7 @@ namespace Lanrato
 				// Draw Map
 				pnlMap_Paint(pnlMap, peP, pnlMap.Left);
 			}
-			Gd.OutCome.BarsShadow = tmpblsh;
+			Gd.OutCome.BarsShadow = barsShadow;
 		}
 		/// <summary>
 		/// This method arranges the panels of the plot area
@@ -516,7 +516,6 @@ namespace Lanrato
 				pnlMap.Height = panel1.Height - pnlX.Height - pnlTitle.Height;
 				// The Y axis takes the rest of the vertical space decreasing the size of the X axis.
 				pnlY.Height = panel1.Height - pnlX.Height - pnlTitle.Height;
-				g = null;
 				// Legend Width
 				pnlLeg.Width = Gd.OutCome.LegendWidth;
 				// Check the legend values; "LegendInterval"
@@ -598,16 +597,16 @@ namespace Lanrato
 							mn = ((qmw - qmn) / 2) + qmn;
 							if (gnum > mn)
 							{
-								int a = (int)(((double)Gd.OutCome.MaxColor.R * (gnum - mn) / (qmw - mn)) + ((double)Gd.OutCome.MidColor.R * (1 - ((gnum - mn) / (qmw - mn)))));
-								int b = (int)(((double)Gd.OutCome.MaxColor.G * (gnum - mn) / (qmw - mn)) + ((double)Gd.OutCome.MidColor.G * (1 - ((gnum - mn) / (qmw - mn)))));
-								int c = (int)(((double)Gd.OutCome.MaxColor.B * (gnum - mn) / (qmw - mn)) + ((double)Gd.OutCome.MidColor.B * (1 - ((gnum - mn) / (qmw - mn)))));
+								int a = (int)((Gd.OutCome.MaxColor.R * (gnum - mn) / (qmw - mn)) + (Gd.OutCome.MidColor.R * (1 - ((gnum - mn) / (qmw - mn)))));
+								int b = (int)((Gd.OutCome.MaxColor.G * (gnum - mn) / (qmw - mn)) + (Gd.OutCome.MidColor.G * (1 - ((gnum - mn) / (qmw - mn)))));
+								int c = (int)((Gd.OutCome.MaxColor.B * (gnum - mn) / (qmw - mn)) + (Gd.OutCome.MidColor.B * (1 - ((gnum - mn) / (qmw - mn)))));
 								Gd.OutCome.ColorPalette[ws] = Color.FromArgb(a, b, c);
 							}
 							else
 							{
-								int a = (int)(((double)Gd.OutCome.MidColor.R * (1 - ((mn - gnum) / (mn - qmn)))) + ((double)Gd.OutCome.MinColor.R * (mn - gnum) / (mn - qmn)));
-								int b = (int)(((double)Gd.OutCome.MidColor.G * (1 - ((mn - gnum) / (mn - qmn)))) + ((double)Gd.OutCome.MinColor.G * (mn - gnum) / (mn - qmn)));
-								int c = (int)(((double)Gd.OutCome.MidColor.B * (1 - ((mn - gnum) / (mn - qmn)))) + ((double)Gd.OutCome.MinColor.B * (mn - gnum) / (mn - qmn)));
+								int a = (int)((Gd.OutCome.MidColor.R * (1 - ((mn - gnum) / (mn - qmn)))) + (Gd.OutCome.MinColor.R * (mn - gnum) / (mn - qmn)));
+								int b = (int)((Gd.OutCome.MidColor.G * (1 - ((mn - gnum) / (mn - qmn)))) + (Gd.OutCome.MinColor.G * (mn - gnum) / (mn - qmn)));
+								int c = (int)((Gd.OutCome.MidColor.B * (1 - ((mn - gnum) / (mn - qmn)))) + (Gd.OutCome.MinColor.B * (mn - gnum) / (mn - qmn)));
 								Gd.OutCome.ColorPalette[ws] = Color.FromArgb(a, b, c);
 							}
 							ws += 1;
@@ -633,12 +632,12 @@ namespace Lanrato
 				// This is a rational approximation of the inverse standard normal, returning the z
 				// with P(Z<=z)=prob. For prob=0.5, v1=0 and the result is about 0. prob=0 gives
 				// Log(0) = -infinity and an infinite z.
-				v1 = Math.Sqrt(-2 * Math.Log(prob, 2.718281828459045));
+				v1 = Math.Sqrt(-2 * Math.Log(prob, Math.E));
 				z = v2 - (v3) * (v1 - (2.515517 + 0.802853 * v1 + 0.010328 * Math.Pow(v1, 2)) / (1 + 1.432788 * v1 + 0.189269 * Math.Pow(v1, 2) + 0.001308 * Math.Pow(v1, 3)));
 			}
 			else
 			{
-				v1 = Math.Sqrt(-2 * Math.Log(1 - prob, 2.718281828459045));
+				v1 = Math.Sqrt(-2 * Math.Log(1 - prob, Math.E));
 				z = v2 + (v3) * (v1 - (2.515517 + 0.802853 * v1 + 0.010328 * Math.Pow(v1, 2)) / (1 + 1.432788 * v1 + 0.189269 * Math.Pow(v1, 2) + 0.001308 * Math.Pow(v1, 3)));
 			}
 			return z;
@@ -934,9 +933,9 @@ namespace Lanrato
 				StringFormat sf = new StringFormat(StringFormatFlags.DirectionVertical);
 				// Init
 				yGrd.Clear();
-				g.FillRectangle(new SolidBrush(Color.FromArgb((int)5, Color.Black)), -1f, 0f, 4f, (float)(Gd.OutCome.AxisYMax - Gd.OutCome.AxisYMin) * (float)s1);
-				g.FillRectangle(new SolidBrush(Color.FromArgb((int)10, Color.Black)), -1f, 2f, 2f, (float)(Gd.OutCome.AxisYMax - Gd.OutCome.AxisYMin) * (float)s1 - 2f);
-				g.FillRectangle(new SolidBrush(Color.FromArgb((int)20, Color.Black)), -1f, 3f, 1f, (float)(Gd.OutCome.AxisYMax - Gd.OutCome.AxisYMin) * (float)s1 - 6f);
+				g.FillRectangle(new SolidBrush(Color.FromArgb(5, Color.Black)), -1f, 0f, 4f, (float)(Gd.OutCome.AxisYMax - Gd.OutCome.AxisYMin) * (float)s1);
+				g.FillRectangle(new SolidBrush(Color.FromArgb(10, Color.Black)), -1f, 2f, 2f, (float)(Gd.OutCome.AxisYMax - Gd.OutCome.AxisYMin) * (float)s1 - 2f);
+				g.FillRectangle(new SolidBrush(Color.FromArgb(20, Color.Black)), -1f, 3f, 1f, (float)(Gd.OutCome.AxisYMax - Gd.OutCome.AxisYMin) * (float)s1 - 6f);
 				if (Gd.OutCome.AxisYLog)
 				{
 					if (Gd.OutCome.AxisYLabelsShow)
@@ -1242,7 +1241,7 @@ namespace Lanrato
 								// separate contour pieces are not bridged.
 								SortPointF(shap);
 								for (int i = 0; i < shap.Length - 1; i++)
-									if (dist(shap[i].X, shap[i].Y, shap[i + 1].X, shap[i + 1].Y) < q * q + r * r)
+									if (squaredDist(shap[i].X, shap[i].Y, shap[i + 1].X, shap[i + 1].Y) < q * q + r * r)
 										f.DrawLine(new Pen(Color.Red), shap[i], shap[i + 1]);
 							}
 						}
@@ -1406,7 +1405,6 @@ namespace Lanrato
 						{
 							err = true;
 						}
-						gp = null;
 					}
 				}
 				if (Gd.OutCome.DotsShow)
@@ -1677,7 +1675,7 @@ namespace Lanrato
 						// ss is pixels per X unit, so a bar of one major unit matches the axis
 						// ticks. Only its left half is filled, to give an alternating scale bar
 						// look.
-						decimal ss = (decimal)pnlX.Width / (decimal)(Gd.OutCome.AxisXMax - Gd.OutCome.AxisXMin);
+						decimal ss = pnlX.Width / (decimal)(Gd.OutCome.AxisXMax - Gd.OutCome.AxisXMin);
 						g.DrawString(((decimal)Gd.OutCome.AxisXMajUnit).ToString() + Gd.OutCome.ScaleBarUnit, font, new SolidBrush(Gd.OutCome.LegendLabelForeColor), left + pnlLeg.Width / 2 + (int)(((decimal)Gd.OutCome.AxisXMajUnit) * ss / 2) - g.MeasureString(((decimal)Gd.OutCome.AxisXMajUnit).ToString() + Gd.OutCome.ScaleBarUnit, font).Width / 2, h);
 						h += (int)g.MeasureString("X", font).Height + 2;
 						g.FillRectangle(new SolidBrush(Gd.OutCome.LegendLabelForeColor), left + pnlLeg.Width / 2 - (int)(((decimal)Gd.OutCome.AxisXMajUnit) * ss / 2), h, (int)(((decimal)Gd.OutCome.AxisXMajUnit) * ss / 2), 5);
@@ -1687,7 +1685,7 @@ namespace Lanrato
 					}
 					if (Gd.OutCome.VerticalScaleBar)
 					{
-						decimal ss = (decimal)pnlY.Height / (decimal)(Gd.OutCome.AxisYMax - Gd.OutCome.AxisYMin);
+						decimal ss = pnlY.Height / (decimal)(Gd.OutCome.AxisYMax - Gd.OutCome.AxisYMin);
 						g.FillRectangle(new SolidBrush(Gd.OutCome.LegendLabelForeColor), left + pnlLeg.Width / 2 - 2, h, 5, (int)(((decimal)Gd.OutCome.AxisYMajUnit) * ss / 2));
 						g.DrawRectangle(new Pen(Gd.OutCome.LegendLabelForeColor), left + pnlLeg.Width / 2 - 2, h, 5, (int)(((decimal)Gd.OutCome.AxisYMajUnit) * ss / 2));
 						g.DrawRectangle(new Pen(Gd.OutCome.LegendLabelForeColor), left + pnlLeg.Width / 2 - 2, h, 5, (int)(((decimal)Gd.OutCome.AxisYMajUnit) * ss));
@@ -1706,7 +1704,6 @@ namespace Lanrato
 					g.DrawString(Gd.OutCome.LegendDescription, font, new SolidBrush(Gd.OutCome.LegendLabelForeColor), new Rectangle(left + 15, h, pnlLeg.Width - 30, pnlLeg.Height - h - pnlX.Height));
 					sf.Dispose();
 				}
-				g = null;
 			}
 
 		}
@@ -1876,7 +1873,7 @@ namespace Lanrato
 			// ptsf[i+1]. The cost is O(n²), and the result is a path, not a true sort.
 			for (int i = 0; i < ptsf.Length - 1; i++)
 				for (int j = i + 1; j < ptsf.Length; j++)
-					if (dist(ptsf[i].X, ptsf[i].Y, ptsf[i + 1].X, ptsf[i + 1].Y) > dist(ptsf[i].X, ptsf[i].Y, ptsf[j].X, ptsf[j].Y))
+					if (squaredDist(ptsf[i].X, ptsf[i].Y, ptsf[i + 1].X, ptsf[i + 1].Y) > squaredDist(ptsf[i].X, ptsf[i].Y, ptsf[j].X, ptsf[j].Y))
 					{
 						p = new PointF(ptsf[j].X, ptsf[j].Y);
 						ptsf[j] = new PointF(ptsf[i + 1].X, ptsf[i + 1].Y);
