@@ -23,11 +23,11 @@ namespace Lanrato3D
 		private bool pause = false;
 		private bool lights=false;
 		private bool values=true;
-		private float fv=(float) Math.PI/3;
+		private float rotZ=(float) Math.PI/3;
 		private float scale=20;
-		private float fx=0;
-		private float fy=0;
-		private int str=0;
+		private float rotX=0;
+		private float rotY=0;
+		private int lightPosition=0;
 		private Microsoft.DirectX.Direct3D.Font Labels;
 		LanratoPoint[,,] gp;
 		ArrayList ax;
@@ -120,7 +120,6 @@ namespace Lanrato3D
 			if(lights)
 			{
 				Material material = new Material();
-				material = new Material();
 				material.Ambient = Color.White;
 				material.Diffuse = Color.White;
 				material.Specular = Color.White;
@@ -128,15 +127,15 @@ namespace Lanrato3D
 				device.Lights[0].Type = LightType.Point;
 				device.Lights[0].Specular = Color.White;
 				device.Lights[0].Diffuse = Color.White;
-				// str is never changed in this class, so the light sits at the origin.
-				device.Lights[0].Position = new Vector3(str,str,str);
+				// lightPosition is never changed in this class, so the light sits at the origin.
+				device.Lights[0].Position = new Vector3(lightPosition,lightPosition,lightPosition);
 				device.Lights[0].Attenuation1=0.001F;
 				device.Lights[0].Range=100000.0F;
 				device.Lights[0].Enabled = true;
 			}
 			// Rotations apply in the order Z, then X, then Y.
-			device.Transform.World = Matrix.RotationZ(fv)*
-				Matrix.RotationX(fx)*Matrix.RotationY(fy);
+			device.Transform.World = Matrix.RotationZ(rotZ)*
+				Matrix.RotationX(rotX)*Matrix.RotationY(rotY);
 
 			device.SetStreamSource(0, vertexBuffer, 0);
 			this.Labels.DrawText(null,title,new Point (10,20),Color.FromArgb(fCol.R,fCol.G,fCol.B));
@@ -167,7 +166,7 @@ namespace Lanrato3D
 			// The far plane of 100 keeps the whole zoom range visible. The camera sits at
 			// scale*sqrt(3) from the origin, which is about 95 at the maximum scale of 55.
 			dev.Transform.Projection = Matrix.PerspectiveFovLH(Geometry.DegreeToRadian(45.0f), 
-				(float)ClientSize.Width/(float)ClientSize.Height, 0.1f, 100.0f);
+				ClientSize.Width/(float)ClientSize.Height, 0.1f, 100.0f);
 			dev.RenderState.ZBufferEnable = true;
 			dev.RenderState.Lighting=lights;
 			dev.RenderState.CullMode = Cull.None;
@@ -345,42 +344,42 @@ namespace Lanrato3D
 					scale++;
 			// Angles step by 0.1 radian and wrap by 2π once they pass 2π or drop to 0 or below.
 			if(e.KeyChar=='a' || e.KeyChar=='A')
-				if(fv<2*Math.PI)
-					fv+=0.1F;
+				if(rotZ<2*Math.PI)
+					rotZ+=0.1F;
 				else
-					fv=fv+0.1F-2*(float)Math.PI;
+					rotZ=rotZ+0.1F-2*(float)Math.PI;
 			if(e.KeyChar=='d' || e.KeyChar=='D')
-				if(fv>0)
-					fv-=0.1F;
+				if(rotZ>0)
+					rotZ-=0.1F;
 				else
-					fv=fv-0.1F+2*(float)Math.PI;
+					rotZ=rotZ-0.1F+2*(float)Math.PI;
 			if(e.KeyChar=='q' || e.KeyChar=='Q')
-				if(fx<2*Math.PI)
-					fx+=0.1F;
+				if(rotX<2*Math.PI)
+					rotX+=0.1F;
 				else
-					fx=fx+0.1F-2*(float)Math.PI;
+					rotX=rotX+0.1F-2*(float)Math.PI;
 			if(e.KeyChar=='e' || e.KeyChar=='E')
-				if(fx>0)
-					fx-=0.1F;
+				if(rotX>0)
+					rotX-=0.1F;
 				else
-					fx=fx-0.1F+2*(float)Math.PI;
+					rotX=rotX-0.1F+2*(float)Math.PI;
 			if(e.KeyChar=='z' || e.KeyChar=='Z')
-				if(fy<2*Math.PI)
-					fy+=0.1F;
+				if(rotY<2*Math.PI)
+					rotY+=0.1F;
 				else
-					fy=fy+0.1F-2*(float)Math.PI;
+					rotY=rotY+0.1F-2*(float)Math.PI;
 			if(e.KeyChar=='c' || e.KeyChar=='C')
-				if(fy>0)
-					fy-=0.1F;
+				if(rotY>0)
+					rotY-=0.1F;
 				else
-					fy=fy-0.1F+2*(float)Math.PI;
+					rotY=rotY-0.1F+2*(float)Math.PI;
 			// Space restores the same view values the fields start with.
 			if(e.KeyChar==' ')
 			{
 				scale=20;
-				fx=0;
-				fy=0;
-				fv=(float) Math.PI/3;
+				rotX=0;
+				rotY=0;
+				rotZ=(float) Math.PI/3;
 			}
 			Render();
 		}
@@ -390,21 +389,20 @@ namespace Lanrato3D
 		}
 		private void CaptureScreen()
 		{
-			int handle1 = User32.GetDesktopWindow();
-			int handle2 = User32.GetWindowDC(handle1);
-			int handle3 = GDI32.CreateCompatibleDC(handle2);
-			int handle4 = GDI32.CreateCompatibleBitmap(handle2, GDI32.GetDeviceCaps(handle2, 8), GDI32.GetDeviceCaps(handle2, 10));
-			GDI32.SelectObject(handle3, handle4);
+			int desktopWindow = User32.GetDesktopWindow();
+			int desktopDC = User32.GetWindowDC(desktopWindow);
+			int memoryDC = GDI32.CreateCompatibleDC(desktopDC);
+			int desktopBitmap = GDI32.CreateCompatibleBitmap(desktopDC, GDI32.GetDeviceCaps(desktopDC, 8), GDI32.GetDeviceCaps(desktopDC, 10));
+			GDI32.SelectObject(memoryDC, desktopBitmap);
 			// The whole desktop is copied and then cropped to this window's client area. Anything
 			// overlapping the window ends up in the image.
-			GDI32.BitBlt(handle3, 0, 0, GDI32.GetDeviceCaps(handle2, 8), GDI32.GetDeviceCaps(handle2, 10), handle2, 0, 0, 13369376);
-			Bitmap bitmap=new Bitmap(Bitmap.FromHbitmap(new IntPtr(handle4)),Bitmap.FromHbitmap(new IntPtr(handle4)).Width,
-				Bitmap.FromHbitmap(new IntPtr(handle4)).Height);
+			GDI32.BitBlt(memoryDC, 0, 0, GDI32.GetDeviceCaps(desktopDC, 8), GDI32.GetDeviceCaps(desktopDC, 10), desktopDC, 0, 0, 13369376);
+			Bitmap bitmap=new Bitmap(Bitmap.FromHbitmap(new IntPtr(desktopBitmap)),Bitmap.FromHbitmap(new IntPtr(desktopBitmap)).Width,
+				Bitmap.FromHbitmap(new IntPtr(desktopBitmap)).Height);
 		
 			System.Drawing.Bitmap img = new Bitmap(this.Width,this.Height);
             
-			Graphics g;
-			g = System.Drawing.Graphics.FromImage(img);
+			Graphics g = System.Drawing.Graphics.FromImage(img);
             
 			g.DrawImage(bitmap, new System.Drawing.RectangleF(0,0,this.Width,this.Height),
 				new RectangleF(PointToScreen(new Point(0,0)).X,PointToScreen(new Point(0,0)).Y,
@@ -433,7 +431,7 @@ namespace Lanrato3D
 			}
 			saveFileDlg.Dispose();
 			// The GDI handles are freed only after the image has been saved.
-			Cleanup(handle4, handle2, handle3);
+			Cleanup(desktopBitmap, desktopDC, memoryDC);
 			img.Dispose();
 			g.Dispose();
 			bitmap.Dispose();
