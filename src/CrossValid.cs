@@ -63,9 +63,9 @@ namespace Lanrato {
             int cell = (int) picked[index];
             // Inverts the flattening above: section = cell / (X*Y), column = remainder / Y, row =
             // remainder mod Y; cell 19 with X=4, Y=3 gives section 1, column 2, row 1.
-            int section = (int) ((double) cell / (double) (simModel.Process.KrigingSettings.Grid.Y * simModel.Process.KrigingSettings.Grid.X));
-            int column = (int) ((double) (cell - section * simModel.Process.KrigingSettings.Grid.Y * simModel.Process.KrigingSettings.Grid.X) / (double) simModel.Process.KrigingSettings.Grid.Y);
-            int row = (int) ((double) (cell - section * simModel.Process.KrigingSettings.Grid.Y * simModel.Process.KrigingSettings.Grid.X) - (double) (column * simModel.Process.KrigingSettings.Grid.Y));
+            int section = (int) (cell / (double) (simModel.Process.KrigingSettings.Grid.Y * simModel.Process.KrigingSettings.Grid.X));
+            int column = (int) ((cell - section * simModel.Process.KrigingSettings.Grid.Y * simModel.Process.KrigingSettings.Grid.X) / (double) simModel.Process.KrigingSettings.Grid.Y);
+            int row = (int) (cell - section * simModel.Process.KrigingSettings.Grid.Y * simModel.Process.KrigingSettings.Grid.X - (double) (column * simModel.Process.KrigingSettings.Grid.Y));
             samples[index, 0] = simModel.Process.ProcessOutput.SectionGrids[column, row, section].X;
             samples[index, 1] = simModel.Process.ProcessOutput.SectionGrids[column, row, section].Y;
             samples[index, 2] = simModel.Process.ProcessOutput.SectionGrids[column, row, section].Z;
@@ -166,8 +166,8 @@ namespace Lanrato {
       StatisticParam statX = new StatisticParam(xs);
       StatisticParam statY = new StatisticParam(ys);
       // Closed-form least squares from sums; if every X is equal the denominator is zero.
-      double intercept = (statX.ZX * sumXY - statX.ZX2 * statY.ZX) / (Math.Pow(statX.ZX, 2.0) - (double) statX.N * statX.ZX2);
-      double slope = (statX.ZX * statY.ZX - (double) statX.N * sumXY) / (Math.Pow(statX.ZX, 2.0) - (double) statX.N * statX.ZX2);
+      double intercept = (statX.ZX * sumXY - statX.ZX2 * statY.ZX) / (Math.Pow(statX.ZX, 2.0) - statX.N * statX.ZX2);
+      double slope = (statX.ZX * statY.ZX - statX.N * sumXY) / (Math.Pow(statX.ZX, 2.0) - statX.N * statX.ZX2);
       double sumXX = 0.0;
       double sumYY = 0.0;
       double sumXYDev = 0.0;
@@ -230,15 +230,15 @@ namespace Lanrato {
             // from either end compare alike.
             if (hAngle < 0.0)
               vAngle *= -1.0;
-            double hDiff = Math.Abs(hAngle - (double) h_direc);
-            double vDiff = Math.Abs(vAngle - (double) v_direc);
+            double hDiff = Math.Abs(hAngle - h_direc);
+            double vDiff = Math.Abs(vAngle - v_direc);
             // Direction is treated as an axis, so a difference over 90 is folded; 170 from the
             // axis counts as 10.
             if (hDiff > 90.0)
               hDiff = 180.0 - hDiff;
             if (vDiff > 90.0)
               vDiff = 180.0 - vDiff;
-            if (hDiff <= (double) dh_direc && vDiff <= (double) dv_direc) {
+            if (hDiff <= dh_direc && vDiff <= dv_direc) {
               // The horizontal distance ignores Z by passing 0 for both heights.
               distance = this.dist(UsedData[index1, 0], UsedData[index1, 1], 0.0, UsedData[index2, 0], UsedData[index2, 1], 0.0);
               // Zero marks "no neighbour yet", so a coincident neighbour at distance 0 never sets
@@ -271,7 +271,7 @@ namespace Lanrato {
           ++hZeros;
       }
       // Averages only samples that found a neighbour; if none did, this divides by zero.
-      double hAverage = Math.Round(hTotal / (double) (minHDist.Length - hZeros), 3);
+      double hAverage = Math.Round(hTotal / (minHDist.Length - hZeros), 3);
       for (index3 = 0; index3 < minHDist.Length; ++index3) {
         // Distances more than five times or less than a fifth of the average are replaced by the
         // average, so isolated points do not skew the lag.
@@ -290,7 +290,7 @@ namespace Lanrato {
         else if (hMax < minHDist[index3])
           hMax = minHDist[index3];
       }
-      double hMeanLag = Math.Round(hTotalClean / (double) (minHDist.Length - hZeros), 3);
+      double hMeanLag = Math.Round(hTotalClean / (minHDist.Length - hZeros), 3);
       // The tolerance is the larger relative spread of min or max around the mean, clamped to
       // 0.1..0.5; mean 10 with min 8 and max 13 gives 0.3.
       dLag = (hMeanLag - hMin) / hMeanLag;
@@ -314,7 +314,7 @@ namespace Lanrato {
       }
       // The vertical lag is only computed if some pair differs in height; otherwise vlag stays 0.
       if (vZeros != minVDist.Length) {
-        double vAverage = Math.Round(vTotal / (double) (minVDist.Length - vZeros), 3);
+        double vAverage = Math.Round(vTotal / (minVDist.Length - vZeros), 3);
         for (int index1 = 0; index1 < minVDist.Length; ++index1) {
           if (minVDist[index1] != 0.0 && (minVDist[index1] > vAverage * 5.0 || minVDist[index1] < vAverage / 5.0))
             minVDist[index1] = vAverage;
@@ -331,7 +331,7 @@ namespace Lanrato {
           else if (vMax < minVDist[index1])
             vMax = minVDist[index1];
         }
-        double vMeanLag = Math.Round(vTotalClean / (double) (minVDist.Length - vZeros), 3);
+        double vMeanLag = Math.Round(vTotalClean / (minVDist.Length - vZeros), 3);
         // The vertical spread can only widen the tolerance, and the result is capped at 0.5 with
         // no 0.1 floor.
         if (dLag < (vMeanLag - vMin) / vMeanLag)
@@ -344,7 +344,7 @@ namespace Lanrato {
         vlag = vMeanLag;
       }
       // Lag count is the square root of the sample count rounded up; 500 samples give 23.
-      lagNo = (int) Math.Ceiling(Math.Pow((double) UsedData.GetLength(0), 0.5));
+      lagNo = (int) Math.Ceiling(Math.Pow(UsedData.GetLength(0), 0.5));
       if (hlag != 0.0)
         return;
       MessageBox.Show("This variogram setting is not valid.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

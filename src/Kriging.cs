@@ -159,14 +159,14 @@ namespace Lanrato
                                 angle1 = -1 * angle1;
                             }
                             A = rFromEllip(gd.Process.KrigingSettings.AEllipse.A, gd.Process.KrigingSettings.AEllipse.B,
-                                gd.Process.KrigingSettings.AEllipse.C, (double)gd.Process.KrigingSettings.AEllipse.Direction,
-                                (double)gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
+                                gd.Process.KrigingSettings.AEllipse.C, gd.Process.KrigingSettings.AEllipse.Direction,
+                                gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
                             C0 = rFromEllip(gd.Process.KrigingSettings.C0Ellipse.A, gd.Process.KrigingSettings.C0Ellipse.B,
-                                gd.Process.KrigingSettings.C0Ellipse.C, (double)gd.Process.KrigingSettings.C0Ellipse.Direction,
-                                (double)gd.Process.KrigingSettings.C0Ellipse.Dip, angle2, angle1);
+                                gd.Process.KrigingSettings.C0Ellipse.C, gd.Process.KrigingSettings.C0Ellipse.Direction,
+                                gd.Process.KrigingSettings.C0Ellipse.Dip, angle2, angle1);
                             C = rFromEllip(gd.Process.KrigingSettings.CEllipse.A, gd.Process.KrigingSettings.CEllipse.B,
-                                gd.Process.KrigingSettings.CEllipse.C, (double)gd.Process.KrigingSettings.CEllipse.Direction,
-                                (double)gd.Process.KrigingSettings.CEllipse.Dip, angle2, angle1);
+                                gd.Process.KrigingSettings.CEllipse.C, gd.Process.KrigingSettings.CEllipse.Direction,
+                                gd.Process.KrigingSettings.CEllipse.Dip, angle2, angle1);
                         }
                         all[i, j] = Gama(C0, C, dist(usedData[i, 0], usedData[i, 1], usedData[i, 2],
                             usedData[j, 0], usedData[j, 1], usedData[j, 2]),
@@ -232,8 +232,8 @@ namespace Lanrato
                             if (angle2 < 0) angle2 += 360;
                             if (gd.Process.KrigingSettings.SearchFromEllip)
                                 r = rFromEllip(gd.Process.KrigingSettings.AEllipse.A, gd.Process.KrigingSettings.AEllipse.B,
-                                    gd.Process.KrigingSettings.AEllipse.C, (double)gd.Process.KrigingSettings.AEllipse.Direction,
-                                    (double)gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
+                                    gd.Process.KrigingSettings.AEllipse.C, gd.Process.KrigingSettings.AEllipse.Direction,
+                                    gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
                             if (r < 0)
                                 MessageBox.Show("هو- فاصله منفي داد");
                             distance = dist(Grid[i, j, k].X, Grid[i, j, k].Y, Grid[i, j, k].Z,
@@ -328,14 +328,14 @@ namespace Lanrato
                                                 angle1 = -1 * angle1;
                                             }
                                             A = rFromEllip(gd.Process.KrigingSettings.AEllipse.A, gd.Process.KrigingSettings.AEllipse.B,
-                                                gd.Process.KrigingSettings.AEllipse.C, (double)gd.Process.KrigingSettings.AEllipse.Direction,
-                                                (double)gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
+                                                gd.Process.KrigingSettings.AEllipse.C, gd.Process.KrigingSettings.AEllipse.Direction,
+                                                gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
                                             C0 = rFromEllip(gd.Process.KrigingSettings.C0Ellipse.A, gd.Process.KrigingSettings.C0Ellipse.B,
-                                                gd.Process.KrigingSettings.C0Ellipse.C, (double)gd.Process.KrigingSettings.C0Ellipse.Direction,
-                                                (double)gd.Process.KrigingSettings.C0Ellipse.Dip, angle2, angle1);
+                                                gd.Process.KrigingSettings.C0Ellipse.C, gd.Process.KrigingSettings.C0Ellipse.Direction,
+                                                gd.Process.KrigingSettings.C0Ellipse.Dip, angle2, angle1);
                                             C = rFromEllip(gd.Process.KrigingSettings.CEllipse.A, gd.Process.KrigingSettings.CEllipse.B,
-                                                gd.Process.KrigingSettings.CEllipse.C, (double)gd.Process.KrigingSettings.CEllipse.Direction,
-                                                (double)gd.Process.KrigingSettings.CEllipse.Dip, angle2, angle1);
+                                                gd.Process.KrigingSettings.CEllipse.C, gd.Process.KrigingSettings.CEllipse.Direction,
+                                                gd.Process.KrigingSettings.CEllipse.Dip, angle2, angle1);
                                         }
 
                                         // The right-hand side holds the gamma from the node to
@@ -408,7 +408,7 @@ namespace Lanrato
                                         // k0 is the position of Thresh between the thresholds,
                                         // divided by 10. A Thresh halfway between IndicVars[2].W
                                         // and IndicVars[3].W gives (2 + 0.5)/10 = 0.25.
-                                        k0 = (double)(l - 1) + (gd.Process.KrigingSettings.Thresh - gd.Process.KrigingSettings.IndicVars[l - 1].W) / (gd.Process.KrigingSettings.IndicVars[l].W - gd.Process.KrigingSettings.IndicVars[l - 1].W);
+                                        k0 = l - 1 + (gd.Process.KrigingSettings.Thresh - gd.Process.KrigingSettings.IndicVars[l - 1].W) / (gd.Process.KrigingSettings.IndicVars[l].W - gd.Process.KrigingSettings.IndicVars[l - 1].W);
                                         k0 = k0 / 10;
                                         break;
                                     }
@@ -609,10 +609,10 @@ namespace Lanrato
                 r = gd.Process.KrigingSettings.AEllipse.A;
             // The margin is a percentage of r. With r = 200 and Margin 10, each side moves out by
             // 20.
-            maxX = maxX + r * (double)gd.Process.KrigingSettings.Margin / 100;
-            maxY = maxY + r * (double)gd.Process.KrigingSettings.Margin / 100;
-            minX = minX - r * (double)gd.Process.KrigingSettings.Margin / 100;
-            minY = minY - r * (double)gd.Process.KrigingSettings.Margin / 100;
+            maxX = maxX + r * gd.Process.KrigingSettings.Margin / 100;
+            maxY = maxY + r * gd.Process.KrigingSettings.Margin / 100;
+            minX = minX - r * gd.Process.KrigingSettings.Margin / 100;
+            minY = minY - r * gd.Process.KrigingSettings.Margin / 100;
 
             int angle1 = 0;
             int angle2 = 0;
@@ -640,14 +640,14 @@ namespace Lanrato
                                 angle1 = -1 * angle1;
                             }
                             A = rFromEllip(gd.Process.KrigingSettings.AEllipse.A, gd.Process.KrigingSettings.AEllipse.B,
-                                gd.Process.KrigingSettings.AEllipse.C, (double)gd.Process.KrigingSettings.AEllipse.Direction,
-                                (double)gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
+                                gd.Process.KrigingSettings.AEllipse.C, gd.Process.KrigingSettings.AEllipse.Direction,
+                                gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
                             C0 = rFromEllip(gd.Process.KrigingSettings.C0Ellipse.A, gd.Process.KrigingSettings.C0Ellipse.B,
-                                gd.Process.KrigingSettings.C0Ellipse.C, (double)gd.Process.KrigingSettings.C0Ellipse.Direction,
-                                (double)gd.Process.KrigingSettings.C0Ellipse.Dip, angle2, angle1);
+                                gd.Process.KrigingSettings.C0Ellipse.C, gd.Process.KrigingSettings.C0Ellipse.Direction,
+                                gd.Process.KrigingSettings.C0Ellipse.Dip, angle2, angle1);
                             C = rFromEllip(gd.Process.KrigingSettings.CEllipse.A, gd.Process.KrigingSettings.CEllipse.B,
-                                gd.Process.KrigingSettings.CEllipse.C, (double)gd.Process.KrigingSettings.CEllipse.Direction,
-                                (double)gd.Process.KrigingSettings.CEllipse.Dip, angle2, angle1);
+                                gd.Process.KrigingSettings.CEllipse.C, gd.Process.KrigingSettings.CEllipse.Direction,
+                                gd.Process.KrigingSettings.CEllipse.Dip, angle2, angle1);
                         }
                         all[i, j] = Gama(C0, C, dist(usedData[i, 0], usedData[i, 1], usedData[i, 2],
                                                     usedData[j, 0], usedData[j, 1], usedData[j, 2]),
@@ -672,7 +672,7 @@ namespace Lanrato
                         gd.Process.ProcessOutput.SectionGrids[i, j, k] =
                             new LanratoPoint(minX + i * (maxX - minX) / gd.Process.KrigingSettings.Grid.X,
                                             minY + j * ((double)maxY - minY) / gd.Process.KrigingSettings.Grid.Y,
-                                            minZ + ((double)k) * (maxZ - minZ) / gd.Process.KrigingSettings.SectionsNo, 0);
+                                            minZ + k * (maxZ - minZ) / gd.Process.KrigingSettings.SectionsNo, 0);
                         i++;
                     }
                     j++;
@@ -705,8 +705,8 @@ namespace Lanrato
                 if (angle2 < 0) angle2 += 360;
                 if (gd.Process.KrigingSettings.SearchFromEllip)
                     r = rFromEllip(gd.Process.KrigingSettings.AEllipse.A, gd.Process.KrigingSettings.AEllipse.B,
-                        gd.Process.KrigingSettings.AEllipse.C, (double)gd.Process.KrigingSettings.AEllipse.Direction,
-                        (double)gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
+                        gd.Process.KrigingSettings.AEllipse.C, gd.Process.KrigingSettings.AEllipse.Direction,
+                        gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
                 if (r < 0)
                     MessageBox.Show("هو- فاصله منفي داد");
                 distance = dist(p.X, p.Y, p.Z,
@@ -769,14 +769,14 @@ namespace Lanrato
                                     angle1 = -1 * angle1;
                                 }
                                 A = rFromEllip(gd.Process.KrigingSettings.AEllipse.A, gd.Process.KrigingSettings.AEllipse.B,
-                                    gd.Process.KrigingSettings.AEllipse.C, (double)gd.Process.KrigingSettings.AEllipse.Direction,
-                                    (double)gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
+                                    gd.Process.KrigingSettings.AEllipse.C, gd.Process.KrigingSettings.AEllipse.Direction,
+                                    gd.Process.KrigingSettings.AEllipse.Dip, angle2, angle1);
                                 C0 = rFromEllip(gd.Process.KrigingSettings.C0Ellipse.A, gd.Process.KrigingSettings.C0Ellipse.B,
-                                    gd.Process.KrigingSettings.C0Ellipse.C, (double)gd.Process.KrigingSettings.C0Ellipse.Direction,
-                                    (double)gd.Process.KrigingSettings.C0Ellipse.Dip, angle2, angle1);
+                                    gd.Process.KrigingSettings.C0Ellipse.C, gd.Process.KrigingSettings.C0Ellipse.Direction,
+                                    gd.Process.KrigingSettings.C0Ellipse.Dip, angle2, angle1);
                                 C = rFromEllip(gd.Process.KrigingSettings.CEllipse.A, gd.Process.KrigingSettings.CEllipse.B,
-                                    gd.Process.KrigingSettings.CEllipse.C, (double)gd.Process.KrigingSettings.CEllipse.Direction,
-                                    (double)gd.Process.KrigingSettings.CEllipse.Dip, angle2, angle1);
+                                    gd.Process.KrigingSettings.CEllipse.C, gd.Process.KrigingSettings.CEllipse.Direction,
+                                    gd.Process.KrigingSettings.CEllipse.Dip, angle2, angle1);
                             }
 
                             beforeDet[js] = Gama(C0, C, p.Dist[n, m],
@@ -829,7 +829,7 @@ namespace Lanrato
                     {
                         if (gd.Process.KrigingSettings.Thresh < gd.Process.KrigingSettings.IndicVars[l].W)
                         {
-                            k0 = (double)(l - 1) + (gd.Process.KrigingSettings.Thresh - gd.Process.KrigingSettings.IndicVars[l - 1].W) / (gd.Process.KrigingSettings.IndicVars[l].W - gd.Process.KrigingSettings.IndicVars[l - 1].W);
+                            k0 = l - 1 + (gd.Process.KrigingSettings.Thresh - gd.Process.KrigingSettings.IndicVars[l - 1].W) / (gd.Process.KrigingSettings.IndicVars[l].W - gd.Process.KrigingSettings.IndicVars[l - 1].W);
                             k0 = k0 / 10;
                             break;
                         }

@@ -254,17 +254,17 @@ namespace Lanrato
                             int CC = 0; //To add Sorting
                             // Each sector list is kept ordered by squared offset length, so
                             // neighbour gathering takes the nearest nodes first.
-                            for (CC = 0; CC < S[(int)Sc].Count; CC++)
+                            for (CC = 0; CC < S[Sc].Count; CC++)
                             {
-                                gp = (LanratoPoint)(S[(int)Sc][CC]);
+                                gp = (LanratoPoint)(S[Sc][CC]);
                                 if (gp.X * gp.X + gp.Y * gp.Y + gp.Z * gp.Z > I * I + N * N + R * R)
                                 {
-                                    S[(int)Sc].Insert(CC, new LanratoPoint(I, N, R));
+                                    S[Sc].Insert(CC, new LanratoPoint(I, N, R));
                                     break;
                                 }
                             }
-                            if (CC == S[(int)Sc].Count)
-                                S[(int)Sc].Add(new LanratoPoint(I, N, R));
+                            if (CC == S[Sc].Count)
+                                S[Sc].Add(new LanratoPoint(I, N, R));
                         }
                     }
                 }
@@ -298,9 +298,9 @@ namespace Lanrato
 
                 // This decodes a Grids position back to (I,N,R) as position = R*X*Y + I*Y + N.
                 // With X=4, Y=5 and 27: R=1, I=(27-20)/5=1, N=2.
-                int R = (int)(wh / (gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X));
-                int I = (int)((wh - R * gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X) / gd.Process.KrigingSettings.Grid.Y);
-                int N = (int)(wh - R * gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X - I * gd.Process.KrigingSettings.Grid.Y);
+                int R = wh / (gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X);
+                int I = (wh - R * gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X) / gd.Process.KrigingSettings.Grid.Y;
+                int N = wh - R * gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X - I * gd.Process.KrigingSettings.Grid.Y;
 
                 if (!Double.IsNaN(G[I, N, R].W))
                     MessageBox.Show("How! Eshkal");
