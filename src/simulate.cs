@@ -20,7 +20,7 @@ namespace Lanrato
             Double[,] cMa = new Double[usedData.GetLength(0) + 1, usedData.GetLength(0) + 1];
 
 
-            //A:Range,CO:NuGet,C:Sill,Q:MaximumSearch
+            //A:Range,CO:Nugget,C:Sill,Q:MaximumSearch
             Double A =gd.Process.KrigingSettings.A, CO = gd.Process.KrigingSettings.C0, C = gd.Process.KrigingSettings.C, Q=gd.Process.KrigingSettings.SearchRadius;
             // Q1 (10) serves both as the logarithm base for the log-normal model and as the cap on
             // redrawing an out-of-range simulated value.
@@ -93,29 +93,28 @@ namespace Lanrato
             maxY = gd.Process.KrigingSettings.ModelRectY2;
 
 
-            #region Moshakhas kardan Grid ha
+            #region Grid nodes and search template
 
 
-            // Grids holds every node in creation order (R outer, then I, then N). Nongrids and
-            // NonNongrids store positions in that list, so the index arithmetic below must match
+            // Nodes holds every node in creation order (R outer, then I, then N). EmptyNodes and
+            // FilledNodes store positions in that list, so the index arithmetic below must match
             // that order.
-            ArrayList Grids = new ArrayList();
-            ArrayList Nongrids = new ArrayList();
-            ArrayList NonNongrids = new ArrayList();
-            ArrayList[] S = new ArrayList[gd.Process.KrigingSettings.SearchSectors];
+            ArrayList Nodes = new ArrayList();
+            ArrayList EmptyNodes = new ArrayList();
+            ArrayList FilledNodes = new ArrayList();
+            ArrayList[] SectorOffsets = new ArrayList[gd.Process.KrigingSettings.SearchSectors];
 
             Double gx, gy, gz;
-            int Sc, Angl2;
+            int sector, Angl2;
             int Angl1;
             Double Dist;
             Random R1 = new Random();
 
 
-            Double[,] aCo;
             Double[] aFi,aFi2;
-            LanratoPoint[] Pu; bool Unusable=false,VarModel=gd.Process.KrigingSettings.VarFromEllip;
+            LanratoPoint[] Neighbours; bool Unusable=false,VarModel=gd.Process.KrigingSettings.VarFromEllip;
 
-            int coo = gd.Process.KrigingSettings.DataInSectors;
+            int dataInSectors = gd.Process.KrigingSettings.DataInSectors;
 
             for (int R = 0; R < gd.Process.KrigingSettings.SectionsNo; R++)
             {
@@ -161,7 +160,7 @@ namespace Lanrato
                             
                         }
 
-                        Grids.Add(G[I, N, R]);
+                        Nodes.Add(G[I, N, R]);
                         
                         G[I, N, R].W = Double.NaN;
                         G[I, N, R].Tag = 0;
@@ -184,12 +183,12 @@ namespace Lanrato
                                     }
                         }
                         // Nodes holding a sample mean are fixed conditioning data and are never
-                        // simulated. Only the empty ones go into Nongrids.
+                        // simulated. Only the empty ones go into EmptyNodes.
                         if (Double.IsNaN(G[I, N, R].W))
-                            Nongrids.Add(Grids.Count - 1);
+                            EmptyNodes.Add(Nodes.Count - 1);
                         else
                         {
-                            NonNongrids.Add(Grids.Count - 1);
+                            FilledNodes.Add(Nodes.Count - 1);
                             if (gd.Process.KrigingSettings.BackTransform &&gd.Process.KrigingSettings.KrgModel==1)
                                 gd.Process.ProcessOutput.SectionGrids[I, N, R] = new LanratoPoint(G[I, N, R].X, G[I, N, R].Y, G[I, N, R].Z, Math.Pow(Q1, G[I, N, R].W + mean) - shift);
                             else
@@ -200,8 +199,8 @@ namespace Lanrato
                 }
             }
 
-            for (Int32 K = 0; K < S.Length; K++)
-                S[K] = new ArrayList();
+            for (Int32 K = 0; K < SectorOffsets.Length; K++)
+                SectorOffsets[K] = new ArrayList();
             
             // Offsets run from -(n-1) to n-1 on each axis, so the template reaches from any node
             // to every other node in the grid.
@@ -247,24 +246,24 @@ namespace Lanrato
                             // Azimuths are measured relative to the ellipse direction and split
                             // into equal sectors. With 8 sectors, Angl2=100 and Direction=10, the
                             // result is 90*8/360 = sector 2.
-                            Sc = Angl2 - gd.Process.KrigingSettings.AEllipse.Direction;
-                            if (Sc < 0) Sc += 360;
-                            Sc = (Sc * gd.Process.KrigingSettings.SearchSectors) / 360;
+                            sector = Angl2 - gd.Process.KrigingSettings.AEllipse.Direction;
+                            if (sector < 0) sector += 360;
+                            sector = (sector * gd.Process.KrigingSettings.SearchSectors) / 360;
 
-                            int CC = 0; //To add Sorting
+                            int place = 0; //To add Sorting
                             // Each sector list is kept ordered by squared offset length, so
                             // neighbour gathering takes the nearest nodes first.
-                            for (CC = 0; CC < S[Sc].Count; CC++)
+                            for (place = 0; place < SectorOffsets[sector].Count; place++)
                             {
-                                gp = (LanratoPoint)(S[Sc][CC]);
+                                gp = (LanratoPoint)(SectorOffsets[sector][place]);
                                 if (gp.X * gp.X + gp.Y * gp.Y + gp.Z * gp.Z > I * I + N * N + R * R)
                                 {
-                                    S[Sc].Insert(CC, new LanratoPoint(I, N, R));
+                                    SectorOffsets[sector].Insert(place, new LanratoPoint(I, N, R));
                                     break;
                                 }
                             }
-                            if (CC == S[Sc].Count)
-                                S[Sc].Add(new LanratoPoint(I, N, R));
+                            if (place == SectorOffsets[sector].Count)
+                                SectorOffsets[sector].Add(new LanratoPoint(I, N, R));
                         }
                     }
                 }
@@ -277,15 +276,15 @@ namespace Lanrato
             lb.Text = "Simulation, Press F12 to Escape";
             lb.Owner.Refresh();
             ps.Value = 0;
-            ps.Maximum = Nongrids.Count;
+            ps.Maximum = EmptyNodes.Count;
             ps.Visible = true;
 
             // Sequential simulation: empty nodes are visited in random order. Each simulated value
-            // joins NonNongrids and conditions later nodes. Once every node left has been drawn
+            // joins FilledNodes and conditions later nodes. Once every node left has been drawn
             // without a value since the last value was set, none can get a neighbour any more,
             // and they stay empty.
             HashSet<int> failed = new HashSet<int>();
-            while (Nongrids.Count != 0 && failed.Count < Nongrids.Count)
+            while (EmptyNodes.Count != 0 && failed.Count < EmptyNodes.Count)
             {
                 Application.DoEvents();
                 if (ps.Tag.ToString() == "cancel")
@@ -293,14 +292,14 @@ namespace Lanrato
                     return;
                 }
                 //Choose point
-                int wh = (int)(Nongrids[R1.Next(Nongrids.Count)]);
+                int position = (int)(EmptyNodes[R1.Next(EmptyNodes.Count)]);
                 LanratoPoint P = new LanratoPoint(0, 0, 0);
 
-                // This decodes a Grids position back to (I,N,R) as position = R*X*Y + I*Y + N.
+                // This decodes a Nodes position back to (I,N,R) as position = R*X*Y + I*Y + N.
                 // With X=4, Y=5 and 27: R=1, I=(27-20)/5=1, N=2.
-                int R = wh / (gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X);
-                int I = (wh - R * gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X) / gd.Process.KrigingSettings.Grid.Y;
-                int N = wh - R * gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X - I * gd.Process.KrigingSettings.Grid.Y;
+                int R = position / (gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X);
+                int I = (position - R * gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X) / gd.Process.KrigingSettings.Grid.Y;
+                int N = position - R * gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X - I * gd.Process.KrigingSettings.Grid.Y;
 
                 if (!Double.IsNaN(G[I, N, R].W))
                     MessageBox.Show("How! Eshkal");
@@ -309,12 +308,12 @@ namespace Lanrato
                 // +=.
                 G[I, N, R].W = 0;
                 //Use Data
-                for (int K = 0; K < S.Length; K++)
+                for (int K = 0; K < SectorOffsets.Length; K++)
                 {
                     Int32 count=0;
-                    for (int L = 0; L < S[K].Count; L++)
+                    for (int L = 0; L < SectorOffsets[K].Count; L++)
                     {
-                        P = (LanratoPoint)(S[K][L]);
+                        P = (LanratoPoint)(SectorOffsets[K][L]);
                         if (P.Y + N >= 0 && P.Y + N < gd.Process.KrigingSettings.Grid.Y)
                             if (P.X + I >= 0 && P.X + I < gd.Process.KrigingSettings.Grid.X)
                                 if (P.Z + R >= 0 && P.Z + R < gd.Process.KrigingSettings.SectionsNo)
@@ -322,7 +321,7 @@ namespace Lanrato
                                     // The same position formula as above, applied to the neighbour
                                     // at offset P from this node.
                                     Int32 d = (int)(P.Y + N + (P.X + I) * gd.Process.KrigingSettings.Grid.Y + (P.Z + R) * gd.Process.KrigingSettings.Grid.Y * gd.Process.KrigingSettings.Grid.X);
-                                    if (NonNongrids.Contains(d))
+                                    if (FilledNodes.Contains(d))
                                     {
                                         if (Double.IsNaN(G[(int)P.X + I, (int)P.Y + N, (int)P.Z + R].W))
                                         {
@@ -353,7 +352,7 @@ namespace Lanrato
                 cMa = new Double[gd.Process.KrigingSettings.SearchSectors * gd.Process.KrigingSettings.DataInSectors + 1, gd.Process.KrigingSettings.SearchSectors * gd.Process.KrigingSettings.DataInSectors + 1];
                 aFi = new Double[gd.Process.KrigingSettings.SearchSectors * gd.Process.KrigingSettings.DataInSectors + 1];
                 aFi2= new Double[gd.Process.KrigingSettings.SearchSectors * gd.Process.KrigingSettings.DataInSectors + 1];
-                Pu = new LanratoPoint[gd.Process.KrigingSettings.SearchSectors * gd.Process.KrigingSettings.DataInSectors];
+                Neighbours = new LanratoPoint[gd.Process.KrigingSettings.SearchSectors * gd.Process.KrigingSettings.DataInSectors];
                 // Models 0 and 1 use ordinary kriging of the value. Model 2 uses indicator kriging
                 // on thresholds.
                 if (gd.Process.KrigingSettings.KrgModel != 2)
@@ -365,7 +364,7 @@ namespace Lanrato
                     //Calculate Aki and Cij
                     for (Int32 K = 0; K < gd.Process.KrigingSettings.SearchSectors; K++)
                     {
-                        for (Int32 L = 0; L < coo; L++)
+                        for (Int32 L = 0; L < dataInSectors; L++)
                         {
                             if (G[I, N, R].Data[K, L] != -1)
                             {
@@ -390,7 +389,7 @@ namespace Lanrato
                                 // aFi is overwritten with the weights by det, so aFi2 keeps the
                                 // node-to-neighbour variogram values needed for the variance.
                                 aFi2[Lm] = aFi[Lm];
-                                Pu[Lm] = G[I, N, R].Posts[K, L];
+                                Neighbours[Lm] = G[I, N, R].Posts[K, L];
                                 // Parameters are restored after every directional use so the next
                                 // pair never inherits another direction's values.
                                 A = gd.Process.KrigingSettings.A;
@@ -399,7 +398,7 @@ namespace Lanrato
                                 Int32 Lm2 = 0;
                                 for (Int32 K1 = 0; K1 < gd.Process.KrigingSettings.SearchSectors; K1++)
                                 {
-                                    for (Int32 L1 = 0; L1 < coo; L1++)
+                                    for (Int32 L1 = 0; L1 < dataInSectors; L1++)
                                     {
                                         if (G[I, N, R].Data[K1, L1] != -1)
                                         {
@@ -451,7 +450,7 @@ namespace Lanrato
                     Double s2 = 0;
                     for (Int32 K = 0; K < Lm; K++)
                     {
-                        G[I, N, R].W += aFi[K] * Pu[K].W;
+                        G[I, N, R].W += aFi[K] * Neighbours[K].W;
                         // Kriging variance = sum of weight times variogram value plus the
                         // multiplier. Its square root is the spread used for the random draw.
                         s2 += aFi[K] * aFi2[K];
@@ -459,7 +458,7 @@ namespace Lanrato
                     s2 += aFi[Lm];
                     s2 = Math.Sqrt(s2);
 
-                    // With no neighbours the node stays NaN and remains in Nongrids, to be drawn
+                    // With no neighbours the node stays NaN and remains in EmptyNodes, to be drawn
                     // again once neighbours exist.
                     if (Lm == 0 || Double.IsInfinity(G[I, N, R].W))
                         G[I, N, R].W = Double.NaN;
@@ -489,9 +488,9 @@ namespace Lanrato
                     // One uniform probability is fixed per attempt and compared with the estimated
                     // cumulative distribution at each threshold.
                     Double prob1 = R1.NextDouble();
-                    Boolean Nobody = true;
+                    Boolean NoAnswer = true;
                     Int32 try3 = 0;
-                    while (Nobody)  //Not get Answer
+                    while (NoAnswer)  //Not get Answer
                     {
                         G[I, N, R].W = 0;
 
@@ -507,17 +506,17 @@ namespace Lanrato
                             //Calculate Aki and Cij
                             for (Int32 K = 0; K < gd.Process.KrigingSettings.SearchSectors; K++)
                             {
-                                for (Int32 L = 0; L < coo; L++)
+                                for (Int32 L = 0; L < dataInSectors; L++)
                                 {
                                     if (G[I, N, R].Data[K, L] != -1)
                                     {
                                         aFi[Lm] = Gama(CO, C, G[I, N, R].Dist[K, L], A, gd.Process.KrigingSettings.VarModel);
                                         aFi2[Lm] = aFi[Lm];
-                                        Pu[Lm] = G[I, N, R].Posts[K, L];
+                                        Neighbours[Lm] = G[I, N, R].Posts[K, L];
                                         Int32 Lm2 = 0;
                                         for (Int32 K1 = 0; K1 < gd.Process.KrigingSettings.SearchSectors; K1++)
                                         {
-                                            for (Int32 L1 = 0; L1 < coo; L1++)
+                                            for (Int32 L1 = 0; L1 < dataInSectors; L1++)
                                             {
                                                 if (G[I, N, R].Data[K1, L1] != -1)
                                                 {
@@ -554,7 +553,7 @@ namespace Lanrato
                             {
                                 // The sum of weights of neighbours at or below the threshold
                                 // estimates the cumulative probability at that threshold.
-                                if (Pu[K].W <= gd.Process.KrigingSettings.IndicVars[Ind].W)
+                                if (Neighbours[K].W <= gd.Process.KrigingSettings.IndicVars[Ind].W)
                                     Pr += aFi[K];
                             }
                             if (Pr < prob1 && Ind != gd.Process.KrigingSettings.IndicVars.Length - 1)
@@ -571,7 +570,7 @@ namespace Lanrato
                         try3++;
                         // The indicator draw is retried up to 10 times, and only when
                         // RemoveOutlies is set.
-                        Nobody = (G[I, N, R].W > maxW || G[I, N, R].W < minW)&&try3<10&&gd.Process.KrigingSettings.RemoveOutlies;
+                        NoAnswer = (G[I, N, R].W > maxW || G[I, N, R].W < minW)&&try3<10&&gd.Process.KrigingSettings.RemoveOutlies;
                         
                     }
                     
@@ -601,13 +600,13 @@ namespace Lanrato
                 // bar.
                 if (!Double.IsNaN(G[I, N, R].W))
                 {
-                    Nongrids.Remove(wh);
-                    NonNongrids.Add(wh);
+                    EmptyNodes.Remove(position);
+                    FilledNodes.Add(position);
                     ps.Value+=1;
                     failed.Clear();
                 }
                 else
-                    failed.Add(wh);
+                    failed.Add(position);
             }
 
 
