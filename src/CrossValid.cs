@@ -35,15 +35,15 @@ namespace Lanrato {
         // cells.
         if (simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y * simModel.Process.KrigingSettings.SectionsNo < 500) {
           samples = new double[simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y * simModel.Process.KrigingSettings.SectionsNo, 4];
-          for (int index1 = 0; index1 < simModel.Process.KrigingSettings.Grid.Y; ++index1) {
-            for (int index2 = 0; index2 < simModel.Process.KrigingSettings.Grid.X; ++index2) {
-              for (int index3 = 0; index3 < simModel.Process.KrigingSettings.SectionsNo; ++index3) {
+          for (int row = 0; row < simModel.Process.KrigingSettings.Grid.Y; ++row) {
+            for (int column = 0; column < simModel.Process.KrigingSettings.Grid.X; ++column) {
+              for (int section = 0; section < simModel.Process.KrigingSettings.SectionsNo; ++section) {
                 // Flattened index = row + column*Y + section*X*Y; with X=4 and Y=3, cell (column
                 // 2, row 1, section 1) goes to 1 + 6 + 12 = 19.
-                samples[index1 + index2 * simModel.Process.KrigingSettings.Grid.Y + index3 * simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y, 0] = simModel.Process.ProcessOutput.SectionGrids[index2, index1, index3].X;
-                samples[index1 + index2 * simModel.Process.KrigingSettings.Grid.Y + index3 * simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y, 1] = simModel.Process.ProcessOutput.SectionGrids[index2, index1, index3].Y;
-                samples[index1 + index2 * simModel.Process.KrigingSettings.Grid.Y + index3 * simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y, 2] = simModel.Process.ProcessOutput.SectionGrids[index2, index1, index3].Z;
-                samples[index1 + index2 * simModel.Process.KrigingSettings.Grid.Y + index3 * simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y, 3] = simModel.Process.ProcessOutput.SectionGrids[index2, index1, index3].W;
+                samples[row + column * simModel.Process.KrigingSettings.Grid.Y + section * simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y, 0] = simModel.Process.ProcessOutput.SectionGrids[column, row, section].X;
+                samples[row + column * simModel.Process.KrigingSettings.Grid.Y + section * simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y, 1] = simModel.Process.ProcessOutput.SectionGrids[column, row, section].Y;
+                samples[row + column * simModel.Process.KrigingSettings.Grid.Y + section * simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y, 2] = simModel.Process.ProcessOutput.SectionGrids[column, row, section].Z;
+                samples[row + column * simModel.Process.KrigingSettings.Grid.Y + section * simModel.Process.KrigingSettings.Grid.X * simModel.Process.KrigingSettings.Grid.Y, 3] = simModel.Process.ProcessOutput.SectionGrids[column, row, section].W;
               }
             }
           }
@@ -122,7 +122,7 @@ namespace Lanrato {
       }
       else {
         gd.Process.ProcessOutput.OutDots = new LanratoPoint[usedData.GetLength(0)];
-        for (int index1 = 0; index1 < usedData.GetLength(0); ++index1) {
+        for (int leftOut = 0; leftOut < usedData.GetLength(0); ++leftOut) {
           LanratoObject looModel = new LanratoObject();
           looModel.DataFilter = new LanratoData();
           looModel.CopyDatafilterFrom(model.DataFilter);
@@ -133,23 +133,23 @@ namespace Lanrato {
           looModel.Process.KrigingSettings.SpecifiedPoint = new LanratoPoint(0.0, 0.0, 0.0, 0.0);
           looModel.OutCome.Title = model.OutCome.Title;
           int skipped = 0;
-          for (int index2 = 0; index2 < usedData.GetLength(0); ++index2) {
+          for (int other = 0; other < usedData.GetLength(0); ++other) {
             // Rows after the held-out one shift up by one, so samples stays packed with no gap.
-            if (index2 != index1) {
-              for (int index3 = 0; index3 < usedData.GetLength(1); ++index3)
-                samples[index2 - skipped, index3] = usedData[index2, index3];
+            if (other != leftOut) {
+              for (int col = 0; col < usedData.GetLength(1); ++col)
+                samples[other - skipped, col] = usedData[other, col];
             }
             else {
               // The held-out location becomes the point to estimate; its value is zeroed, and
               // Kriging is expected to write the estimate into W.
-              looModel.Process.KrigingSettings.SpecifiedPoint = new LanratoPoint(usedData[index1, 0], usedData[index1, 1], usedData[index1, 2], 0.0);
+              looModel.Process.KrigingSettings.SpecifiedPoint = new LanratoPoint(usedData[leftOut, 0], usedData[leftOut, 1], usedData[leftOut, 2], 0.0);
               skipped = 1;
             }
           }
           Kriging kriging = new Kriging(samples, looModel, looModel.Process.KrigingSettings.SpecifiedPoint);
           // X is the estimate, Y the true value and W the absolute error.
-          gd.Process.ProcessOutput.OutDots[index1] = new LanratoPoint(looModel.Process.KrigingSettings.SpecifiedPoint.W, usedData[index1, 3], 0.0, Math.Abs(looModel.Process.KrigingSettings.SpecifiedPoint.W - usedData[index1, 3]));
-          ps.Value = index1;
+          gd.Process.ProcessOutput.OutDots[leftOut] = new LanratoPoint(looModel.Process.KrigingSettings.SpecifiedPoint.W, usedData[leftOut, 3], 0.0, Math.Abs(looModel.Process.KrigingSettings.SpecifiedPoint.W - usedData[leftOut, 3]));
+          ps.Value = leftOut;
           looModel = null;
         }
         gd.OutCome.AxisXTitle = "Estimated Values";
@@ -221,11 +221,11 @@ namespace Lanrato {
       double hAngle = 0.0;
       double vAngle = 0.0;
       double distance = 0.0;
-      for (int index1 = 0; index1 < UsedData.GetLength(0); ++index1) {
-        for (int index2 = 0; index2 < UsedData.GetLength(0); ++index2) {
-          if (index1 != index2) {
-            hAngle = this.angleH(UsedData[index1, 0], UsedData[index1, 1], UsedData[index1, 2], UsedData[index2, 0], UsedData[index2, 1], UsedData[index2, 2]);
-            vAngle = this.angleV(UsedData[index1, 0], UsedData[index1, 1], UsedData[index1, 2], UsedData[index2, 0], UsedData[index2, 1], UsedData[index2, 2]);
+      for (int first = 0; first < UsedData.GetLength(0); ++first) {
+        for (int second = 0; second < UsedData.GetLength(0); ++second) {
+          if (first != second) {
+            hAngle = this.angleH(UsedData[first, 0], UsedData[first, 1], UsedData[first, 2], UsedData[second, 0], UsedData[second, 1], UsedData[second, 2]);
+            vAngle = this.angleV(UsedData[first, 0], UsedData[first, 1], UsedData[first, 2], UsedData[second, 0], UsedData[second, 1], UsedData[second, 2]);
             // When the horizontal angle is negative the vertical angle is flipped, so pairs seen
             // from either end compare alike.
             if (hAngle < 0.0)
@@ -240,18 +240,18 @@ namespace Lanrato {
               vDiff = 180.0 - vDiff;
             if (hDiff <= dh_direc && vDiff <= dv_direc) {
               // The horizontal distance ignores Z by passing 0 for both heights.
-              distance = this.dist(UsedData[index1, 0], UsedData[index1, 1], 0.0, UsedData[index2, 0], UsedData[index2, 1], 0.0);
+              distance = this.dist(UsedData[first, 0], UsedData[first, 1], 0.0, UsedData[second, 0], UsedData[second, 1], 0.0);
               // Zero marks "no neighbour yet", so a coincident neighbour at distance 0 never sets
               // the minimum.
-              if (minHDist[index1] == 0.0)
-                minHDist[index1] = distance;
-              else if (distance < minHDist[index1])
-                minHDist[index1] = distance;
-              distance = Math.Abs(UsedData[index1, 2] - UsedData[index2, 2]);
-              if (minVDist[index1] == 0.0)
-                minVDist[index1] = distance;
-              else if (distance < minVDist[index1])
-                minVDist[index1] = distance;
+              if (minHDist[first] == 0.0)
+                minHDist[first] = distance;
+              else if (distance < minHDist[first])
+                minHDist[first] = distance;
+              distance = Math.Abs(UsedData[first, 2] - UsedData[second, 2]);
+              if (minVDist[first] == 0.0)
+                minVDist[first] = distance;
+              else if (distance < minVDist[first])
+                minVDist[first] = distance;
             }
           }
         }
@@ -263,32 +263,32 @@ namespace Lanrato {
       vlag = 0.0;
       dLag = 0.0;
       int hZeros = 0;
-      int index3;
-      for (int index1 = 0; index1 < minHDist.Length; ++index1) {
-        if (minHDist[index1] != 0.0)
-          hTotal += minHDist[index1];
+      int sample;
+      for (int first = 0; first < minHDist.Length; ++first) {
+        if (minHDist[first] != 0.0)
+          hTotal += minHDist[first];
         else
           ++hZeros;
       }
       // Averages only samples that found a neighbour; if none did, this divides by zero.
       double hAverage = Math.Round(hTotal / (minHDist.Length - hZeros), 3);
-      for (index3 = 0; index3 < minHDist.Length; ++index3) {
+      for (sample = 0; sample < minHDist.Length; ++sample) {
         // Distances more than five times or less than a fifth of the average are replaced by the
         // average, so isolated points do not skew the lag.
-        if (minHDist[index3] != 0.0 && (minHDist[index3] > hAverage * 5.0 || minHDist[index3] < hAverage / 5.0))
-          minHDist[index3] = hAverage;
+        if (minHDist[sample] != 0.0 && (minHDist[sample] > hAverage * 5.0 || minHDist[sample] < hAverage / 5.0))
+          minHDist[sample] = hAverage;
       }
       double hTotalClean = 0.0;
-      for (index3 = 0; index3 < minHDist.Length; ++index3) {
-        hTotalClean += minHDist[index3];
-        if (index3 == 0)
-          hMin = minHDist[index3];
-        else if (hMin > minHDist[index3] && minHDist[index3] != 0.0)
-          hMin = minHDist[index3];
-        if (index3 == 0)
-          hMax = minHDist[index3];
-        else if (hMax < minHDist[index3])
-          hMax = minHDist[index3];
+      for (sample = 0; sample < minHDist.Length; ++sample) {
+        hTotalClean += minHDist[sample];
+        if (sample == 0)
+          hMin = minHDist[sample];
+        else if (hMin > minHDist[sample] && minHDist[sample] != 0.0)
+          hMin = minHDist[sample];
+        if (sample == 0)
+          hMax = minHDist[sample];
+        else if (hMax < minHDist[sample])
+          hMax = minHDist[sample];
       }
       double hMeanLag = Math.Round(hTotalClean / (minHDist.Length - hZeros), 3);
       // The tolerance is the larger relative spread of min or max around the mean, clamped to
@@ -306,30 +306,30 @@ namespace Lanrato {
       int vZeros = 0;
       double vMin = 0.0;
       double vMax = 0.0;
-      for (int index1 = 0; index1 < minVDist.Length; ++index1) {
-        if (minVDist[index1] != 0.0)
-          vTotal += minVDist[index1];
+      for (int first = 0; first < minVDist.Length; ++first) {
+        if (minVDist[first] != 0.0)
+          vTotal += minVDist[first];
         else
           ++vZeros;
       }
       // The vertical lag is only computed if some pair differs in height; otherwise vlag stays 0.
       if (vZeros != minVDist.Length) {
         double vAverage = Math.Round(vTotal / (minVDist.Length - vZeros), 3);
-        for (int index1 = 0; index1 < minVDist.Length; ++index1) {
-          if (minVDist[index1] != 0.0 && (minVDist[index1] > vAverage * 5.0 || minVDist[index1] < vAverage / 5.0))
-            minVDist[index1] = vAverage;
+        for (int first = 0; first < minVDist.Length; ++first) {
+          if (minVDist[first] != 0.0 && (minVDist[first] > vAverage * 5.0 || minVDist[first] < vAverage / 5.0))
+            minVDist[first] = vAverage;
         }
         double vTotalClean = 0.0;
-        for (int index1 = 0; index1 < minVDist.Length; ++index1) {
-          vTotalClean += minVDist[index1];
-          if (index1 == 0)
-            vMin = minVDist[index1];
-          else if (vMin > minVDist[index1] && minVDist[index1] != 0.0)
-            vMin = minVDist[index1];
-          if (index1 == 0)
-            vMax = minVDist[index1];
-          else if (vMax < minVDist[index1])
-            vMax = minVDist[index1];
+        for (int first = 0; first < minVDist.Length; ++first) {
+          vTotalClean += minVDist[first];
+          if (first == 0)
+            vMin = minVDist[first];
+          else if (vMin > minVDist[first] && minVDist[first] != 0.0)
+            vMin = minVDist[first];
+          if (first == 0)
+            vMax = minVDist[first];
+          else if (vMax < minVDist[first])
+            vMax = minVDist[first];
         }
         double vMeanLag = Math.Round(vTotalClean / (minVDist.Length - vZeros), 3);
         // The vertical spread can only widen the tolerance, and the result is capped at 0.5 with

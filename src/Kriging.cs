@@ -55,7 +55,7 @@ namespace Lanrato
             }
             lb.Text = "Transformation";
             double mean = 0;
-            double Smean;
+            double lowLimit;
             // What the log model adds to W before its logarithm; the back-transform takes it off.
             double shift = 0;
             // KrgModel 1 works on base-10 logarithms of W. Every W must be positive before
@@ -65,8 +65,8 @@ namespace Lanrato
                 mean = 0;
                 if (minW <= 0)
                 {
-                    Smean = minW;
-                    shift = (maxW - minW) / 100.0 - Smean;
+                    lowLimit = minW;
+                    shift = (maxW - minW) / 100.0 - lowLimit;
                     i = 0;
                     while (i < usedData.GetLength(0))
                     {
@@ -369,7 +369,6 @@ namespace Lanrato
                                 all2[n, js] = 1;
                             for (int l = 0; l < js; l++)
                                 all2[js, l] = 1;
-                            if (i == 14 && j == 13) ExpBase = 10;
                             beforeDet[js] = 1;
                             predict[js] = 1;
                             all2[js, js] = 0;
@@ -549,18 +548,18 @@ namespace Lanrato
             }
 
             double mean;
-            double Smean;
+            double lowLimit;
 
             if (gd.Process.KrigingSettings.KrgModel == 1)
             {
                 mean = 0;
                 if (minW <= 0)
                 {
-                    Smean = minW;
+                    lowLimit = minW;
                     i = 0;
                     while (i < usedData.GetLength(0))
                     {
-                        usedData[i, 3] = usedData[i, 3] - Smean + (maxW - minW) / 100.0;
+                        usedData[i, 3] = usedData[i, 3] - lowLimit + (maxW - minW) / 100.0;
                         i++;
                     }
                 }
@@ -597,7 +596,7 @@ namespace Lanrato
                 i++;
             }
 
-            //--------rizbandi zone------------
+            //--------gridding zone------------
             if (maxX < gpt.X) maxX = gpt.X;
             if (maxY < gpt.Y) maxY = gpt.Y;
             if (maxZ < gpt.Z) maxZ = gpt.Z;
