@@ -7,49 +7,48 @@ namespace Lanrato
 	{
 		public Variogram(double[,] usedData, ref LanratoObject gd, ref ToolStripStatusLabel lb, ref ToolStripProgressBar pss)
 		{
-            double MaxValue = double.MaxValue;
-            double MinValue = double.MinValue;
+            double MinValue = double.MaxValue;
+            double MaxValue = double.MinValue;
             double OutPutMinValue = double.MaxValue;
             double OutPutMaxValue = double.MinValue;
             double[] DataValueCopy = new double[usedData.GetLength(0)];
             for (int j = 0; j < usedData.GetLength(0); j++)
             {
-                // After this loop MinValue holds the largest sample value and MaxValue the
-                // smallest, since each starts at the opposite extreme. The log branch below relies
-                // on this order.
-                if (MinValue < usedData[j, 3])
-                    MinValue = usedData[j, 3];
-                if (MaxValue > usedData[j, 3])
+                // After this loop MaxValue holds the largest sample value and MinValue the
+                // smallest. The log branch below relies on them.
+                if (MaxValue < usedData[j, 3])
                     MaxValue = usedData[j, 3];
+                if (MinValue > usedData[j, 3])
+                    MinValue = usedData[j, 3];
                 DataValueCopy[j] = usedData[j, 3];
             }
-            double LogBase, SDLogBase , MeanLog;
+            double LogBase, logMean , lowLimit;
             if (gd.Process.VarioSettings.ReadDataAsLog)
             {
                 LogBase = 10;
-                SDLogBase = 0;
+                logMean = 0;
                 // Logs need positive input. When the smallest value is zero or negative, every
                 // value is shifted so the smallest becomes one hundredth of the data range. For
-                // example, with values from -5 to 5: MeanLog = -5 and the shift is +5 + 10/100, so
+                // example, with values from -5 to 5: lowLimit = -5 and the shift is +5 + 10/100, so
                 // -5 becomes 0.1 and 5 becomes 10.1.
-                if (MaxValue <= 0)
+                if (MinValue <= 0)
                 {
-                    MeanLog = MaxValue;
+                    lowLimit = MinValue;
                     for (int j = 0; j < usedData.GetLength(0); j++)
-                        usedData[j, 3] = usedData[j, 3] - MeanLog + (MinValue - MaxValue) / 100.0;
-                    MaxValue = (MinValue - MeanLog) / 100.0;
-                    MinValue = MinValue - MeanLog + (MinValue - MeanLog) / 100.0;
+                        usedData[j, 3] = usedData[j, 3] - lowLimit + (MaxValue - MinValue) / 100.0;
+                    MinValue = (MaxValue - lowLimit) / 100.0;
+                    MaxValue = MaxValue - lowLimit + (MaxValue - lowLimit) / 100.0;
                 }
                 if (gd.Process.VarioSettings.Standardize)
                 {
                     for (int j = 0; j < usedData.GetLength(0); j++)
-                        SDLogBase += Math.Log(usedData[j, 3], LogBase);
-                    // With Standardize set, SDLogBase ends as the mean of the base-10 logs, so the
+                        logMean += Math.Log(usedData[j, 3], LogBase);
+                    // With Standardize set, logMean ends as the mean of the base-10 logs, so the
                     // transformed values are centred on zero.
-                    SDLogBase /= usedData.GetLength(0);
+                    logMean /= usedData.GetLength(0);
                 }
                 for (int j = 0; j < usedData.GetLength(0); j++)
-                    usedData[j, 3] = Math.Log(usedData[j, 3], LogBase) - SDLogBase;
+                    usedData[j, 3] = Math.Log(usedData[j, 3], LogBase) - logMean;
             }
             else if(gd.Process.VarioSettings.ReadDataAsIndic)
             {
