@@ -146,7 +146,7 @@ namespace Lanrato {
               skipped = 1;
             }
           }
-          Kriging kriging = new Kriging(samples, looModel, looModel.Process.KrigingSettings.SpecifiedPoint);
+          new Kriging(samples, looModel, looModel.Process.KrigingSettings.SpecifiedPoint);
           // X is the estimate, Y the true value and W the absolute error.
           gd.Process.ProcessOutput.OutDots[leftOut] = new LanratoPoint(looModel.Process.KrigingSettings.SpecifiedPoint.W, usedData[leftOut, 3], 0.0, Math.Abs(looModel.Process.KrigingSettings.SpecifiedPoint.W - usedData[leftOut, 3]));
           ps.Value = leftOut;
