@@ -52,10 +52,10 @@ namespace Lanrato
 					// Columns are X, Y, Z, W per point. This is the layout passed to the Hystogram
 					// constructor below.
 					double[,] tempArr = new double[tempObj.Process.ProcessOutput.OutDots.Length, 4];
-					for (int _i = 0; _i < tempX.Length; _i++)
+					for (int i = 0; i < tempX.Length; i++)
 					{
-						tempX[_i] = tempObj.Process.ProcessOutput.OutDots[_i].X;
-						tempArr[_i, 0] = tempObj.Process.ProcessOutput.OutDots[_i].X;
+						tempX[i] = tempObj.Process.ProcessOutput.OutDots[i].X;
+						tempArr[i, 0] = tempObj.Process.ProcessOutput.OutDots[i].X;
 					}
 					// X and Y are reported only as a range, while W gets the full statistics set.
 					tempSta = new StatisticParam(tempX);
@@ -64,10 +64,10 @@ namespace Lanrato
 
 					// Statistical values of Y
 					tempX = new double[tempObj.Process.ProcessOutput.OutDots.Length];
-					for (int _i = 0; _i < tempX.Length; _i++)
+					for (int i = 0; i < tempX.Length; i++)
 					{
-						tempX[_i] = tempObj.Process.ProcessOutput.OutDots[_i].Y;
-						tempArr[_i, 1] = tempObj.Process.ProcessOutput.OutDots[_i].Y;
+						tempX[i] = tempObj.Process.ProcessOutput.OutDots[i].Y;
+						tempArr[i, 1] = tempObj.Process.ProcessOutput.OutDots[i].Y;
 					}
 					tempSta = new StatisticParam(tempX);
 					tempString = "Max: " + tempSta.Max.ToString() + ", Min: " + tempSta.Min.ToString();
@@ -77,25 +77,25 @@ namespace Lanrato
 					if (tempObj.DataFilter.DataColumns[2] != -1)
 					{
 						tempX = new double[tempObj.Process.ProcessOutput.OutDots.Length];
-						for (int _i = 0; _i < tempX.Length; _i++)
+						for (int i = 0; i < tempX.Length; i++)
 						{
-							tempX[_i] = tempObj.Process.ProcessOutput.OutDots[_i].Z;
-							tempArr[_i, 2] = tempObj.Process.ProcessOutput.OutDots[_i].Z;
+							tempX[i] = tempObj.Process.ProcessOutput.OutDots[i].Z;
+							tempArr[i, 2] = tempObj.Process.ProcessOutput.OutDots[i].Z;
 						}
 						tempSta = new StatisticParam(tempX);
 						tempString = "Max: " + tempSta.Max.ToString() + ", Min: " + tempSta.Min.ToString();
 						DataSourceInfoLines.Add("Z (Elevation) range: " + tempString);
 					}
 					else
-						for (int _i = 0; _i < tempX.Length; _i++)
-							tempArr[_i, 2] = -1;
+						for (int i = 0; i < tempX.Length; i++)
+							tempArr[i, 2] = -1;
 
 					// Statistical values of W
 					tempX = new double[tempObj.Process.ProcessOutput.OutDots.Length];
-					for (int _i = 0; _i < tempX.Length; _i++)
+					for (int i = 0; i < tempX.Length; i++)
 					{
-						tempX[_i] = tempObj.Process.ProcessOutput.OutDots[_i].W;
-						tempArr[_i, 3] = tempObj.Process.ProcessOutput.OutDots[_i].W;
+						tempX[i] = tempObj.Process.ProcessOutput.OutDots[i].W;
+						tempArr[i, 3] = tempObj.Process.ProcessOutput.OutDots[i].W;
 					}
 					tempSta = new StatisticParam(tempX);
 					// The W statistics are one multi-line string joined with "\n", so the report
@@ -122,7 +122,7 @@ namespace Lanrato
 					tempObj1.Process.HystoSettings = new LanratoHystogram();
 					// Ten groups are used because a post map has no histogram settings of its own.
 					tempObj1.Process.HystoSettings.GroupsNo = 10;
-					Lanrato.Hystogram tempHisto = new Hystogram(tempArr, ref tempObj1);
+					new Hystogram(tempArr, ref tempObj1);
 
 					// Update preview bitmaps
 					drawParam(tempObj1.Process.ProcessOutput.OutDots, MVarioMap);
@@ -163,8 +163,8 @@ namespace Lanrato
 					// The Y of each output dot is the chart value, so the results summarise the
 					// plotted heights, not the source data.
 					double[] tempStr = new double[tempObj.Process.ProcessOutput.OutDots.Length];
-					for (int _i = 0; _i < tempStr.Length; _i++)
-						tempStr[_i] = tempObj.Process.ProcessOutput.OutDots[_i].Y;
+					for (int i = 0; i < tempStr.Length; i++)
+						tempStr[i] = tempObj.Process.ProcessOutput.OutDots[i].Y;
 					tempSta = new StatisticParam(tempStr);
 					tempString = "Max: " + tempSta.Max.ToString() + "\nMin: " + tempSta.Min.ToString() + "\nAverage: " + tempSta.Average.ToString();
 					ResultsLines.Add(tempString);
@@ -254,8 +254,8 @@ namespace Lanrato
 					ResultsLines.Add("    A: " + tempObj.Process.VarioSettings.A.ToString());
 					// The Y of each variogram output dot is summarised as the model values.
 					double[] tempStr = new double[tempObj.Process.ProcessOutput.OutDots.Length];
-					for (int _i = 0; _i < tempStr.Length; _i++)
-						tempStr[_i] = tempObj.Process.ProcessOutput.OutDots[_i].Y;
+					for (int i = 0; i < tempStr.Length; i++)
+						tempStr[i] = tempObj.Process.ProcessOutput.OutDots[i].Y;
 					tempSta = new StatisticParam(tempStr);
 					tempString = "Max value: " + tempSta.Max.ToString() + "\nMin value: " + tempSta.Min.ToString() + "\nAverage: " + tempSta.Average.ToString();
 					ResultsLines.Add(tempString);
@@ -286,33 +286,33 @@ namespace Lanrato
 					// rows. The loop fills them only with nodes whose W is finite.
 					double[] tempStr = new double[tempObj.Process.ProcessOutput.SectionGrids.GetLength(0) * tempObj.Process.ProcessOutput.SectionGrids.GetLength(1) * tempObj.Process.ProcessOutput.SectionGrids.GetLength(2)];
 					double[,] tempArr1 = new double[tempObj.Process.ProcessOutput.SectionGrids.GetLength(0) * tempObj.Process.ProcessOutput.SectionGrids.GetLength(1) * tempObj.Process.ProcessOutput.SectionGrids.GetLength(2), 4];
-					// _count ends as the number of finite nodes and also marks how far the buffers
+					// count ends as the number of finite nodes and also marks how far the buffers
 					// were filled.
-					int _count = 0;
-					for (int _i = 0; _i < tempObj.Process.ProcessOutput.SectionGrids.GetLength(0); _i++)
-						for (int _j = 0; _j < tempObj.Process.ProcessOutput.SectionGrids.GetLength(1); _j++)
-							for (int _k = 0; _k < tempObj.Process.ProcessOutput.SectionGrids.GetLength(2); _k++)
-								if (!(double.IsNaN(tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].W)
-									|| double.IsInfinity(tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].W)))
+					int count = 0;
+					for (int i = 0; i < tempObj.Process.ProcessOutput.SectionGrids.GetLength(0); i++)
+						for (int j = 0; j < tempObj.Process.ProcessOutput.SectionGrids.GetLength(1); j++)
+							for (int k = 0; k < tempObj.Process.ProcessOutput.SectionGrids.GetLength(2); k++)
+								if (!(double.IsNaN(tempObj.Process.ProcessOutput.SectionGrids[i, j, k].W)
+									|| double.IsInfinity(tempObj.Process.ProcessOutput.SectionGrids[i, j, k].W)))
 								{
-									tempStr[_count] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].W;
-									tempArr1[_count, 0] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].X;
-									tempArr1[_count, 1] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].Y;
-									tempArr1[_count, 2] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].Z;
-									tempArr1[_count, 3] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].W;
-									_count++;
+									tempStr[count] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].W;
+									tempArr1[count, 0] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].X;
+									tempArr1[count, 1] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].Y;
+									tempArr1[count, 2] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].Z;
+									tempArr1[count, 3] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].W;
+									count++;
 								}
 					// The filled part is copied into exact-size arrays so that unused zero rows do
 					// not enter the statistics or the histogram.
-					double[] str = new double[_count];
-					double[,] arr2 = new double[_count, 4];
-					for (int _i = 0; _i < _count; _i++)
+					double[] str = new double[count];
+					double[,] arr2 = new double[count, 4];
+					for (int i = 0; i < count; i++)
 					{
-						str[_i] = tempStr[_i];
-						arr2[_i, 0] = tempArr1[_i, 0];
-						arr2[_i, 1] = tempArr1[_i, 1];
-						arr2[_i, 2] = tempArr1[_i, 2];
-						arr2[_i, 3] = tempArr1[_i, 3];
+						str[i] = tempStr[i];
+						arr2[i, 0] = tempArr1[i, 0];
+						arr2[i, 1] = tempArr1[i, 1];
+						arr2[i, 2] = tempArr1[i, 2];
+						arr2[i, 3] = tempArr1[i, 3];
 					}
 					tempSta = new StatisticParam(str);
 					tempString = "  n: " + tempSta.N.ToString() +
@@ -335,7 +335,7 @@ namespace Lanrato
 					tempObj1.Process.HystoSettings.GroupsNo = 10;
 					// The histogram is built from the finite grid values with the same default of
 					// ten groups.
-					Lanrato.Hystogram tempHisto = new Hystogram(arr2, ref tempObj1);
+					new Hystogram(arr2, ref tempObj1);
 
 					// Update preview bitmaps
 					drawParam(tempObj1.Process.ProcessOutput.OutDots, HystoMap);
@@ -385,10 +385,10 @@ namespace Lanrato
 						// Statistical values of X
 						double[] tempX = new double[tempObj.Process.ProcessOutput.OutDots.Length];
 						double[,] tempArr = new double[tempObj.Process.ProcessOutput.OutDots.Length, 4];
-						for (int _i = 0; _i < tempX.Length; _i++)
+						for (int i = 0; i < tempX.Length; i++)
 						{
-							tempX[_i] = tempObj.Process.ProcessOutput.OutDots[_i].X;
-							tempArr[_i, 0] = tempObj.Process.ProcessOutput.OutDots[_i].X;
+							tempX[i] = tempObj.Process.ProcessOutput.OutDots[i].X;
+							tempArr[i, 0] = tempObj.Process.ProcessOutput.OutDots[i].X;
 						}
 						tempSta = new StatisticParam(tempX);
 						tempString = "Max: " + tempSta.Max.ToString() + ", Min: " + tempSta.Min.ToString();
@@ -396,10 +396,10 @@ namespace Lanrato
 
 						// Statistical values of Y
 						tempX = new double[tempObj.Process.ProcessOutput.OutDots.Length];
-						for (int _i = 0; _i < tempX.Length; _i++)
+						for (int i = 0; i < tempX.Length; i++)
 						{
-							tempX[_i] = tempObj.Process.ProcessOutput.OutDots[_i].Y;
-							tempArr[_i, 1] = tempObj.Process.ProcessOutput.OutDots[_i].Y;
+							tempX[i] = tempObj.Process.ProcessOutput.OutDots[i].Y;
+							tempArr[i, 1] = tempObj.Process.ProcessOutput.OutDots[i].Y;
 						}
 						tempSta = new StatisticParam(tempX);
 						tempString = "Max: " + tempSta.Max.ToString() + ", Min: " + tempSta.Min.ToString();
@@ -409,25 +409,25 @@ namespace Lanrato
 						if (tempObj.DataFilter.DataColumns[2] != -1)
 						{
 							tempX = new double[tempObj.Process.ProcessOutput.OutDots.Length];
-							for (int _i = 0; _i < tempX.Length; _i++)
+							for (int i = 0; i < tempX.Length; i++)
 							{
-								tempX[_i] = tempObj.Process.ProcessOutput.OutDots[_i].Z;
-								tempArr[_i, 2] = tempObj.Process.ProcessOutput.OutDots[_i].Z;
+								tempX[i] = tempObj.Process.ProcessOutput.OutDots[i].Z;
+								tempArr[i, 2] = tempObj.Process.ProcessOutput.OutDots[i].Z;
 							}
 							tempSta = new StatisticParam(tempX);
 							tempString = "Max: " + tempSta.Max.ToString() + ", Min: " + tempSta.Min.ToString();
 							DataSourceInfoLines.Add("Z (Elevation) range: " + tempString);
 						}
 						else
-							for (int _i = 0; _i < tempX.Length; _i++)
-								tempArr[_i, 2] = -1;
+							for (int i = 0; i < tempX.Length; i++)
+								tempArr[i, 2] = -1;
 
 						// Statistical values of W
 						tempX = new double[tempObj.Process.ProcessOutput.OutDots.Length];
-						for (int _i = 0; _i < tempX.Length; _i++)
+						for (int i = 0; i < tempX.Length; i++)
 						{
-							tempX[_i] = tempObj.Process.ProcessOutput.OutDots[_i].W;
-							tempArr[_i, 3] = tempObj.Process.ProcessOutput.OutDots[_i].W;
+							tempX[i] = tempObj.Process.ProcessOutput.OutDots[i].W;
+							tempArr[i, 3] = tempObj.Process.ProcessOutput.OutDots[i].W;
 						}
 						tempSta = new StatisticParam(tempX);
 						tempString = "  n: " + tempSta.N.ToString() +
@@ -445,7 +445,7 @@ namespace Lanrato
 						tempObj1.Process = new LanratoProcessor();
 						tempObj1.Process.HystoSettings = new LanratoHystogram();
 						tempObj1.Process.HystoSettings.GroupsNo = 10;
-						Lanrato.Hystogram tempHisto = new Hystogram(tempArr, ref tempObj1);
+						new Hystogram(tempArr, ref tempObj1);
 
 						// Update preview bitmaps
 						drawParam(tempObj1.Process.ProcessOutput.OutDots, MVarioMap);
@@ -559,29 +559,29 @@ namespace Lanrato
 					// branch above.
 					double[] tempStr = new double[tempObj.Process.ProcessOutput.SectionGrids.GetLength(0) * tempObj.Process.ProcessOutput.SectionGrids.GetLength(1) * tempObj.Process.ProcessOutput.SectionGrids.GetLength(2)];
 					double[,] tempArr1 = new double[tempObj.Process.ProcessOutput.SectionGrids.GetLength(0) * tempObj.Process.ProcessOutput.SectionGrids.GetLength(1) * tempObj.Process.ProcessOutput.SectionGrids.GetLength(2), 4];
-					int _count = 0;
-					for (int _i = 0; _i < tempObj.Process.ProcessOutput.SectionGrids.GetLength(0); _i++)
-						for (int _j = 0; _j < tempObj.Process.ProcessOutput.SectionGrids.GetLength(1); _j++)
-							for (int _k = 0; _k < tempObj.Process.ProcessOutput.SectionGrids.GetLength(2); _k++)
-								if (!(double.IsNaN(tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].W)
-									|| double.IsInfinity(tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].W)))
+					int count = 0;
+					for (int i = 0; i < tempObj.Process.ProcessOutput.SectionGrids.GetLength(0); i++)
+						for (int j = 0; j < tempObj.Process.ProcessOutput.SectionGrids.GetLength(1); j++)
+							for (int k = 0; k < tempObj.Process.ProcessOutput.SectionGrids.GetLength(2); k++)
+								if (!(double.IsNaN(tempObj.Process.ProcessOutput.SectionGrids[i, j, k].W)
+									|| double.IsInfinity(tempObj.Process.ProcessOutput.SectionGrids[i, j, k].W)))
 								{
-									tempStr[_count] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].W;
-									tempArr1[_count, 0] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].X;
-									tempArr1[_count, 1] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].Y;
-									tempArr1[_count, 2] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].Z;
-									tempArr1[_count, 3] = tempObj.Process.ProcessOutput.SectionGrids[_i, _j, _k].W;
-									_count++;
+									tempStr[count] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].W;
+									tempArr1[count, 0] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].X;
+									tempArr1[count, 1] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].Y;
+									tempArr1[count, 2] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].Z;
+									tempArr1[count, 3] = tempObj.Process.ProcessOutput.SectionGrids[i, j, k].W;
+									count++;
 								}
-					double[] str = new double[_count];
-					double[,] arr2 = new double[_count, 4];
-					for (int _i = 0; _i < _count; _i++)
+					double[] str = new double[count];
+					double[,] arr2 = new double[count, 4];
+					for (int i = 0; i < count; i++)
 					{
-						str[_i] = tempStr[_i];
-						arr2[_i, 0] = tempArr1[_i, 0];
-						arr2[_i, 1] = tempArr1[_i, 1];
-						arr2[_i, 2] = tempArr1[_i, 2];
-						arr2[_i, 3] = tempArr1[_i, 3];
+						str[i] = tempStr[i];
+						arr2[i, 0] = tempArr1[i, 0];
+						arr2[i, 1] = tempArr1[i, 1];
+						arr2[i, 2] = tempArr1[i, 2];
+						arr2[i, 3] = tempArr1[i, 3];
 					}
 					tempSta = new StatisticParam(str);
 					tempString = "  n: " + tempSta.N.ToString() +
@@ -604,7 +604,7 @@ namespace Lanrato
 					tempObj2.Process.HystoSettings.GroupsNo = 10;
 					// The separate tempObj2 keeps this histogram apart from the tempObj1 used for
 					// the point preview in the same branch.
-					Lanrato.Hystogram tempHisto2 = new Hystogram(arr2, ref tempObj2);
+					new Hystogram(arr2, ref tempObj2);
 
 					// Update preview bitmaps
 					drawParam(tempObj2.Process.ProcessOutput.OutDots, HystoMap);

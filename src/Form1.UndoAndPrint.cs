@@ -26,95 +26,91 @@ namespace Lanrato
             {
                 if (lstRedo.Items.Count != 0)
                 {
-                    LanratoObject get;
-                    int obj;
-                    LanratoObject lanratoObject;
+                    LanratoObject snapshot;
+                    int index;
+                    LanratoObject model;
                     // This branch mirrors the same branch in mnUndo_Click with the stacks
                     // reversed. A change to one should be made to the other as well.
                     if (lstRedo.Items[0].ToString() == "Lanrato.LanratoObject")
                     {
-                        LanratoObject lanratoObject2 = new LanratoObject();
-                        get = (LanratoObject)lstRedo.Items[0];
-                        obj = 0;
-                        for (obj = 0; obj < lstObjects.Items.Count; obj++)
+                        LanratoObject backUp = new LanratoObject();
+                        snapshot = (LanratoObject)lstRedo.Items[0];
+                        for (index = 0; index < lstObjects.Items.Count; index++)
                         {
-                            if (lstObjects.Items[obj].Text.StartsWith(get.ID.ToString() + "-"))
+                            if (lstObjects.Items[index].Text.StartsWith(snapshot.ID.ToString() + "-"))
                             {
-                                lstObjects.Items[obj].Selected = true;
+                                lstObjects.Items[index].Selected = true;
                                 lstObjects_SelectedIndexChanged(lstObjects, null);
-                                lanratoObject = (LanratoObject)ObjectsArr[obj];
-                                lanratoObject2 = createBackUpForUnRedo(lanratoObject);
-                                if (get.Process.PlotSettings != null)
+                                model = (LanratoObject)ObjectsArr[index];
+                                backUp = createBackUpForUnRedo(model);
+                                if (snapshot.Process.PlotSettings != null)
                                 {
-                                    lanratoObject.CopyDatafilterFrom(get.DataFilter);
+                                    model.CopyDatafilterFrom(snapshot.DataFilter);
                                 }
-                                else if (get.Process.HystoSettings != null)
+                                else if (snapshot.Process.HystoSettings != null)
                                 {
-                                    lanratoObject.CopyDatafilterFrom(get.DataFilter);
-                                    lanratoObject.Process.CopyHystoSettingFrom(get.Process.HystoSettings);
-                                    lanratoObject.Process.CopyProcessOutputFrom(get.Process.ProcessOutput);
+                                    model.CopyDatafilterFrom(snapshot.DataFilter);
+                                    model.Process.CopyHystoSettingFrom(snapshot.Process.HystoSettings);
+                                    model.Process.CopyProcessOutputFrom(snapshot.Process.ProcessOutput);
                                 }
-                                else if (get.Process.VarioSettings != null)
+                                else if (snapshot.Process.VarioSettings != null)
                                 {
-                                    lanratoObject.CopyDatafilterFrom(get.DataFilter);
-                                    lanratoObject.Process.CopyVarioSettingsFrom(get.Process.VarioSettings);
-                                    lanratoObject.Process.CopyProcessOutputFrom(get.Process.ProcessOutput);
+                                    model.CopyDatafilterFrom(snapshot.DataFilter);
+                                    model.Process.CopyVarioSettingsFrom(snapshot.Process.VarioSettings);
+                                    model.Process.CopyProcessOutputFrom(snapshot.Process.ProcessOutput);
                                 }
-                                else if (get.Process.KrigingSettings != null)
+                                else if (snapshot.Process.KrigingSettings != null)
                                 {
-                                    lanratoObject.CopyDatafilterFrom(get.DataFilter);
-                                    lanratoObject.Process.CopyKrigingSettingFrom(get.Process.KrigingSettings);
-                                    lanratoObject.Process.CopyProcessOutputFrom(get.Process.ProcessOutput);
+                                    model.CopyDatafilterFrom(snapshot.DataFilter);
+                                    model.Process.CopyKrigingSettingFrom(snapshot.Process.KrigingSettings);
+                                    model.Process.CopyProcessOutputFrom(snapshot.Process.ProcessOutput);
                                 }
-                                else if (get.Process.MultiModelSettings != null)
+                                else if (snapshot.Process.MultiModelSettings != null)
                                 {
-                                    lanratoObject.Process.CopyMultiModelSettingFrom(get.Process.MultiModelSettings);
-                                    lanratoObject.Process.CopyProcessOutputFrom(get.Process.ProcessOutput);
+                                    model.Process.CopyMultiModelSettingFrom(snapshot.Process.MultiModelSettings);
+                                    model.Process.CopyProcessOutputFrom(snapshot.Process.ProcessOutput);
                                 }
-                                lanratoObject.CopyOutComeFrom(get.OutCome);
-                                lstObjects.Items[obj].Selected = true;
+                                model.CopyOutComeFrom(snapshot.OutCome);
+                                lstObjects.Items[index].Selected = true;
                                 lstObjects_SelectedIndexChanged(lstObjects, null);
                                 break;
                             }
                         }
-                        if (obj < lstObjects.Items.Count)
+                        if (index < lstObjects.Items.Count)
                         {
                             // Redo pushes the state it replaced back onto the undo stack, under
                             // the same 30-entry cap.
-                            lstUndo.Items.Insert(0, lanratoObject2);
+                            lstUndo.Items.Insert(0, backUp);
                             if (lstUndo.Items.Count > 30)
                                 lstUndo.Items.RemoveAt(30);
                         }
                         lstRedo.Items.RemoveAt(0);
-                        lanratoObject2 = null;
                     }
                     else if (lstRedo.Items[0].ToString() == "Lanrato.LanratoViewer")
                     {
                         LanratoViewer outCome = (LanratoViewer)lstRedo.Items[0];
-                        LanratoObject lanratoObject3 = new LanratoObject();
-                        obj = 0;
-                        for (obj = 0; obj < lstObjects.Items.Count; obj++)
+                        LanratoObject backUp = new LanratoObject();
+                        for (index = 0; index < lstObjects.Items.Count; index++)
                         {
-                            if (lstObjects.Items[obj].Text.StartsWith(outCome.OwnerID.ToString() + "-"))
+                            if (lstObjects.Items[index].Text.StartsWith(outCome.OwnerID.ToString() + "-"))
                             {
-                                lstObjects.Items[obj].Selected = true;
+                                lstObjects.Items[index].Selected = true;
                                 lstObjects_SelectedIndexChanged(lstObjects, null);
-                                lanratoObject = (LanratoObject)ObjectsArr[obj];
-                                lanratoObject3.OutCome = new LanratoViewer();
-                                lanratoObject3.OutCome.OwnerID = lanratoObject.ID;
-                                lanratoObject3.CopyOutComeFrom(lanratoObject.OutCome);
-                                lanratoObject.CopyOutComeFrom(outCome);
+                                model = (LanratoObject)ObjectsArr[index];
+                                backUp.OutCome = new LanratoViewer();
+                                backUp.OutCome.OwnerID = model.ID;
+                                backUp.CopyOutComeFrom(model.OutCome);
+                                model.CopyOutComeFrom(outCome);
                                 break;
                             }
                         }
-                        if (obj < lstObjects.Items.Count)
+                        if (index < lstObjects.Items.Count)
                         {
-                            lstUndo.Items.Insert(0, lanratoObject3.OutCome);
+                            lstUndo.Items.Insert(0, backUp.OutCome);
                             if (lstUndo.Items.Count > 30)
                                 lstUndo.Items.RemoveAt(30);
                         }
                         lstRedo.Items.RemoveAt(0);
-                        lanratoObject3 = null;
                     }
                     // Control 0 of the chart panel is taken to be the chart viewer, and it is
                     // redrawn so the restored settings show.
@@ -138,102 +134,98 @@ namespace Lanrato
             {
                 if (lstUndo.Items.Count != 0)
                 {
-                    LanratoObject get;
-                    int obj;
-                    LanratoObject lanratoObject;
+                    LanratoObject snapshot;
+                    int index;
+                    LanratoObject model;
                     // Entries are told apart by comparing their ToString text with the full type
                     // name, so a whole-object snapshot and a chart-settings snapshot each take
                     // their own restore path.
                     if (lstUndo.Items[0].ToString() == "Lanrato.LanratoObject")
                     {
-                        LanratoObject lanratoObject2 = new LanratoObject();
-                        get = (LanratoObject)lstUndo.Items[0];
-                        obj = 0;
-                        for (obj = 0; obj < lstObjects.Items.Count; obj++)
+                        LanratoObject backUp = new LanratoObject();
+                        snapshot = (LanratoObject)lstUndo.Items[0];
+                        for (index = 0; index < lstObjects.Items.Count; index++)
                         {
                             // The owning object is found by the "ID-" prefix of its list text.
                             // This prefix must match the text written when the title changes in
                             // propertyGrid1_PropertyValueChanged.
-                            if (lstObjects.Items[obj].Text.StartsWith(get.ID.ToString() + "-"))
+                            if (lstObjects.Items[index].Text.StartsWith(snapshot.ID.ToString() + "-"))
                             {
-                                lstObjects.Items[obj].Selected = true;
+                                lstObjects.Items[index].Selected = true;
                                 // The object is selected before the restore so the chart panel
                                 // shows it, and selected again afterwards so the panel picks up
                                 // the restored settings.
                                 lstObjects_SelectedIndexChanged(lstObjects, null);
-                                lanratoObject = (LanratoObject)ObjectsArr[obj];
+                                model = (LanratoObject)ObjectsArr[index];
                                 // The current state is copied before it is overwritten, so the
-                                // opposite stack can get it back.
-                                lanratoObject2 = createBackUpForUnRedo(lanratoObject);
+                                // opposite stack can snapshot it back.
+                                backUp = createBackUpForUnRedo(model);
                                 // Only one kind of process settings is restored, chosen by the
                                 // first non-null kind in the snapshot. The multi-model branch
                                 // leaves the data filter as it is.
-                                if (get.Process.PlotSettings != null)
+                                if (snapshot.Process.PlotSettings != null)
                                 {
-                                    lanratoObject.CopyDatafilterFrom(get.DataFilter);
+                                    model.CopyDatafilterFrom(snapshot.DataFilter);
                                 }
-                                else if (get.Process.HystoSettings != null)
+                                else if (snapshot.Process.HystoSettings != null)
                                 {
-                                    lanratoObject.CopyDatafilterFrom(get.DataFilter);
-                                    lanratoObject.Process.CopyHystoSettingFrom(get.Process.HystoSettings);
-                                    lanratoObject.Process.CopyProcessOutputFrom(get.Process.ProcessOutput);
+                                    model.CopyDatafilterFrom(snapshot.DataFilter);
+                                    model.Process.CopyHystoSettingFrom(snapshot.Process.HystoSettings);
+                                    model.Process.CopyProcessOutputFrom(snapshot.Process.ProcessOutput);
                                 }
-                                else if (get.Process.VarioSettings != null)
+                                else if (snapshot.Process.VarioSettings != null)
                                 {
-                                    lanratoObject.CopyDatafilterFrom(get.DataFilter);
-                                    lanratoObject.Process.CopyVarioSettingsFrom(get.Process.VarioSettings);
-                                    lanratoObject.Process.CopyProcessOutputFrom(get.Process.ProcessOutput);
+                                    model.CopyDatafilterFrom(snapshot.DataFilter);
+                                    model.Process.CopyVarioSettingsFrom(snapshot.Process.VarioSettings);
+                                    model.Process.CopyProcessOutputFrom(snapshot.Process.ProcessOutput);
                                 }
-                                else if (get.Process.KrigingSettings != null)
+                                else if (snapshot.Process.KrigingSettings != null)
                                 {
-                                    lanratoObject.CopyDatafilterFrom(get.DataFilter);
-                                    lanratoObject.Process.CopyKrigingSettingFrom(get.Process.KrigingSettings);
-                                    lanratoObject.Process.CopyProcessOutputFrom(get.Process.ProcessOutput);
+                                    model.CopyDatafilterFrom(snapshot.DataFilter);
+                                    model.Process.CopyKrigingSettingFrom(snapshot.Process.KrigingSettings);
+                                    model.Process.CopyProcessOutputFrom(snapshot.Process.ProcessOutput);
                                 }
-                                else if (get.Process.MultiModelSettings != null)
+                                else if (snapshot.Process.MultiModelSettings != null)
                                 {
-                                    lanratoObject.Process.CopyMultiModelSettingFrom(get.Process.MultiModelSettings);
-                                    lanratoObject.Process.CopyProcessOutputFrom(get.Process.ProcessOutput);
+                                    model.Process.CopyMultiModelSettingFrom(snapshot.Process.MultiModelSettings);
+                                    model.Process.CopyProcessOutputFrom(snapshot.Process.ProcessOutput);
                                 }
-                                lanratoObject.CopyOutComeFrom(get.OutCome);
-                                lstObjects.Items[obj].Selected = true;
+                                model.CopyOutComeFrom(snapshot.OutCome);
+                                lstObjects.Items[index].Selected = true;
                                 lstObjects_SelectedIndexChanged(lstObjects, null);
                                 break;
                             }
                         }
                         // The reverse entry is pushed only when the loop stopped early on a match.
                         // If no object matches, the entry is dropped and nothing takes its place.
-                        if (obj < lstObjects.Items.Count)
-                            lstRedo.Items.Insert(0, lanratoObject2);
+                        if (index < lstObjects.Items.Count)
+                            lstRedo.Items.Insert(0, backUp);
                         lstUndo.Items.RemoveAt(0);
-                        lanratoObject2 = null;
                     }
                     else if (lstUndo.Items[0].ToString() == "Lanrato.LanratoViewer")
                     {
                         LanratoViewer outCome = (LanratoViewer)lstUndo.Items[0];
-                        LanratoObject lanratoObject3 = new LanratoObject();
-                        obj = 0;
-                        for (obj = 0; obj < lstObjects.Items.Count; obj++)
+                        LanratoObject backUp = new LanratoObject();
+                        for (index = 0; index < lstObjects.Items.Count; index++)
                         {
-                            if (lstObjects.Items[obj].Text.StartsWith(outCome.OwnerID.ToString() + "-"))
+                            if (lstObjects.Items[index].Text.StartsWith(outCome.OwnerID.ToString() + "-"))
                             {
-                                lstObjects.Items[obj].Selected = true;
+                                lstObjects.Items[index].Selected = true;
                                 lstObjects_SelectedIndexChanged(lstObjects, null);
-                                lanratoObject = (LanratoObject)ObjectsArr[obj];
-                                lanratoObject3.OutCome = new LanratoViewer();
-                                lanratoObject3.OutCome.OwnerID = lanratoObject.ID;
+                                model = (LanratoObject)ObjectsArr[index];
+                                backUp.OutCome = new LanratoViewer();
+                                backUp.OutCome.OwnerID = model.ID;
                                 // The current chart settings are saved under the owner's ID before
                                 // the snapshot overwrites them, so the reverse stack can restore
                                 // them.
-                                lanratoObject3.CopyOutComeFrom(lanratoObject.OutCome);
-                                lanratoObject.CopyOutComeFrom(outCome);
+                                backUp.CopyOutComeFrom(model.OutCome);
+                                model.CopyOutComeFrom(outCome);
                                 break;
                             }
                         }
-                        if (obj < lstObjects.Items.Count)
-                            lstRedo.Items.Insert(0, lanratoObject3.OutCome);
+                        if (index < lstObjects.Items.Count)
+                            lstRedo.Items.Insert(0, backUp.OutCome);
                         lstUndo.Items.RemoveAt(0);
-                        lanratoObject3 = null;
                     }
                     if (pnlCharts.Controls.Count != 0)
                     {
@@ -266,44 +258,44 @@ namespace Lanrato
             if (mainTab.SelectedIndex == 0)
             {
                 // The sheet is copied into a temporary grid because the printer class works from a
-                // DataGridView. Cell [j2, i2] of the sheet goes to row j2-1, column i2-1 of the
+                // DataGridView. Cell [row, col] of the sheet goes to row row-1, column col-1 of the
                 // grid.
                 System.Windows.Forms.DataGridView dataGridView = new System.Windows.Forms.DataGridView();
                 dataGridView.Columns.Add("Column0", "");
                 dataGridView.Rows.Add();
-                for (int i2 = 1; i2 <= dataSheets.ActiveSheet.UsedRange.Columns.Count; i2++)
+                for (int col = 1; col <= dataSheets.ActiveSheet.UsedRange.Columns.Count; col++)
                 {
-                    if (dataGridView.Columns.Count < i2)
-                        dataGridView.Columns.Add("Column" + i2.ToString(), "");
-                    for (int j2 = 1; j2 <= dataSheets.ActiveSheet.UsedRange.Rows.Count; j2++)
+                    if (dataGridView.Columns.Count < col)
+                        dataGridView.Columns.Add("Column" + col.ToString(), "");
+                    for (int row = 1; row <= dataSheets.ActiveSheet.UsedRange.Rows.Count; row++)
                     {
-                        // The grid keeps one spare new row at the end, so j2 rows of data need
-                        // j2+1 rows in all.
-                        if (dataGridView.Rows.Count < j2 + 1)
+                        // The grid keeps one spare new row at the end, so row rows of data need
+                        // row+1 rows in all.
+                        if (dataGridView.Rows.Count < row + 1)
                             dataGridView.Rows.Add();
-                        if (dataSheets.ActiveSheet.Cells[j2, i2].Value2 != null)
-                            dataGridView.Rows[j2 - 1].Cells[i2 - 1].Value = dataSheets.ActiveSheet.Cells[j2, i2].Value2.ToString();
+                        if (dataSheets.ActiveSheet.Cells[row, col].Value2 != null)
+                            dataGridView.Rows[row - 1].Cells[col - 1].Value = dataSheets.ActiveSheet.Cells[row, col].Value2.ToString();
                         else
-                            dataGridView.Rows[j2 - 1].Cells[i2 - 1].Value = "";
+                            dataGridView.Rows[row - 1].Cells[col - 1].Value = "";
                         // Sheet colors are OLE color values and are turned into .NET colors here.
-                        dataGridView.Rows[j2 - 1].Cells[i2 - 1].Style.BackColor = System.Drawing.ColorTranslator.FromOle((int)dataSheets.ActiveSheet.Cells[j2, i2].Interior.Color);
-                        dataGridView.Rows[j2 - 1].Cells[i2 - 1].Style.ForeColor = System.Drawing.ColorTranslator.FromOle((int)dataSheets.ActiveSheet.Cells[j2, i2].Font.Color);
-                        string name = dataSheets.ActiveSheet.Cells[j2, i2].Font.Name.ToString();
+                        dataGridView.Rows[row - 1].Cells[col - 1].Style.BackColor = System.Drawing.ColorTranslator.FromOle((int)dataSheets.ActiveSheet.Cells[row, col].Interior.Color);
+                        dataGridView.Rows[row - 1].Cells[col - 1].Style.ForeColor = System.Drawing.ColorTranslator.FromOle((int)dataSheets.ActiveSheet.Cells[row, col].Font.Color);
+                        string name = dataSheets.ActiveSheet.Cells[row, col].Font.Name.ToString();
                         // The font size is cut to a whole number, so 10.5 prints as 10.
-                        float num = (int)dataSheets.ActiveSheet.Cells[j2, i2].Font.Size;
-                        System.Drawing.Font font = new System.Drawing.Font(name, num, System.Drawing.FontStyle.Regular);
-                        if ((bool)dataSheets.ActiveSheet.Cells[j2, i2].Font.Bold)
-                            font = new System.Drawing.Font(name, num, System.Drawing.FontStyle.Bold);
-                        if ((bool)dataSheets.ActiveSheet.Cells[j2, i2].Font.Italic)
-                            font = new System.Drawing.Font(name, num, font.Style | System.Drawing.FontStyle.Italic);
+                        float size = (int)dataSheets.ActiveSheet.Cells[row, col].Font.Size;
+                        System.Drawing.Font font = new System.Drawing.Font(name, size, System.Drawing.FontStyle.Regular);
+                        if ((bool)dataSheets.ActiveSheet.Cells[row, col].Font.Bold)
+                            font = new System.Drawing.Font(name, size, System.Drawing.FontStyle.Bold);
+                        if ((bool)dataSheets.ActiveSheet.Cells[row, col].Font.Italic)
+                            font = new System.Drawing.Font(name, size, font.Style | System.Drawing.FontStyle.Italic);
                         // Any underline style counts as underline.
-                        if ((int)dataSheets.ActiveSheet.Cells[j2, i2].Font.Underline > 0)
-                            font = new System.Drawing.Font(name, num, font.Style | System.Drawing.FontStyle.Underline);
-                        dataGridView.Rows[j2 - 1].Cells[i2 - 1].Style.Font = font;
+                        if ((int)dataSheets.ActiveSheet.Cells[row, col].Font.Underline > 0)
+                            font = new System.Drawing.Font(name, size, font.Style | System.Drawing.FontStyle.Underline);
+                        dataGridView.Rows[row - 1].Cells[col - 1].Style.Font = font;
                         font.Dispose();
                     }
                 }
-                PSProject.PrintGrid printGrid = new PSProject.PrintGrid(dataGridView);
+                new PSProject.PrintGrid(dataGridView);
                 dataGridView.Dispose();
             }
             else
@@ -323,13 +315,12 @@ namespace Lanrato
             {
                 // This takes a copy of the chart settings before the user edits them and keeps it
                 // in Tag. PropertyValueChanged pushes that copy as the undo step.
-                LanratoObject lanratoObject = (LanratoObject)ObjectsArr[lstObjects.SelectedItems[0].Index];
-                LanratoObject lanratoObject2 = new LanratoObject();
-                lanratoObject2.OutCome = new LanratoViewer();
-                lanratoObject2.CopyOutComeFrom(lanratoObject.OutCome);
-                lanratoObject2.OutCome.OwnerID = lanratoObject.ID;
-                propertyGrid1.Tag = lanratoObject2.OutCome;
-                lanratoObject2 = null;
+                LanratoObject model = (LanratoObject)ObjectsArr[lstObjects.SelectedItems[0].Index];
+                LanratoObject backUp = new LanratoObject();
+                backUp.OutCome = new LanratoViewer();
+                backUp.CopyOutComeFrom(model.OutCome);
+                backUp.OutCome.OwnerID = model.ID;
+                propertyGrid1.Tag = backUp.OutCome;
             }
         }
         private void propertyGrid1_Leave(object sender, System.EventArgs e)
@@ -348,9 +339,9 @@ namespace Lanrato
                 panel.BackColor = chatViewer.Options.BackColor;
                 if (e.ChangedItem.Label == "Title")
                 {
-                    LanratoObject lanratoObject = (LanratoObject)ObjectsArr[lstObjects.SelectedItems[0].Index];
+                    LanratoObject model = (LanratoObject)ObjectsArr[lstObjects.SelectedItems[0].Index];
                     // The list text keeps the "ID-" prefix that undo and redo search for.
-                    lstObjects.SelectedItems[0].Text = lanratoObject.ID.ToString() + "-" + lanratoObject.OutCome.Title;
+                    lstObjects.SelectedItems[0].Text = model.ID.ToString() + "-" + model.OutCome.Title;
                 }
 
                 Dirty = true;
@@ -395,45 +386,45 @@ namespace Lanrato
                 using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(100, 100))
                 {
                     System.Drawing.Graphics graph = System.Drawing.Graphics.FromImage(image);
-                    float minX = float.MinValue; float minX1 = float.MaxValue;
-                    float minY = float.MinValue; float minY1 = float.MaxValue;
-                    bool isOnsideBorder = true;
+                    float maxX = float.MinValue; float minX = float.MaxValue;
+                    float maxY = float.MinValue; float minY = float.MaxValue;
+                    bool isInsideBorder = true;
                     // The first line of the border file is a header and holds no point; each following
                     // line is "x,y" with anything after a second comma ignored. A file of one line
                     // gives an empty polygon.
                     string[] linesBorder = System.IO.File.ReadAllLines(gd.OutCome.FilterBorderFile);
                     System.Drawing.PointF[] points = new System.Drawing.PointF[linesBorder.Length - 1];
 
-                    for (int i2 = 1; i2 < linesBorder.Length; i2++)
+                    for (int i = 1; i < linesBorder.Length; i++)
                     {
-                        float xi = float.Parse(linesBorder[i2].Remove(linesBorder[i2].IndexOf(",")));
-                        linesBorder[i2] = linesBorder[i2].Substring(linesBorder[i2].IndexOf(",") + 1);
+                        float xi = float.Parse(linesBorder[i].Remove(linesBorder[i].IndexOf(",")));
+                        linesBorder[i] = linesBorder[i].Substring(linesBorder[i].IndexOf(",") + 1);
                         float yi = 0;
-                        if (linesBorder[i2].Contains(","))
-                            yi = float.Parse(linesBorder[i2].Remove(linesBorder[i2].IndexOf(",")));
+                        if (linesBorder[i].Contains(","))
+                            yi = float.Parse(linesBorder[i].Remove(linesBorder[i].IndexOf(",")));
                         else
-                            yi = float.Parse(linesBorder[i2]);
+                            yi = float.Parse(linesBorder[i]);
 
-                        points[i2 - 1] = new System.Drawing.PointF(xi, yi);
-                        // minX and minY collect the largest coordinates and minX1 and minY1 the
+                        points[i - 1] = new System.Drawing.PointF(xi, yi);
+                        // maxX and maxY collect the largest coordinates and minX and minY the
                         // smallest, so together they form the bounding box of the polygon.
-                        if (minX < xi)
+                        if (maxX < xi)
+                            maxX = xi;
+                        if (minX > xi)
                             minX = xi;
-                        if (minX1 > xi)
-                            minX1 = xi;
-                        if (minY < yi)
+                        if (maxY < yi)
+                            maxY = yi;
+                        if (minY > yi)
                             minY = yi;
-                        if (minY1 > yi)
-                            minY1 = yi;
                     }
 
-                    // These scales map the bounding box onto 0..100 pixels. For x from 10 to 60, m is
+                    // These scales map the bounding box onto 0..100 pixels. For x from 10 to 60, scaleX is
                     // 100 / 50 = 2, so x = 35 lands on pixel 50.
-                    float m = (100f / (minX - minX1));
-                    float m1 = (100f / (minY - minY1));
-                    for (int i2 = 0; i2 < points.Length; i2++)
+                    float scaleX = (100f / (maxX - minX));
+                    float scaleY = (100f / (maxY - minY));
+                    for (int i = 0; i < points.Length; i++)
                     {
-                        points[i2] = new System.Drawing.PointF((points[i2].X - minX1) * m, (points[i2].Y - minY1) * m1);
+                        points[i] = new System.Drawing.PointF((points[i].X - minX) * scaleX, (points[i].Y - minY) * scaleY);
                     }
                     graph.Dispose();
                     graph = System.Drawing.Graphics.FromImage(image);
@@ -442,21 +433,21 @@ namespace Lanrato
                     graph.Dispose();
                     // A header ending in "0" keeps points inside the polygon; any other ending keeps
                     // points outside it.
-                    isOnsideBorder = linesBorder[0].EndsWith("0");
+                    isInsideBorder = linesBorder[0].EndsWith("0");
 
-                    if (isOnsideBorder)
-                        if (pd.X < minX1 || pd.Y < minY1 || pd.X > minX || pd.Y > minY)
+                    if (isInsideBorder)
+                        if (pd.X < minX || pd.Y < minY || pd.X > maxX || pd.Y > maxY)
                             return false;
                         else
-                            return image.GetPixel(System.Math.Min(image.Width - 1, (int)((pd.X - minX1) * m)), System.Math.Min(image.Height - 1, (int)((pd.Y - minY1) * m1))).ToArgb() != 0;
+                            return image.GetPixel(System.Math.Min(image.Width - 1, (int)((pd.X - minX) * scaleX)), System.Math.Min(image.Height - 1, (int)((pd.Y - minY) * scaleY))).ToArgb() != 0;
                     else
                     {
                         // A point outside the bounding box cannot be inside the polygon, so it passes
                         // when the outside of the border is kept.
-                        if (pd.X < minX1 || pd.Y < minY1 || pd.X > minX || pd.Y > minY)
+                        if (pd.X < minX || pd.Y < minY || pd.X > maxX || pd.Y > maxY)
                             return true;
                         else
-                            return image.GetPixel(System.Math.Min(image.Width - 1, (int)((pd.X - minX1) * m)), System.Math.Min(image.Height - 1, (int)((pd.Y - minY1) * m1))).ToArgb() == 0;
+                            return image.GetPixel(System.Math.Min(image.Width - 1, (int)((pd.X - minX) * scaleX)), System.Math.Min(image.Height - 1, (int)((pd.Y - minY) * scaleY))).ToArgb() == 0;
                     }
                 }
             }
