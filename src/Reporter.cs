@@ -34,37 +34,37 @@ namespace Lanrato
         private System.Windows.Forms.ToolStripLabel toolStripLabel1;
         private System.ComponentModel.IContainer components = null;
 
-        private int prtControler = 0;
+        private int nextSection = 0;
         private int pages = 0;
 
 		private void drawRep( Graphics g)
 		{
 		}
 
-        public Reporter(ArrayList ar1,ArrayList ar2, ArrayList ar3, 
-            ArrayList ar4, Image mainimg, Image Datimg, Image resImg)
+        public Reporter(ArrayList textLines,ArrayList dataSourceLines, ArrayList settingsLines, 
+            ArrayList resultLines, Image mainimg, Image Datimg, Image resImg)
         {
 	
             InitializeComponent();
             // Each section starts and ends with a blank line, and every item goes on its own line
             // through ToString; an empty list leaves only the two blank lines.
             lblMain.Text = "\r\n";
-	        for( int i=0;i<ar1.Count;i++)
-		        lblMain.Text+= ar1[i].ToString()+"\r\n";
+	        for( int i=0;i<textLines.Count;i++)
+		        lblMain.Text+= textLines[i].ToString()+"\r\n";
             lblMain.Text+= "\r\n";
             lblData.Text = "\r\n";
-	        for( int i=0;i<ar2.Count;i++)
-		        lblData.Text+= ar2[i].ToString()+"\r\n";
+	        for( int i=0;i<dataSourceLines.Count;i++)
+		        lblData.Text+= dataSourceLines[i].ToString()+"\r\n";
             lblData.Text+= "\r\n";
 
             lblSet.Text = "\r\n";
-	        for( int i=0;i<ar3.Count;i++)
-		        lblSet.Text+= ar3[i].ToString()+"\r\n";
+	        for( int i=0;i<settingsLines.Count;i++)
+		        lblSet.Text+= settingsLines[i].ToString()+"\r\n";
             lblSet.Text+= "\r\n";
 
             lblRes.Text = "\r\n";
-	        for( int i=0;i<ar4.Count;i++)
-		        lblRes.Text+= ar4[i].ToString()+"\r\n";
+	        for( int i=0;i<resultLines.Count;i++)
+		        lblRes.Text+= resultLines[i].ToString()+"\r\n";
             lblRes.Text+= "\r\n";
 
             imgMain.Image = mainimg;
@@ -353,7 +353,7 @@ namespace Lanrato
             this.toolBtnFont.Size = new System.Drawing.Size(28, 28);
             this.toolBtnFont.Text = "toolStripButton1";
             this.toolBtnFont.ToolTipText = "Font";
-            this.toolBtnFont.Click += new System.EventHandler(this.button1_Click);
+            this.toolBtnFont.Click += new System.EventHandler(this.toolBtnFont_Click);
             // 
             // toolStripSeparator1
             // 
@@ -369,7 +369,7 @@ namespace Lanrato
             this.toolBtnPrint.Size = new System.Drawing.Size(28, 28);
             this.toolBtnPrint.Text = "toolStripButton2";
             this.toolBtnPrint.ToolTipText = "Print";
-            this.toolBtnPrint.Click += new System.EventHandler(this.button2_Click);
+            this.toolBtnPrint.Click += new System.EventHandler(this.toolBtnPrint_Click);
             // 
             // toolBtnExp
             // 
@@ -380,7 +380,7 @@ namespace Lanrato
             this.toolBtnExp.Size = new System.Drawing.Size(28, 28);
             this.toolBtnExp.Text = "toolStripButton3";
             this.toolBtnExp.ToolTipText = "Export to Word";
-            this.toolBtnExp.Click += new System.EventHandler(this.button3_Click);
+            this.toolBtnExp.Click += new System.EventHandler(this.toolBtnExp_Click);
             // 
             // toolStripSeparator2
             // 
@@ -442,7 +442,7 @@ namespace Lanrato
             pnlResImg.Top = lblRes.Top;
         }
 
-        private void button1_Click(object sender, System.EventArgs e)
+        private void toolBtnFont_Click(object sender, System.EventArgs e)
         {
             FontDialog fd = new FontDialog();
             fd.Font = panel1.Font;
@@ -457,7 +457,7 @@ namespace Lanrato
             
         }
 
-        private void button2_Click(object sender, System.EventArgs e)
+        private void toolBtnPrint_Click(object sender, System.EventArgs e)
         {
 
             PrintDocument pDoc = new PrintDocument();
@@ -466,7 +466,7 @@ namespace Lanrato
               new PrintPageEventHandler(pDoc_PrintPage);
             // Every run of the document, the preview's and then its print, starts at the title
             // on page one.
-            pDoc.BeginPrint += (s, a) => { prtControler = 0; pages = 0; };
+            pDoc.BeginPrint += (s, a) => { nextSection = 0; pages = 0; };
 
             PageSetupDialog pSetupDialog = new
                                   PageSetupDialog();
@@ -492,7 +492,7 @@ namespace Lanrato
 
 
         /// <summary>
-        /// Called once per printed page; prtControler records which section (0 title, 1 main image,
+        /// Called once per printed page; nextSection records which section (0 title, 1 main image,
         /// 2 main text, 3 data, 4 settings, 5 result) comes next, so a section that does not fit is
         /// retried at the top of the following page. Both start again at each run of the document.
         /// </summary>
@@ -509,35 +509,35 @@ namespace Lanrato
             int lastY = e.MarginBounds.Top;
             SolidBrush myBrush = new SolidBrush(Color.Black);
 
-            if (prtControler == 0)
+            if (nextSection == 0)
             {
                 e.Graphics.DrawString(lblTitle.Text, lblTitle.Font, myBrush, e.MarginBounds.Left, lastY);
-                prtControler++;
+                nextSection++;
                 lastY += lblTitle.Height;
             }
 
             // Title and main image are drawn without a fit check, so they always land on the first
             // page.
-            if (prtControler == 1)
+            if (nextSection == 1)
             {
                 e.Graphics.DrawImage(imgMain.Image, e.MarginBounds.Left, lastY,imgMain.Width,imgMain.Height);
-                prtControler++;
+                nextSection++;
                 lastY += imgMain.Height;
             }
             // Each section is printed only when its label's bottom stays above the bottom margin;
             // otherwise HasMorePages asks for another page and the section counter stays
             // unchanged.
-            if (prtControler == 2)
+            if (nextSection == 2)
                 if (lastY + lblMain.Height < e.MarginBounds.Bottom)
                 {
                     e.Graphics.DrawString(lblMain.Text, lblMain.Font, myBrush, e.MarginBounds.Left, lastY);
-                    prtControler++;
+                    nextSection++;
                     lastY += lblMain.Height;
                 }
                 else
                 {
                     e.HasMorePages = true;
-                } if (prtControler == 3)
+                } if (nextSection == 3)
                     if (lastY + lblData.Height < e.MarginBounds.Bottom)
                 {
                     e.Graphics.DrawString(lblData.Text, lblData.Font, myBrush, e.MarginBounds.Left, lastY);
@@ -549,24 +549,24 @@ namespace Lanrato
                         e.Graphics.DrawImage(imgData.Image,pnlDatImg.Left+e.MarginBounds.Left, lastY);
                         e.Graphics.DrawString(label1.Text, label1.Font, myBrush, pnlDatImg.Left+e.MarginBounds.Left, label1.Top+lastY);
                     }
-                    prtControler++;
+                    nextSection++;
                     lastY += lblData.Height;
                 }
                 else
                 {
                     e.HasMorePages = true;
-                } if (prtControler == 4)
+                } if (nextSection == 4)
 
                     if (lastY + lblSet.Height < e.MarginBounds.Bottom)
                 {
                     e.Graphics.DrawString(lblSet.Text, lblSet.Font, myBrush, e.MarginBounds.Left, lastY);
-                    prtControler++;
+                    nextSection++;
                     lastY += lblSet.Height;
                 }
                 else
                 {
                     e.HasMorePages = true;
-                } if (prtControler == 5)
+                } if (nextSection == 5)
                     if (lastY + lblRes.Height < e.MarginBounds.Bottom)
                 {
                     e.Graphics.DrawString(lblRes.Text, lblRes.Font, myBrush, e.MarginBounds.Left, lastY);
@@ -575,7 +575,7 @@ namespace Lanrato
                         e.Graphics.DrawImage(imgRes.Image, pnlResImg.Left+e.MarginBounds.Left, lastY);
                         e.Graphics.DrawString(label2.Text, label2.Font, myBrush, pnlResImg.Left+e.MarginBounds.Left, label2.Top+lastY);
                     }
-                    prtControler++;
+                    nextSection++;
                     lastY += lblRes.Height;
                 }
                 else
@@ -590,14 +590,12 @@ namespace Lanrato
         /// clipboard, which overwrites whatever the user had copied. Any failure in this sequence
         /// shows the same message.
         /// </summary>
-        private void button3_Click(object sender, System.EventArgs e)
+        private void toolBtnExp_Click(object sender, System.EventArgs e)
         {
           
             try
             {
                 object missing = System.Reflection.Missing.Value;
-                object sel = true;
-                object fls = false;
                 rp.ApplicationClass apc = new rp.ApplicationClass();
                 rp.Document doc;
                 apc.Visible = true;
@@ -605,7 +603,7 @@ namespace Lanrato
                 apc.Selection.LtrRun();
                 apc.Selection.LtrPara();
 
-                // wyslanie tytulu
+                // sending the title
                 Clipboard.SetText(lblTitle.Text + "\r\n");
                 apc.Selection.Paste();
                 // Bolds only the title characters, then collapses the selection just past the

@@ -16,7 +16,7 @@ namespace PSProject
        int mB = 0;
        int mR = 0;
        int zoom = 100;
-       bool fitH = false, fitV = false, useZoom = false, noUp = false, noDown = false;
+       bool fitH = false, fitV = false, useZoom = false, pageNoUp = false, pageNoDown = false;
        string fontName = "";
        Color headersCol = Color.Gray,bordersCol = Color.Black,gridCol = Color.LightGray,intCol = Color.White;
        float thick = 0.1f, fntSize = 8;
@@ -72,8 +72,8 @@ namespace PSProject
                 fntSize = printDlg.FntSize;
                 header = printDlg.Header;
                 footer = printDlg.Footer;
-                noDown = printDlg.PageDown;
-                noUp = printDlg.PageUp;
+                pageNoDown = printDlg.PageDown;
+                pageNoUp = printDlg.PageUp;
 
                 // Preview and print are exclusive: choosing preview shows the preview dialog only,
                 // and any printing then has to be started from the preview window.
@@ -201,10 +201,10 @@ namespace PSProject
                     e.Graphics.DrawString(footer, new Font(fontName, fntSize, FontStyle.Bold),
                             new SolidBrush(Color.Black), paperW / 2 + (int)size.Width / 2, paperH - mB + (int)size.Height, format);
                     size = e.Graphics.MeasureString(pageNo.ToString(), new Font(fontName, fntSize));
-                    if (noUp)
+                    if (pageNoUp)
                         e.Graphics.DrawString(pageNo.ToString(), new Font(fontName, fntSize),
                            new SolidBrush(Color.Black), mR + size.Width, mT / 2 - size.Height / 2, format);
-                    if (noDown)
+                    if (pageNoDown)
                         e.Graphics.DrawString(pageNo.ToString(), new Font(fontName, fntSize),
                             new SolidBrush(Color.Black), mR + 10, paperH - mB + size.Height, format);
 
@@ -467,7 +467,7 @@ namespace PSProject
                                         e.Graphics.DrawRectangle(new Pen(gridCol, brdW), paperWidth - widths - gridView.Columns[i].Width / dm, heads, gridView.Columns[i].Width / dm, gridView.Rows[y].Height / dm); // Thick
                                         
                                         size = e.Graphics.MeasureString(Convert.ToString(gridView.Rows[y].Cells[i].Value), fnt, gridView.Columns[i].Width/dm);
-                                        float strWidth = paperWidth - widths - (float)gridView.Columns[i].Width / (float)dm;
+                                        float strWidth = paperWidth - widths - gridView.Columns[i].Width / (float)dm;
                                         float strHeight = heads;
                                         switch (align)
                                         {
@@ -580,10 +580,10 @@ namespace PSProject
                 e.Graphics.DrawString(footer, new Font(fontName, fntSize, FontStyle.Bold),
                         new SolidBrush(Color.Black), paperW / 2 - (int)size.Width / 2, paperH - mB +(int)size.Height, format);
                 size = e.Graphics.MeasureString(pageNo.ToString(), new Font(fontName, fntSize));
-                if(noUp)
+                if(pageNoUp)
                     e.Graphics.DrawString(pageNo.ToString(), new Font(fontName, fntSize),
                        new SolidBrush(Color.Black), paperW - mR - size.Width, mT / 2 - size.Height / 2, format);
-                if (noDown)
+                if (pageNoDown)
                     e.Graphics.DrawString(pageNo.ToString(), new Font(fontName, fntSize),
                         new SolidBrush(Color.Black), paperW - mR - size.Width, paperH - mB + size.Height, format);
 
