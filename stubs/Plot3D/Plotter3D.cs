@@ -1,5 +1,5 @@
 // Stand-in for the CPI.Plot3D library (a 3D turtle plotter on a GDI+ Graphics), written from the
-// calls in Model_setting.3.cs and Model_Setting.cs: a pen with a location and an orientation in
+// calls in Model_Setting.SearchDrawing.cs and Model_Setting.cs: a pen with a location and an orientation in
 // space that draws its moves as lines, projected in perspective from an eye point.
 using System;
 using System.Drawing;
