@@ -33,14 +33,14 @@ namespace Lanrato
 				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 				// The eye sits 600 units in front of the panel centre, (inc+diameter/2,
 				// inc+diameter/2), so every shape is projected around that point.
-				using (Plotter3D plotter = new Plotter3D(g, new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2), -600)))
+				using (Plotter3D plotter = new Plotter3D(g, new Point3D(inc+diameter/2, inc+diameter/2, -600)))
 				{
 					System.Threading.Thread.Sleep(50);
 					//ampolar
 					g.Clear(System.Drawing.Color.White);
 					// Every sub-figure restarts from this centre. Setting Location never resets
 					// the orientation, so each turn made below carries on into the later figures.
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2), 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2, 0);
 					p = plotter.Location;
 					o = plotter.Orientation.Clone();
 					plotter.PenUp();
@@ -59,7 +59,7 @@ namespace Lanrato
 					plotter.PenDown();
 					plotter.Forward(diameter/2+20);
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2), 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2, 0);
 					plotter.PenColor = c1;
 					plotter.PenWidth = 1;
 					plotter.Forward(-diameter/2);
@@ -67,7 +67,7 @@ namespace Lanrato
 					plotter.Forward(-diameter/2);
 					DrawCircle(plotter, diameter);
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2), 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2, 0);
 					plotter.PenColor = System.Drawing.Color.LimeGreen;
 					//flecha
 					plotter.TurnRight(90);plotter.Forward(diameter/2+26);
@@ -79,14 +79,14 @@ namespace Lanrato
 					plotter.TurnLeft(90);plotter.Forward(4);
 					//X positivo
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2), 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2, 0);
 					plotter.PenColor = c1;
 					plotter.PenWidth = 2;
 					plotter.PenDown();
 					plotter.TurnLeft(90);
 					plotter.Forward(diameter/2+20);
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2), 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2, 0);
 					//X negativo
 					plotter.PenWidth = 1;
 					plotter.PenColor = c1;
@@ -101,31 +101,31 @@ namespace Lanrato
 					plotter.TurnRight(30);
 					plotter.Forward(-5);
 					//Z negativo
-					//orientar plano Lagrange
+					//orient the plane
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					// Tilts by direcV about the axis that direcH selects, then turns the heading
 					// back so that only the dip remains.
 					plotter.TurnRight(direcH);
 					plotter.TurnDown(direcV);
 					plotter.TurnLeft(direcH);
-					//buscar punto de inicio
+					//find the starting point
 					plotter.TurnRight(180+direcH+fiH);
 					// Integer arithmetic is used throughout. With diameter 200 and lagH 10,
 					// diameter*lagH/200 is 10, which is half the band width, so the pen starts 110
 					// from the centre and the dark band drawn next is 20 long.
 					plotter.Forward(diameter/2+diameter*lagH/200);
 					
-					//linea del plano Lagrande
+					//line of the plane
 					plotter.PenColor = c3;plotter.PenDown();
 					plotter.Forward(-diameter*lagH/100);
-					//linea del plano 
+					//line of the plane
 					plotter.PenColor=c1;
 					// Two half-diameter strokes, each shortened by half a band, carry the plane
 					// line across the centre to the far band.
 					plotter.Forward(-diameter/2+diameter*lagH/200);
 					plotter.Forward(-diameter/2+diameter*lagH/200);
-					//linea del plano Lagrande
+					//line of the plane
 					plotter.PenColor = c3;
 					plotter.Forward(-diameter*lagH/100);
 					plotter.PenColor=c1;
@@ -135,19 +135,19 @@ namespace Lanrato
 					// A turn of 2*fiH swings the line from +fiH to -fiH, so the two strokes mark
 					// both edges of the tolerance wedge.
 					plotter.TurnLeft(2*fiH);plotter.Forward(diameter/2-diameter*lagH/200);
-					//punto encontrado
-					//linea del plano Lagrande
+					//point found
+					//line of the plane
 					plotter.PenColor = c3;
 					plotter.Forward(diameter*lagH/100);
 					plotter.PenUp();plotter.Forward(-diameter/2-diameter*lagH/200);plotter.PenDown();
 					plotter.PenColor=c1;
 					plotter.Forward(-diameter/2+diameter*lagH/200);
 					//Inicio circulo
-					//linea del plano Lagrande
+					//line of the plane
 					plotter.PenColor = c3;
 					plotter.Forward(-diameter*lagH/100);
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.PenColor=c3;
 					plotter.TurnRight(fiH);
 					plotter.Forward(diameter/2+diameter*lagH/200);
@@ -156,9 +156,9 @@ namespace Lanrato
 					// The outer and inner arcs, at diameter plus and minus one band, bound the
 					// tolerance ring. Each arc spans fiH on both sides of its start point.
 					DrawCircle(plotter, diameter+diameter*lagH/100, fiH, 0, direcH);
-					//buscar punto de inicio
+					//find the starting point
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.PenColor=c3;
 					plotter.Forward(-diameter/2+diameter*lagH/200);
 					plotter.TurnLeft(90);
@@ -170,7 +170,7 @@ namespace Lanrato
 					plotter.PenUp();
 					//Volver circulo
 					plotter.TurnLeft(fiH);
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0); 
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0); 
 					plotter.TurnRight(90);
 					plotter.PenColor=c3;
 					plotter.TurnRight(fiH);
@@ -178,9 +178,9 @@ namespace Lanrato
 					plotter.TurnRight(90);
 					plotter.Forward(-diameter/2-diameter*lagH/200);
 					DrawCircle(plotter, diameter+diameter*lagH/100, fiH, 0, direcH);
-					//buscar punto de inicio
+					//find the starting point
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.PenColor=c3;
 					plotter.Forward(-diameter/2+diameter*lagH/200);
 					plotter.TurnLeft(90);
@@ -190,17 +190,17 @@ namespace Lanrato
 					
 					//Y positivo
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.TurnLeft(direcH);
 					plotter.TurnUp(90);
 					plotter.TurnRight(direcV);
-					//buscar punto de inicio
+					//find the starting point
 					plotter.PenColor = c2;
 					plotter.PenWidth = 2;
 					plotter.PenDown();
 					plotter.Forward(diameter/2+20);
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.PenWidth = 1;
 					
 					//Volver
@@ -209,7 +209,7 @@ namespace Lanrato
 					plotter.Forward(-diameter/2);
 					DrawCircle(plotter, diameter);
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0); plotter.PenUp();
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0); plotter.PenUp();
 					plotter.TurnRight(90);
 					plotter.Forward(diameter/2+24);
 					plotter.TurnLeft(90);
@@ -221,9 +221,9 @@ namespace Lanrato
 					plotter.TurnRight(135);
 					plotter.Forward(4);
 					
-					//buscar punto de inicio
+					//find the starting point
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					// Mirrors the horizontal setup with the roles of direcH and direcV swapped, to
 					// orient the vertical plane.
 					plotter.TurnRight(-direcV);
@@ -231,13 +231,13 @@ namespace Lanrato
 					plotter.TurnLeft(-direcV);
 					plotter.TurnRight(180-fiV-direcV);
 					plotter.Forward(diameter/2+diameter*lagV/200);
-					//linea del plano Lagrande
+					//line of the plane
 					plotter.PenColor = c4;plotter.PenDown();
 					plotter.Forward(-diameter*lagV/100);
 					plotter.PenColor=c2;
 					plotter.Forward(-diameter/2+diameter*lagV/200);
 					plotter.Forward(-diameter/2+diameter*lagV/200);
-					//linea del plano Lagrande
+					//line of the plane
 					plotter.PenColor = c4;
 					plotter.Forward(-diameter*lagV/100);
 					plotter.PenUp();plotter.Forward(diameter/2+diameter*lagV/200);plotter.PenDown();
@@ -246,28 +246,28 @@ namespace Lanrato
 					plotter.TurnRight(2*fiV);
 					plotter.PenColor=c2;
 					plotter.Forward(diameter/2-diameter*lagV/200);
-					//punto encontrado
-					//linea del plano Lagrande
+					//point found
+					//line of the plane
 					plotter.PenColor = c4;
 					plotter.Forward(diameter*lagV/100);
 					plotter.PenUp();plotter.Forward(-diameter/2-diameter*lagV/200);plotter.PenDown();
 					plotter.PenColor=c2;
 					plotter.Forward(-diameter/2+diameter*lagV/200);
 					//Inicio circulo
-					//linea del plano Lagrande
+					//line of the plane
 					plotter.PenColor = c4;
 					plotter.Forward(-diameter*lagV/100);
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.PenColor=c4;
 					plotter.TurnLeft(fiV);
 					plotter.Forward(diameter/2+diameter*lagV/200);
 					plotter.TurnRight(90);
 					plotter.Forward(-diameter/2-diameter*lagV/200);
 					DrawCircle(plotter, diameter+diameter*lagV/100, fiV, 0, direcV);
-					//buscar punto de inicio
+					//find the starting point
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.PenColor=c4;
 					plotter.Forward(-diameter/2+diameter*lagV/200);
 					plotter.TurnLeft(90);
@@ -276,7 +276,7 @@ namespace Lanrato
 					DrawCircle(plotter, diameter-diameter*lagV/100, fiV, 0, direcV);
 					
 					
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);plotter.PenUp();plotter.PenColor=System.Drawing.Color.Black;
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);plotter.PenUp();plotter.PenColor=System.Drawing.Color.Black;
 					plotter.TurnLeft(90);
 					plotter.Forward(diameter/2-diameter*lagV/200);
 					plotter.PenDown();
@@ -284,23 +284,23 @@ namespace Lanrato
 					
 					plotter.PenUp();
 					//Volver circulo
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.TurnRight(180);
 					plotter.PenColor=c4;
 					plotter.Forward(diameter/2+diameter*lagV/200);
 					plotter.TurnRight(90);
 					plotter.Forward(-diameter/2-diameter*lagV/200);
 					DrawCircle(plotter, diameter+diameter*lagV/100, fiV, 0, direcV);
-					//buscar punto de inicio
+					//find the starting point
 					plotter.PenUp();
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.PenColor=c4;
 					plotter.Forward(-diameter/2+diameter*lagV/200);
 					plotter.TurnLeft(90);
 					plotter.Forward(diameter/2-diameter*lagV/200);
 					plotter.TurnRight(90);
 					DrawCircle(plotter, diameter-diameter*lagV/100, fiV, 0, direcV);
-					plotter.Location = new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					plotter.Location = new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.PenUp();plotter.PenColor=System.Drawing.Color.Black;
 					plotter.TurnLeft(90);
 					plotter.Forward(diameter/2-diameter*lagV/200);
@@ -325,16 +325,16 @@ namespace Lanrato
 			// point with X 100 gets length 25. Y and Z are angles and are kept as they are.
 			for(int i=0;i<nex2.Length;i++) nex2[i]=new LanratoPoint(nex[i].X*50/ellipMax,nex[i].Y,nex[i].Z);
 			Orientation3D o;
-			Point3D p,l;
+			Point3D p;
 			using (g)
 			{
 				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-				using (Plotter3D plotter = new Plotter3D(g, new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2), -600)))
+				using (Plotter3D plotter = new Plotter3D(g, new Point3D(inc+diameter/2, inc+diameter/2, -600)))
 				{
 					System.Threading.Thread.Sleep(50);
 					//ampolar
 					g.Clear(System.Drawing.Color.White);
-					plotter.Location = new Point3D((float)inc, (float)inc, 0);
+					plotter.Location = new Point3D(inc, inc, 0);
 					p = plotter.Location;
 					o = plotter.Orientation.Clone();
 					plotter.PenUp();
@@ -347,7 +347,7 @@ namespace Lanrato
 					plotter.TurnUp(fy);
 					plotter.Forward(-diameter/2);
 					plotter.TurnRight(fz);
-					Point3D p2=new Point3D((float)(inc+diameter/2), (float)(inc+diameter/2) , 0);
+					Point3D p2=new Point3D(inc+diameter/2, inc+diameter/2 , 0);
 					plotter.Location =  p2;
 					//Y negativo
 					plotter.PenColor = c1;
@@ -532,9 +532,9 @@ namespace Lanrato
 					plotter.TurnRight(direcH);
 					plotter.TurnUp(direcV);
 					plotter.PenUp();
-					plotter.Forward(-axisX2/2);//plano lagrange X to Z
-					plotter.Forward(axisX2/2);//punto1EnPlano
-					///////////////////////Orientar el plano/////
+					plotter.Forward(-axisX2/2);//plane X to Z
+					plotter.Forward(axisX2/2);//first point on the plane
+					///////////////////////Orient the plane/////
 					plotter.TurnUp(90);
 					plotter.TurnLeft(int.Parse(txtHemoBDir.Text));
 					plotter.TurnDown(90);
