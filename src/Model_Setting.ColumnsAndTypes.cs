@@ -477,7 +477,7 @@ namespace Lanrato
                     gd.Process.HystoSettings = new LanratoHystogram();
                     // The histogram always uses 10 groups.
                     gd.Process.HystoSettings.GroupsNo = 10;
-                    Hystogram hystogram = new Hystogram(this.UsedData, ref gd);
+                    new Hystogram(this.UsedData, ref gd);
 
                     drawParam(gd.Process.ProcessOutput.OutDots, pnlHyst.CreateGraphics());
                     // Stores the applied index so the next call can tell a real column change from

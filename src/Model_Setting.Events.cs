@@ -154,7 +154,7 @@ namespace Lanrato
                 // The base Z is the number after the last ": " in lblZStat.
                 Zfrom = double.Parse(lblZStat.Text.Substring(lblZStat.Text.LastIndexOf(": ")+2));
                 lstKrgLevels.Items.Clear();
-                while ((decimal)lstKrgLevels.Items.Count < nudKrgGrdZ.Value)
+                while (lstKrgLevels.Items.Count < nudKrgGrdZ.Value)
                 {
                     tu = Zfrom + blockZ * lstKrgLevels.Items.Count;
                     // Values are rounded to about three significant digits, with 0 to 10 decimals.

@@ -423,7 +423,6 @@ namespace Lanrato
             LanratoObject tmpGd = new LanratoObject();
             tmpGd.Process = new LanratoProcessor();
             tmpGd.Process.VarioSettings = new LanratoVariogram();
-            Variogram VarGram;
             double maxLagH = 0;
             // The scan covers 12 dips (-90 to 75, in steps of 15) times 6 directions (0 to 150, in
             // steps of 30). Each writes two entries, giving 144. Ps.Value doubles as the array
@@ -488,7 +487,7 @@ namespace Lanrato
                     if (maxLagH < tmpH) maxLagH = tmpH;
                     if (maxLagH < tmpV) maxLagH = tmpV;
                     if (Gd.DataFilter.Modelling3D || !Gd.DataFilter.Modelling3D && v == 0)
-                        VarGram = new Variogram(UsedData, ref tmpGd, ref Lb, ref Ps);
+                        new Variogram(UsedData, ref tmpGd, ref Lb, ref Ps);
                     maxAnis[Ps.Value] = new LanratoPoint(tmpGd.Process.VarioSettings.A, h, v);
                     minAnis[Ps.Value] = new LanratoPoint(tmpGd.Process.VarioSettings.C0, h, v);
                     sll[Ps.Value] = new LanratoPoint(tmpGd.Process.VarioSettings.C, h, v);
@@ -621,7 +620,6 @@ namespace Lanrato
                 LanratoObject tmpGd = new LanratoObject();
                 tmpGd.Process = new LanratoProcessor();
                 tmpGd.Process.VarioSettings = new LanratoVariogram();
-                Variogram VarGram;
                 double maxLagH = 0;
                 double tmpH = 0, tmpV = 0, tmpSLag = 0;
                 int tmpMaxNum = 0;
@@ -662,7 +660,7 @@ namespace Lanrato
                 if (maxLagH < tmpH) maxLagH = tmpH;
                 if (maxLagH < tmpV) maxLagH = tmpV;
                 //
-                VarGram = new Variogram(UsedData, ref tmpGd, ref Lb, ref Ps);
+                new Variogram(UsedData, ref tmpGd, ref Lb, ref Ps);
                 // X, Y, Z and W hold A, C0, C and the threshold, matching the list columns.
                 Gd.Process.KrigingSettings.IndicVars[i] = new LanratoPoint(tmpGd.Process.VarioSettings.A, tmpGd.Process.VarioSettings.C0, tmpGd.Process.VarioSettings.C, st.Perc[i]);
                 lstKrgIndVars.Items.Add(new ListViewItem(new string[] { (i * 10).ToString() + "%", Gd.Process.KrigingSettings.IndicVars[i].X.ToString(), Gd.Process.KrigingSettings.IndicVars[i].Y.ToString(), Gd.Process.KrigingSettings.IndicVars[i].Z.ToString(), Gd.Process.KrigingSettings.IndicVars[i].W.ToString()}));

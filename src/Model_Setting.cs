@@ -309,27 +309,27 @@ namespace Lanrato
         /// </summary>
         private double angleH(double X1, double Y1, double Z1, double X2, double Y2, double Z2)
         {
-            double Num10;
+            double angle;
             // The azimuth lies in the horizontal plane, so the horizontal distance divides.
-            double ds = dist(X1, Y1, 0, X2, Y2, 0);
+            double distance = dist(X1, Y1, 0, X2, Y2, 0);
 
-            if (ds == 0) Num10 = 0;
+            if (distance == 0) angle = 0;
             else if (Y1 == Y2 && Z1 == Z2)
             {
-                if (X1 < X2) Num10 = 90;
-                else Num10 = -90;
+                if (X1 < X2) angle = 90;
+                else angle = -90;
             }
-            else Num10 = Math.Asin((X2 - X1) / ds) * 180 / Math.PI;
+            else angle = Math.Asin((X2 - X1) / distance) * 180 / Math.PI;
 
             // When the target lies behind and to the left (X decreasing, Y not increasing), the
             // bearing is mirrored to -(180 + a). Example: to (-3,-4,0), Asin(-0.6) ≈ -36.87
             // becomes ≈ -143.13.
-            if (X1 > X2 && Y1 >= Y2) Num10 = -(180 + Num10);
+            if (X1 > X2 && Y1 >= Y2) angle = -(180 + angle);
             // When the target lies behind and to the right (X not decreasing, Y decreasing), the
             // bearing is mirrored to 180 - a. Example: to (3,-4,0), 36.87 becomes ≈ 143.13.
-            if (X1 <= X2 && Y1 > Y2) Num10 = 180 - Num10;
+            if (X1 <= X2 && Y1 > Y2) angle = 180 - angle;
 
-            return Num10;
+            return angle;
         }
 
         /// <summary>
@@ -338,19 +338,19 @@ namespace Lanrato
         /// </summary>
         private double angleV(double X1, double Y1, double Z1, double X2, double Y2, double Z2)
         {
-            double ds;
+            double distance;
 
-            if (X1 == X2 && Y1 == Y2 && Z1 == Z2) ds = 0;
-            else if (Y1 == Y2 && X1 == X2) ds = Math.Asin((Z2 - Z1) / Math.Abs(Z1 - Z2)) * 180 / Math.PI;
-            else ds = Math.Asin((Z2 - Z1) / dist(X1, Y1, Z1, X2, Y2, Z2)) * 180 / Math.PI;
+            if (X1 == X2 && Y1 == Y2 && Z1 == Z2) distance = 0;
+            else if (Y1 == Y2 && X1 == X2) distance = Math.Asin((Z2 - Z1) / Math.Abs(Z1 - Z2)) * 180 / Math.PI;
+            else distance = Math.Asin((Z2 - Z1) / dist(X1, Y1, Z1, X2, Y2, Z2)) * 180 / Math.PI;
 
             // Rounding can push the Asin argument just outside [-1, 1], which gives NaN. In that
             // case the angle falls back to +90 or -90 by the sign of the Z change.
-            if (double.IsNaN(ds))
-                if (Z1 < Z2) ds = 90;
-                else ds = -90;
+            if (double.IsNaN(distance))
+                if (Z1 < Z2) distance = 90;
+                else distance = -90;
 
-            return ds;
+            return distance;
         }
 
         /// <summary>
@@ -387,12 +387,11 @@ namespace Lanrato
 
 
 
-            // The result objects such as Mp, H, Vr and kg are not kept. Each process is run only
-            // for its effect on Gd. A title is generated only when none is set, so a title the
-            // user chose survives a rerun.
+            // The result objects are not kept. Each process is run only for its effect on Gd. A
+            // title is generated only when none is set, so a title the user chose survives a rerun.
             if (Gd.Process.PlotSettings != null)
             {
-                Map Mp = new Map(UsedData, ref Gd);
+                new Map(UsedData, ref Gd);
                 if (Gd.OutCome.Title == null) Gd.OutCome.Title = "Map_" + Gd.ID.ToString();
             }
             else if (Gd.Process.HystoSettings != null)
@@ -428,7 +427,7 @@ namespace Lanrato
                     Gd.Process.HystoSettings.HystoType = HystogramType.NormalizeProbabilityPlot;
                 }
 
-                Hystogram H = new Hystogram(UsedData, ref Gd);
+                new Hystogram(UsedData, ref Gd);
                 if (Gd.OutCome.Title == null) Gd.OutCome.Title = Gd.Process.HystoSettings.HystoType.ToString() + "_" + Gd.ID.ToString();
             }
             else if (Gd.Process.VarioSettings != null)
@@ -454,7 +453,7 @@ namespace Lanrato
                 Gd.Process.VarioSettings.A = double.Parse(txtA.Text);
                 Gd.Process.VarioSettings.FittingPrecision = (int)nudPreVar.Value;
 
-                Variogram Vr = new Variogram(UsedData,ref Gd,ref Lb,ref Ps); 
+                new Variogram(UsedData,ref Gd,ref Lb,ref Ps); 
                 if (Gd.OutCome.Title == null) Gd.OutCome.Title = "Variogram_" + Gd.ID.ToString();
             }
             else if (Gd.Process.KrigingSettings != null)
@@ -555,18 +554,16 @@ namespace Lanrato
                 {
                     if (!Gd.Process.KrigingSettings.Simulation)
                     {
-                        Kriging kg;
-
                         // With a specified point, Kriging is built through the overload without
                         // the status label and progress bar.
-                        if (Gd.Process.KrigingSettings.SpecifiedPoint == null) kg = new Kriging(UsedData, ref Gd, ref Lb, ref Ps);
-                        else kg = new Kriging(UsedData, Gd, Gd.Process.KrigingSettings.SpecifiedPoint);
+                        if (Gd.Process.KrigingSettings.SpecifiedPoint == null) new Kriging(UsedData, ref Gd, ref Lb, ref Ps);
+                        else new Kriging(UsedData, Gd, Gd.Process.KrigingSettings.SpecifiedPoint);
 
                         if (Gd.OutCome.Title == null) Gd.OutCome.Title = "Estimation_" + Gd.ID.ToString();
                     }
                     else
                     {
-                        Simulate sm = new Simulate(UsedData, ref Gd, ref Lb, ref Ps); 
+                        new Simulate(UsedData, ref Gd, ref Lb, ref Ps); 
                         if (Gd.OutCome.Title == null) Gd.OutCome.Title = "Simulation_" + Gd.ID.ToString();
                     }
                 }
