@@ -297,35 +297,35 @@ namespace Lanrato
                 go.OutCome.AxisXMajUnit);
               for (xx = go.OutCome.AxisXMin + ss; xx <= go.OutCome.AxisXMax; xx += go.OutCome.AxisXMajUnit)
               {
-                arrShow.Add(new LanratoPoint(10 - (xx - go.OutCome.AxisXMin) * ff, -10, 0, dlg.foreCol.ToArgb()));
-                arrShow.Add(new LanratoPoint(10 - (xx - go.OutCome.AxisXMin) * ff, -10.5, 0, dlg.foreCol.ToArgb()));
+                arrShow.Add(new LanratoPoint(10 - (xx - go.OutCome.AxisXMin) * ff, -10, 0, dlg.ForeCol.ToArgb()));
+                arrShow.Add(new LanratoPoint(10 - (xx - go.OutCome.AxisXMin) * ff, -10.5, 0, dlg.ForeCol.ToArgb()));
               }
-              arrShow.Add(new LanratoPoint(10.5, -10, 0, dlg.foreCol.ToArgb()));
+              arrShow.Add(new LanratoPoint(10.5, -10, 0, dlg.ForeCol.ToArgb()));
               arrShow.Add(new LanratoPoint(10 - (go.OutCome.AxisXMax - go.OutCome.AxisXMin)
-                * ff, -10, 0, dlg.foreCol.ToArgb()));
+                * ff, -10, 0, dlg.ForeCol.ToArgb()));
               //YAxis
               ss = go.OutCome.AxisYMajUnit - Math.IEEERemainder(go.OutCome.AxisYMin,
                 go.OutCome.AxisYMajUnit);
               for	(xx = go.OutCome.AxisYMin +  ss; xx <= go.OutCome.AxisYMax; xx += go.OutCome.AxisYMajUnit)
               {
-                arrShow.Add(new LanratoPoint(10, (xx - go.OutCome.AxisYMin) * ff - 10, 0, dlg.foreCol.ToArgb()));
-                arrShow.Add(new LanratoPoint(10.5, (xx - go.OutCome.AxisYMin) * ff - 10, 0, dlg.foreCol.ToArgb()));
+                arrShow.Add(new LanratoPoint(10, (xx - go.OutCome.AxisYMin) * ff - 10, 0, dlg.ForeCol.ToArgb()));
+                arrShow.Add(new LanratoPoint(10.5, (xx - go.OutCome.AxisYMin) * ff - 10, 0, dlg.ForeCol.ToArgb()));
               }
-              arrShow.Add(new LanratoPoint(10, 10.5, 0, dlg.foreCol.ToArgb()));
+              arrShow.Add(new LanratoPoint(10, 10.5, 0, dlg.ForeCol.ToArgb()));
               arrShow.Add(new LanratoPoint(10, 9.5 - (go.OutCome.AxisYMax - go.OutCome.AxisYMin)
-                * ff, 0, dlg.foreCol.ToArgb()));
+                * ff, 0, dlg.ForeCol.ToArgb()));
               if (go.Process.KrigingSettings.Levels != null)
               {
                 for (level = 0; level < go.Process.KrigingSettings.Levels.Length; level++)
                 {
                   arrShow.Add(new LanratoPoint(10, -10, (go.Process.KrigingSettings.Levels[level]
-                    - zMin) * ff * 3, dlg.foreCol.ToArgb()));
+                    - zMin) * ff * 3, dlg.ForeCol.ToArgb()));
                   arrShow.Add(new LanratoPoint(10.35, -10.35, (go.Process.KrigingSettings.Levels[level]
-                    - zMin) * ff * 3, dlg.foreCol.ToArgb()));
+                    - zMin) * ff * 3, dlg.ForeCol.ToArgb()));
                 }
-                arrShow.Add(new LanratoPoint(10, -10, -0.5, dlg.foreCol.ToArgb()));
+                arrShow.Add(new LanratoPoint(10, -10, -0.5, dlg.ForeCol.ToArgb()));
                 arrShow.Add(new LanratoPoint(10, -10, (go.Process.KrigingSettings.Levels
-                  [go.Process.KrigingSettings.Levels.Length - 1] - zMin) * ff * 3 + 0.5, dlg.foreCol.ToArgb()));
+                  [go.Process.KrigingSettings.Levels.Length - 1] - zMin) * ff * 3 + 0.5, dlg.ForeCol.ToArgb()));
               }
             }
             ArrayList arrContent = new ArrayList();
@@ -342,7 +342,7 @@ namespace Lanrato
               if (level < go.OutCome.ColorPalette.Length)
                 arrContent.Add(new LanratoPoint(0, 0, 0, go.OutCome.ColorPalette[level].ToArgb(), Math.Round(max, go.OutCome.LabelDecimalPlaces).ToString()));
             }
-            Lanrato3D.Matrices tridMatrix = new Lanrato3D.Matrices(arr, arrShow, dlg.ValueModel, false, go.OutCome.Title + "\nZ Scale: " + dlg.ZScale.ToString(), dlg.BackCol, dlg.foreCol, arrContent, dlg.FontSize);
+            Lanrato3D.Matrices tridMatrix = new Lanrato3D.Matrices(arr, arrShow, dlg.ValueModel, false, go.OutCome.Title + "\nZ Scale: " + dlg.ZScale.ToString(), dlg.BackCol, dlg.ForeCol, arrContent, dlg.FontSize);
             tridMatrix.ShowDialog();
             tridMatrix.Dispose();
           }

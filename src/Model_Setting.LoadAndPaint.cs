@@ -131,7 +131,7 @@ namespace Lanrato
                 this.txtC0.Text = Gd.Process.VarioSettings.C0.ToString();
                 this.txtC.Text = Gd.Process.VarioSettings.C.ToString();
                 this.txtA.Text = Gd.Process.VarioSettings.A.ToString();
-                this.nudPreVar.Value =(decimal) Gd.Process.VarioSettings.FittingPrecision;
+                this.nudPreVar.Value = Gd.Process.VarioSettings.FittingPrecision;
                  // A zero horizontal lag is treated as never set, so lags are suggested from the
                  // point spacing.
                  if (Gd.Process.VarioSettings.HSearchLag == 0) this.btnRecVar_Click(null,null);
@@ -149,9 +149,9 @@ namespace Lanrato
                 // combos.
                 cmbKrgVarType.Tag = Gd.Process.KrigingSettings.VarModel;
                 cmbKrgType.Tag = Gd.Process.KrigingSettings.KrgModel;
-                this.nudKrgBlocX.Value =(decimal) Gd.Process.KrigingSettings.BlockSize.X;
-                this.nudKrgBlocY.Value = (decimal)Gd.Process.KrigingSettings.BlockSize.Y;
-                this.nudKrgMargin.Value =(decimal) Gd.Process.KrigingSettings.Margin;
+                this.nudKrgBlocX.Value = Gd.Process.KrigingSettings.BlockSize.X;
+                this.nudKrgBlocY.Value = Gd.Process.KrigingSettings.BlockSize.Y;
+                this.nudKrgMargin.Value = Gd.Process.KrigingSettings.Margin;
                 this.chkKrgVarModel.Checked = Gd.Process.KrigingSettings.VarianceModel;
                 this.chkKrgBakTrans.Checked = Gd.Process.KrigingSettings.BackTransform;
                 this.chkKrgUseAll.Checked = Gd.Process.KrigingSettings.UseAllData;
@@ -220,9 +220,9 @@ namespace Lanrato
                         for (int i = 0; i < Gd.Process.KrigingSettings.Levels.Length; i++)
                             this.lstKrgLevels.Items.Add(Gd.Process.KrigingSettings.Levels[i].ToString());
                     }
-                    this.nudKrgGrdX.Value =(decimal) Gd.Process.KrigingSettings.Grid.X;
-                    this.nudKrgGrdY.Value =(decimal)Gd.Process.KrigingSettings.Grid.Y;
-                    this.nudKrgGrdZ.Value =(decimal) Gd.Process.KrigingSettings.SectionsNo;
+                    this.nudKrgGrdX.Value = Gd.Process.KrigingSettings.Grid.X;
+                    this.nudKrgGrdY.Value = Gd.Process.KrigingSettings.Grid.Y;
+                    this.nudKrgGrdZ.Value = Gd.Process.KrigingSettings.SectionsNo;
                     // The rose point arrays stored in the panel Tags are what the ellipse panels
                     // draw. A null Tag makes those panels draw nothing.
                     this.pnlAHemo.Tag = Gd.Process.KrigingSettings.A_Rose;
@@ -334,20 +334,20 @@ namespace Lanrato
             // and 70 as sill.
             Point[] p = new Point[15];
             double[] g = new double[15];
-            double gfrmax = 0;
+            double maxGamma = 0;
             for (int i = 0; i < 150; i = i + 10)
             {
                 p[i / 10].X = i;
                 g[i / 10] = Gama(5, 60, i, 70, this.cmbVarType.SelectedIndex);
-                if (gfrmax < g[i / 10])
-                    gfrmax = g[i / 10];
+                if (maxGamma < g[i / 10])
+                    maxGamma = g[i / 10];
             }
             for (int i = 0; i < 150; i = i + 10)
             {
                 p[i / 10].X = p[i / 10].X + 5;
                 // Samples are scaled so the largest gamma is 70 px above the baseline at y = 80.
                 // For example, g equal to half of the maximum gives y = 45.
-                p[i/10].Y=80-(int)(g[i/10]*70/gfrmax);
+                p[i/10].Y=80-(int)(g[i/10]*70/maxGamma);
                 // A negative y is moved to 82, just under the axis line drawn at 85.
                 if (p[i / 10].Y < 0)
                     p[i / 10].Y = 82;
@@ -381,7 +381,7 @@ namespace Lanrato
             if (pnlAHemo.Tag != null)
             {
             double xmax=0;
-            bool substractring=false;
+            bool hasNegative=false;
             // A copy of the Tag's rose is shifted, so the stored rose keeps its values.
             LanratoPoint[] all=(LanratoPoint[])((LanratoPoint[])pnlAHemo.Tag).Clone();
             
@@ -390,11 +390,11 @@ namespace Lanrato
                         if (xmax < Math.Abs(all[i].X))
                             xmax = Math.Abs(all[i].X);
                         if (all[i].X < 0)
-                            substractring = true;
+                            hasNegative = true;
                     }
                     // Adding 2|X| to a negative X turns it into |X|, and xmax is doubled, on every
                     // paint alike.
-                    if (substractring)
+                    if (hasNegative)
                     {
                         for (int i = 0; i < all.Length; i++)
                         {
@@ -430,7 +430,7 @@ namespace Lanrato
             if (pnlC0Hemo.Tag != null)
             {
                 double xmax = 0;
-                bool substractring = false;
+                bool hasNegative = false;
                 LanratoPoint[] all = (LanratoPoint[])((LanratoPoint[])pnlC0Hemo.Tag).Clone();
 
                 for (int i = 0; i < all.Length; i++)
@@ -438,9 +438,9 @@ namespace Lanrato
                     if (xmax < Math.Abs(all[i].X))
                         xmax = Math.Abs(all[i].X);
                     if (all[i].X < 0)
-                        substractring = true;
+                        hasNegative = true;
                 }
-                if (substractring)
+                if (hasNegative)
                 {
                     for (int i = 0; i < all.Length; i++)
                     {
@@ -473,16 +473,16 @@ namespace Lanrato
             if (pnlCHemo.Tag != null)
             {
                 double xmax = 0;
-                bool substractring = false;
+                bool hasNegative = false;
                 LanratoPoint[] all = (LanratoPoint[])((LanratoPoint[])pnlCHemo.Tag).Clone();
                 for (int i = 0; i < all.Length; i++)
                 {
                     if (xmax < Math.Abs(all[i].X))
                         xmax = Math.Abs(all[i].X);
                     if (all[i].X<0)
-                        substractring=true;
+                        hasNegative=true;
                 }
-                if (substractring)
+                if (hasNegative)
                 {
                     for (int i = 0; i < all.Length; i++)
                     {
@@ -517,64 +517,64 @@ namespace Lanrato
     {
         double[] h_lags = new double[UsedData.GetLength(0)];
         double[] v_lags = new double[UsedData.GetLength(0)];
-        double tet_cy = 0;
-            double tet_z = 0;
-            double ldist = 0;
+        double hAngle = 0;
+            double vAngle = 0;
+            double distance = 0;
             for (int r = 0; r < UsedData.GetLength(0); r++)
             {
                 for (int c = 0; c < UsedData.GetLength(0); c++)
                     if (r != c)
                     {
-                        tet_cy = angleH(UsedData[r, 0], UsedData[r, 1], UsedData[r, 2], UsedData[c, 0], UsedData[c, 1], UsedData[c, 2]);
-                        tet_z = angleV(UsedData[r, 0], UsedData[r, 1], UsedData[r, 2], UsedData[c, 0], UsedData[c, 1], UsedData[c, 2]);
+                        hAngle = angleH(UsedData[r, 0], UsedData[r, 1], UsedData[r, 2], UsedData[c, 0], UsedData[c, 1], UsedData[c, 2]);
+                        vAngle = angleV(UsedData[r, 0], UsedData[r, 1], UsedData[r, 2], UsedData[c, 0], UsedData[c, 1], UsedData[c, 2]);
                         // Pairs in the negative horizontal half are turned by 180 degrees and
                         // their vertical angle mirrored, so both halves share one direction
                         // range, 0 to 180, and one vertical sign, as the variogram takes them.
-                        if (tet_cy < 0)
+                        if (hAngle < 0)
                         {
-                            tet_z = tet_z * -1;
-                            tet_cy = tet_cy + 180;
+                            vAngle = vAngle * -1;
+                            hAngle = hAngle + 180;
                         }
-                        tet_cy = Math.Abs(tet_cy - h_direc); tet_z = Math.Abs(tet_z - v_direc);
+                        hAngle = Math.Abs(hAngle - h_direc); vAngle = Math.Abs(vAngle - v_direc);
                         // Directions are axial: a difference of 120° counts as 60°, so opposite
                         // pairs match the same direction.
-                        if (tet_cy > 90) tet_cy = 180 - tet_cy;
-                        if (tet_z > 90) tet_z = 180 - tet_z;
-                        if (tet_cy <= dh_direc && tet_z <= dv_direc)
+                        if (hAngle > 90) hAngle = 180 - hAngle;
+                        if (vAngle > 90) vAngle = 180 - vAngle;
+                        if (hAngle <= dh_direc && vAngle <= dv_direc)
                         {
-                            ldist = dist(UsedData[r, 0], UsedData[r, 1], 0, UsedData[c, 0], UsedData[c, 1], 0);
+                            distance = dist(UsedData[r, 0], UsedData[r, 1], 0, UsedData[c, 0], UsedData[c, 1], 0);
                             // A zero entry means no neighbour was found yet, so a coincident point
                             // at distance 0 also counts as none.
-                            if (h_lags[r] == 0) h_lags[r] = ldist;
-                            else if (ldist < h_lags[r]) h_lags[r] = ldist;
-                            ldist = Math.Abs(UsedData[r, 2] - UsedData[c, 2]);
-                            if (v_lags[r] == 0) v_lags[r] = ldist;
-                            else if (ldist < v_lags[r]) v_lags[r] = ldist;
+                            if (h_lags[r] == 0) h_lags[r] = distance;
+                            else if (distance < h_lags[r]) h_lags[r] = distance;
+                            distance = Math.Abs(UsedData[r, 2] - UsedData[c, 2]);
+                            if (v_lags[r] == 0) v_lags[r] = distance;
+                            else if (distance < v_lags[r]) v_lags[r] = distance;
                         }
                     }
             }
             //find suggestive of lags
-            double avgerag = 0; double min = 0; double max = 0;
+            double average = 0; double min = 0; double max = 0;
             hlag = 0;
             vlag = 0;
             dLag = 0;
-            int enpty = 0;
+            int empty = 0;
             for (int r = 0; r < h_lags.Length; r++)
-                if (h_lags[r] != 0) avgerag += h_lags[r];
-                else enpty++;
+                if (h_lags[r] != 0) average += h_lags[r];
+                else empty++;
             // Average over points that have a neighbour. If no point has one, this divides by
             // zero.
-            avgerag = Math.Round((avgerag / (h_lags.Length - enpty)), 3);
+            average = Math.Round((average / (h_lags.Length - empty)), 3);
 
             // Distances more than five times, or less than one fifth of, the average are replaced
             // by the average. For example, with an average of 10, 60 and 1.5 both become 10.
             for (int r = 0; r < h_lags.Length; r++)
-             if(h_lags[r]!=0&&(h_lags[r] > avgerag * 5 || h_lags[r] < avgerag / 5))
-                    h_lags[r]=avgerag;
-            avgerag = 0;
+             if(h_lags[r]!=0&&(h_lags[r] > average * 5 || h_lags[r] < average / 5))
+                    h_lags[r]=average;
+            average = 0;
             for (int r = 0; r < h_lags.Length; r++)
             {
-                avgerag += h_lags[r];
+                average += h_lags[r];
                 if (r == 0) min = h_lags[r];
                 else if (min > h_lags[r]&&h_lags[r]!=0) min = h_lags[r];
                 if (r == 0) max = h_lags[r];
@@ -582,48 +582,48 @@ namespace Lanrato
             }
             // Empty entries add 0 to the sum and the divisor excludes them, so this is the average
             // over points with a neighbour.
-            avgerag =Math.Round( (avgerag / (h_lags.Length - enpty)),3);
+            average =Math.Round( (average / (h_lags.Length - empty)),3);
             // The lag tolerance is the larger relative spread below or above the average. For
             // example, average 10, min 6 and max 13 give max(0.4, 0.3) = 0.4. It is then clamped
             // to [0.1, 0.5].
-            dLag = (avgerag - min) / avgerag;
-            if ((avgerag - min) / avgerag < (max - avgerag) / avgerag) dLag = (max - avgerag) / avgerag;
+            dLag = (average - min) / average;
+            if ((average - min) / average < (max - average) / average) dLag = (max - average) / average;
             if(dLag>.5)dLag=.5;
             if(dLag<.1)dLag=.1;
             dLag=Math.Round(dLag,2);
-            hlag = avgerag;
+            hlag = average;
 
 
-            avgerag = 0; enpty = 0;min=0;max=0;
+            average = 0; empty = 0;min=0;max=0;
             for (int r = 0; r < v_lags.Length; r++)
-                if (v_lags[r] != 0) avgerag += v_lags[r];
-                else enpty++;
+                if (v_lags[r] != 0) average += v_lags[r];
+                else empty++;
             // The vertical lag is only computed when some pair had a Z difference. Otherwise vlag
             // stays 0.
-            if (enpty != v_lags.Length)
+            if (empty != v_lags.Length)
             {
-            avgerag = Math.Round((avgerag / (v_lags.Length - enpty)), 3);
+            average = Math.Round((average / (v_lags.Length - empty)), 3);
 
             for (int r = 0; r < v_lags.Length; r++)
-                if (v_lags[r] != 0 && (v_lags[r] > avgerag * 5 || v_lags[r] < avgerag / 5))
-                    v_lags[r] = avgerag;
-            avgerag = 0;
+                if (v_lags[r] != 0 && (v_lags[r] > average * 5 || v_lags[r] < average / 5))
+                    v_lags[r] = average;
+            average = 0;
             for (int r = 0; r < v_lags.Length; r++)
             {
-                avgerag += v_lags[r];
+                average += v_lags[r];
                 if (r == 0) min = v_lags[r];
                 else if (min > v_lags[r]&&v_lags[r]!=0) min = v_lags[r];
                 if (r == 0) max = v_lags[r];
                 else if (max < v_lags[r]) max = v_lags[r];
             }
-            avgerag = Math.Round((avgerag / (v_lags.Length - enpty)), 3);
+            average = Math.Round((average / (v_lags.Length - empty)), 3);
             // The vertical spread can only raise the tolerance, still capped at 0.5. No lower 0.1
             // limit is applied again here.
-            if (dLag < (avgerag - min) / avgerag)dLag=(avgerag - min) / avgerag;
-            if (dLag < (max - avgerag) / avgerag) dLag = (max - avgerag) / avgerag;
+            if (dLag < (average - min) / average)dLag=(average - min) / average;
+            if (dLag < (max - average) / average) dLag = (max - average) / average;
             if (dLag > .5) dLag = .5;
             dLag = Math.Round(dLag, 2);
-            vlag = avgerag;
+            vlag = average;
             }
 
             // The number of lags is ceil(√n). For example, 50 points give 8 lags.
@@ -631,7 +631,7 @@ namespace Lanrato
             // hlag is 0 when no pair fell inside the horizontal tolerance.
             if (hlag == 0) MessageBox.Show("This variogram setting is not valid.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
     }
-    #region MEN EVENTS
+    #region RADIO BUTTON EVENTS
      private void rdoHemoNE_CheckedChanged(object sender, System.EventArgs e)
     {
         if (pnlAHemo.Tag!=null)

@@ -65,7 +65,7 @@ namespace Lanrato
 				this.btnColor.BackColor = backColor;
 			}
 		}
-		public Color foreCol
+		public Color ForeCol
 		{
 			get { return foreColor; }
 			set
@@ -173,7 +173,7 @@ namespace Lanrato
 			this.ShowLegend = this.chkLegend.Checked;
 			this.Shadow = this.chkShadow.Checked;
 			BackCol = this.btnColor.BackColor;
-			this.foreCol = this.btnForC.BackColor;
+			this.ForeCol = this.btnForC.BackColor;
             FontSize = int.Parse(this.cmbFontSiz.SelectedItem.ToString());
 
 			QuickRegistry qr = new QuickRegistry();
