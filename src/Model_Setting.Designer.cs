@@ -1176,6 +1176,7 @@ namespace Lanrato
             this.txtThrsh.Size = new System.Drawing.Size(53, 20);
             this.txtThrsh.TabIndex = 11;
             this.txtThrsh.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtThrsh.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // chkStandard
             // 
@@ -1899,6 +1900,7 @@ namespace Lanrato
             this.txtAHemoC.TabIndex = 10;
             this.toolTip1.SetToolTip(this.txtAHemoC, "The lenth of last axis of homogeneity ellipsoid (Grid Units)");
             this.txtAHemoC.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtAHemoC.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // txtAHemoB
             // 
@@ -1908,6 +1910,7 @@ namespace Lanrato
             this.txtAHemoB.TabIndex = 9;
             this.toolTip1.SetToolTip(this.txtAHemoB, "The lenth of secondary axis of homogeneity ellipsoid (Grid Units)");
             this.txtAHemoB.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtAHemoB.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // txtAHemoA
             // 
@@ -1917,6 +1920,7 @@ namespace Lanrato
             this.txtAHemoA.TabIndex = 8;
             this.toolTip1.SetToolTip(this.txtAHemoA, "The lenth of main axis of homogeneity ellipsoid (Grid Units)");
             this.txtAHemoA.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtAHemoA.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // pnlAHemo
             // 
@@ -2101,6 +2105,7 @@ namespace Lanrato
             this.txtC0HemoC.TabIndex = 28;
             this.toolTip1.SetToolTip(this.txtC0HemoC, "The lenth of last axis of homogeneity ellipsoid (Grid Units)");
             this.txtC0HemoC.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtC0HemoC.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // txtC0HemoB
             // 
@@ -2110,6 +2115,7 @@ namespace Lanrato
             this.txtC0HemoB.TabIndex = 27;
             this.toolTip1.SetToolTip(this.txtC0HemoB, "The lenth of secondary axis of homogeneity ellipsoid (Grid Units)");
             this.txtC0HemoB.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtC0HemoB.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // txtC0HemoA
             // 
@@ -2119,6 +2125,7 @@ namespace Lanrato
             this.txtC0HemoA.TabIndex = 26;
             this.toolTip1.SetToolTip(this.txtC0HemoA, "The lenth of main axis of homogeneity ellipsoid (Grid Units)");
             this.txtC0HemoA.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtC0HemoA.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // pnlC0Hemo
             // 
@@ -2297,6 +2304,7 @@ namespace Lanrato
             this.txtCHemoC.TabIndex = 28;
             this.toolTip1.SetToolTip(this.txtCHemoC, "The lenth of last axis of homogeneity ellipsoid (Grid Units)");
             this.txtCHemoC.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtCHemoC.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // txtCHemoB
             // 
@@ -2306,6 +2314,7 @@ namespace Lanrato
             this.txtCHemoB.TabIndex = 27;
             this.toolTip1.SetToolTip(this.txtCHemoB, "The lenth of secondary axis of homogeneity ellipsoid (Grid Units)");
             this.txtCHemoB.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtCHemoB.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // txtCHemoA
             // 
@@ -2315,6 +2324,7 @@ namespace Lanrato
             this.txtCHemoA.TabIndex = 26;
             this.toolTip1.SetToolTip(this.txtCHemoA, "The lenth of main axis of homogeneity ellipsoid (Grid Units)");
             this.txtCHemoA.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtCHemoA.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // pnlCHemo
             // 
@@ -2810,6 +2820,7 @@ namespace Lanrato
             this.txtKrgSearchRad.Size = new System.Drawing.Size(48, 20);
             this.txtKrgSearchRad.TabIndex = 27;
             this.txtKrgSearchRad.Leave += new System.EventHandler(this.txtC0_Leave);
+            this.txtKrgSearchRad.Enter += new System.EventHandler(this.txtXLow_Enter);
             // 
             // label38
             // 

@@ -63,9 +63,10 @@ namespace Lanrato.Tests
                     other(f);
                 else if (ms != null)
                 {
+                    // Ok is clicked even when filling throws, so that the dialog closes.
                     control<ComboBox>(ms, "cmbWCol").SelectedIndex = 3;
-                    fill(ms);
-                    Click(ms, "Ok");
+                    try { fill(ms); }
+                    finally { Click(ms, "Ok"); }
                 }
                 else
                 {
@@ -205,6 +206,22 @@ namespace Lanrato.Tests
                 kriging(ms, 5);
                 control<ComboBox>(ms, "cmbKrgVarType").SelectedIndex = 6;
             });
+            Assert.Equal(20 + 2 * 30, last.Process.ProcessOutput.SectionGrids[2, 3, 0].W, 6);
+
+            // A non-number typed into the search radius goes back to the 100 that the box showed
+            // when a click on Ok leaves it, and the model runs on that.
+            model("krigingToolStripMenuItem", ms =>
+            {
+                kriging(ms, 5);
+                TabPage search = control<TabPage>(ms, "tbKrgSearch");
+                ((TabControl)search.Parent).SelectedTab = search;
+                Application.DoEvents();
+                TextBox radius = control<TextBox>(ms, "txtKrgSearchRad");
+                radius.Focus();
+                radius.Text = "abc";
+                control<Button>(ms, "btnOk").Focus();
+            });
+            Assert.Equal(100, last.Process.KrigingSettings.SearchRadius);
             Assert.Equal(20 + 2 * 30, last.Process.ProcessOutput.SectionGrids[2, 3, 0].W, 6);
         }
 
